@@ -2,13 +2,10 @@ using System;
 
 using UnityEngine;
 
-using java;
 using java.util;
 using java.lang;
-using java.math;
 using form;
 
-using KairoLibrary;
 
 namespace form
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using KairoLibrary;
-using UnityEngine.UI;
 namespace form {
 	public partial class GameForm : MyFormBase {
 		/// <summary>

@@ -1,18 +1,11 @@
 using System;
 using System.Collections.Generic;
 
-using KeyCode = UnityEngine.KeyCode;
-using Event = UnityEngine.Event;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-using BasicUnityPlugin.Managers;
 
 using java.io;
 using java.lang;
-using java.net;
 using java.util;
-using java.util.regex;
 
 using JConsole = java.lang.SystemJ;
 

@@ -1,8 +1,5 @@
 namespace form {
-    using field;
-    using field.panel;
     using main;
-    using bririlin.common.cfg; using bririlin.unity.fw;using bririlin.unity.fw.content;using bririlin.unity.fw.debug;using bririlin.unity.util;
     
     
     // =================================================================================

@@ -1,12 +1,7 @@
-using bririlin.unity;
 
-using UnityEngine.UI;
 
-using bririlin.unity.util;
 
-using bririlin.unity.ifs;
 
-using bririlin.unity.data;
 
 
 
@@ -350,7 +345,7 @@ namespace form
 
                     BillInNow[HumanBill[THumanIndex]] = 0;
 
-                    bririlin.unity.ui.Dialog o = new bririlin.unity.ui.Dialog(1, LT("ｴﾗｰ"));
+                    kairo.unity.ui.Dialog o = new kairo.unity.ui.Dialog(1, LT("ｴﾗｰ"));
 
                     o.SetText(LT("DelHumanｴﾗｰ <0>", ZyuminName[HumanZyumin[THumanIndex]]));
 
@@ -637,9 +632,9 @@ namespace form
         public void DebugPrint(string S) {
 
             // Prints only when debug switch 2 is on and printing is enabled in the config.
-            if (DM_On[2] == 1 && bririlin.common.cfg.Config.PRINT) {
+            if (DM_On[2] == 1 && kairo.common.cfg.Config.PRINT) {
 
-                bririlin.unity.util.Log.Info(S, null);
+                kairo.unity.util.Log.Info(S, null);
 
             }
 
@@ -1064,7 +1059,7 @@ namespace form
 
                         } else {
 
-                            bririlin.unity.ui.Dialog of = new bririlin.unity.ui.Dialog(0, LT("エラー"));
+                            kairo.unity.ui.Dialog of = new kairo.unity.ui.Dialog(0, LT("エラー"));
 
                             of.SetText(LT("教員追加失敗"));
 
@@ -1419,9 +1414,9 @@ namespace form
 
                 Print("GChange T_Mode" + T_Mode);
 
-                if (bririlin.common.cfg.Config.PRINT) {
+                if (kairo.common.cfg.Config.PRINT) {
 
-                    bririlin.unity.util.Log.Info(ex2);
+                    kairo.unity.util.Log.Info(ex2);
 
                 }
 

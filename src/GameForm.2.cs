@@ -1,5 +1,4 @@
 using System;
-using kairo.unity.form;
 using kairo.unity.ui;
 using kairo.unity.util;
 using kairo.common.cfg;

@@ -1,13 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.EventSystems;
-using Object = UnityEngine.Object;
-using bririlin.unity.util;
-using bririlin.unity.vo;
-using com.beltelio.analytics;
-using bririlin.common.cfg;
-using com.tapjoy.unity;
 
 namespace form
 {

@@ -1,14 +1,10 @@
 using form;
 using main;
-using kairo.unity;
 using kairo.unity.m3d4.util3d;
 using kairo.unity.surface;
 using kairo.unity.ui;
 using kairo.unity.util;
-using kairo.unity.util.common;
-using surface;
 using java.lang;
-using java.text;
 using java.util;
 
 

@@ -2,7 +2,6 @@ using System;
 using kairo.common.cfg;
 using kairo.unity.ui;
 using main;
-using surface;
 namespace form
 {
 	public partial class GameForm : MyFormBase

@@ -1,7 +1,4 @@
-using kairo.common;
 using kairo.common.cfg;
-using kairo.unity.device;
-using kairo.unity.game;
 using kairo.unity.ui;
 using kairo.unity.util;
 using main;

@@ -1,8 +1,4 @@
-using KLibrary;
-using KLibrary.Resources;
-using KLibrary.Threading;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace form
 {

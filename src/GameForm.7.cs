@@ -1,21 +1,7 @@
 using System;
 using kairo.common.cfg;
 using kairo.unity.util;
-using kairo.net;
-using kairo.common.vo;
 using UnityEngine;
-using kairo.common.data;
-using kairo.common.exception;
-using kairo.common.util;
-using kairo.common.scene;
-using BillField;
-using kairo.unity;
-using kairo.common;
-using kairo.unity.scene;
-using kairo.common.enumeration;
-using action;
-using HumanField;
-using UnityEngine.UI;
 
 
 namespace form

@@ -1,8 +1,3 @@
-using kairo.forms;
-using kairo.graph;
-using kairo.minmax;
-using kairo.unity;
-using kairo.util;
 using kairo.unity.util;
 using System;
 using UnityEngine;

@@ -1,8 +1,6 @@
 using UnityEngine; 
 using java.lang;
 using java.util;
-using kairo.tutil;
-using KairoLibrary;
 
 namespace form {
 	/**

@@ -1,7 +1,4 @@
 using UnityEngine;
-using KairoLibrary;
-using java = KairoLibrary.java;
-using UnityEngine.UI;
 
 //ゲームの画面
 namespace form
