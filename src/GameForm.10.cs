@@ -1,6 +1,5 @@
 namespace form
 {
-	using Kairo;
 
 public partial class GameForm : MyFormBase
 {

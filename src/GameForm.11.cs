@@ -5,6 +5,7 @@ using UnityEngine;
 using java.util;
 using java.lang;
 using form;
+using kairo.unity.util;
 
 
 namespace form

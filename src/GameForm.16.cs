@@ -1,5 +1,7 @@
 namespace form {
     using main;
+    using kairo.common.cfg;
+    using kairo.unity.util;
     
     
     // =================================================================================
@@ -312,7 +314,7 @@ namespace form {
                                 GameForm.HumanData[t][0] = 1;
                                 GameForm.EventMonthCall[1] += 1;
                                 if ((GameForm.EventMonthCall[1] <= 2)) {
-                                    this.CallFuki(0, 30, 0, 36, GameForm.HumanObjec[t]);
+                                    CallFuki(0, 30, 0, 36, GameForm.HumanObjec[t]);
                                 }
                             }
                             // The seat is t's position in this building's BillHuman list. If t is

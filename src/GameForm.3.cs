@@ -1,6 +1,7 @@
 using System;
 using kairo.common.cfg;
 using kairo.unity.ui;
+using kairo.unity.surface;
 using main;
 namespace form
 {

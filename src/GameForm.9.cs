@@ -1,6 +1,7 @@
 using UnityEngine; 
 using java.lang;
 using java.util;
+using surface = kairo.unity.surface;
 
 namespace form {
 	/**

@@ -12,8 +12,8 @@ using Object = System.Object;
 using File = System.IO.File;
 using Path = System.IO.Path;
 using Directory = System.IO.Directory;
-using JInteger = java.lang.Integer;
-using JString = java.lang.String;
+using JInteger = java.lang.JInteger;
+using JString = java.lang.JString;
 using StringEx = java.lang.StringEx;
 using BinaryReader = System.IO.BinaryReader;
 using BinaryWriter = System.IO.BinaryWriter;
@@ -330,7 +330,7 @@ try {
 						// selects the stat afterwards.
 						if (ZyuminSeikakuLevel[HumanZyumin[ObjecHuman[ObjecUpDown[x]]]][ObjecFukidasiIndex[ObjecUpDown[x]][1]] <= 4 && ZyuminSeikakuNow[HumanZyumin[ObjecHuman[ObjecUpDown[x]]]][ObjecFukidasiIndex[ObjecUpDown[x]][1]] >= CallSeikakuMax(HumanZyumin[ObjecHuman[ObjecUpDown[x]]], ObjecFukidasiIndex[ObjecUpDown[x]][1]) && ObjecFukidasiTime[ObjecUpDown[x]][1] - 1 == 25) {
 							ObjecFukidasiTime[ObjecUpDown[x]][1] = 1;
-							ObjecFukidasiIndex[ObjecUpDown[x]][1] = ObjecFukidasiIndex[ObjecUpDown[x]][1] + 10;
+							ObjecFukidasiIndex[ObjecUpDown[x]][1] = (short)(ObjecFukidasiIndex[ObjecUpDown[x]][1] + 10);
 						}
 					} else {
 						i = 20;
