@@ -6,8 +6,9 @@ using UnityEngine;
 using java.io;
 using java.lang;
 using java.util;
+using kairo.unity.util;
 
-using JConsole = java.lang.SystemJ;
+using JConsole = java.lang.JSystem;
 
 namespace form
 	{
@@ -157,15 +158,15 @@ namespace form
 			String buff = string.Empty;
 			if (ZyuminSyurui[TZyuminIndex] == 1)
 				{
-				buff = LT (" 用務員 {0} ", name);
+				buff = LT (" 用務員 <0> ", name);
 				}
 			else if (ZyuminSeibetu[TZyuminIndex] == 0)
 				{
-				buff = LT (" 少女 {0} ", name);
+				buff = LT (" 少女 <0> ", name);
 				}
 			else
 				{
-				buff = LT (" {0} 君 ", name);
+				buff = LT (" <0> 君 ", name);
 				}
 			return buff;
 			}

@@ -3,7 +3,7 @@ using java.lang;
 
 namespace form
 {
-public class GameForm : MyFormBase {
+public partial class GameForm : MyFormBase {
 	public string JComma(int iJG, int TPos) {
 		System.Text.StringBuilder jsb = new System.Text.StringBuilder(JString.ValueOf(iJG));
 		jsb.Insert(TPos, ".");

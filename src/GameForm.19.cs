@@ -1432,7 +1432,7 @@ namespace form
         /// Uses the first free slot, where EventMode is 0. When every slot is taken, the event is
         /// dropped silently.
         /// </summary>
-        static internal void AddEvent(int T_Mode, int T_Temp, int T_Temp2) {
+        static internal void AddEvent(int T_Mode, int T_Temp = 0, int T_Temp2 = 0) {
 
             //空きを探す
 

@@ -1,5 +1,7 @@
 using System;
 using UnityEngine;
+using kairo.common.cfg;
+using kairo.unity.util;
 
 namespace form
 {

@@ -174,7 +174,7 @@ namespace form
 						{
 							GameForm.PointerY = 0;
 						}
-						this.CameraControl();
+						CameraControl();
 						GameForm.PointerTime = 0;
 					}
 				}
@@ -217,7 +217,7 @@ namespace form
 					}
 					else if (GameForm.PointerMode == 1)
 					{
-						this.SetCursorCamera();
+						SetCursorCamera();
 						GameForm.HosokuTime = 1;
 						GameForm.HosokuSX = GameForm.PointerX;
 						GameForm.HosokuSY = GameForm.PointerY;
