@@ -702,6 +702,7 @@ public partial class GameForm : MyFormBase
 
 							if (homenb5stop == 1)
 							{
+								homenb5stop = 0;
 								java.lang.JSystem.Gc();
 								autoSave_ = true;
 								TimeDay++;EventCall[52]++;EventCall[53]++;EventCall[58]++;EventCall[59]++;
