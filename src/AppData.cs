@@ -58,6 +58,8 @@ namespace main
 		}
 
 		private static AppData instance_;
+		/// <summary>Start が積んだゲーム画面。セーブのたびに記録 (GamePlaySave) を付ける。</summary>
+		private GameForm game_;
 		/// <summary>MasterData.Register を済ませたか (起動して最初の Start だけが全部を登録する)。</summary>
 		private static bool registered_;
 
@@ -131,7 +133,7 @@ namespace main
 		}
 
 		/// <summary>
-		/// ゲームを書く (GameForm.Serialize のあとに save_.ints)。記録 (HiScoreSave) を更新し、システム
+		/// ゲームを書く (GameForm.Serialize のあとに save_.ints)。記録 (GamePlaySave) を更新し、システム
 		/// も書く。auto はオートセーブのとき true で、書く中身は同じ。
 		/// </summary>
 		public void SaveGame(bool auto)
@@ -146,7 +148,7 @@ namespace main
 					StreamUtil.WriteInt(os, save_.ints[i]);
 				}
 			}
-			GameForm.HiScoreSave();
+			game_.GamePlaySave();
 			SaveSystem();
 		}
 
@@ -236,9 +238,13 @@ namespace main
 			else
 			{
 				GameForm.MapFieldIndex = 0;
+				// StartNewSchool gives funds only to site 4; a new school on another site starts with
+				// the same 2,500,000.
+				GameForm.Shikin = 2500000L;
 				GameForm.StartNewSchool();
 			}
 			GameForm form = new GameForm();
+			app.game_ = form;
 			MyFormBase.Push(form);
 			return form;
 		}
