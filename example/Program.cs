@@ -16,15 +16,28 @@ using form;
 using kairo.unity.surface;
 using kairo.unity.ui;
 
-static class Program
+public static class Host
 {
-	static Graphics screen_;
+	/// <summary>What the last frame drew.</summary>
+	public static Graphics screen_;
 
 	static int Main(string[] args)
 	{
-		TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
 		main.AppData.Start();
 		Frame();
+		string error = Run(args.Length > 0 ? new StreamReader(args[0]) : Console.In);
+		if (error != null)
+		{
+			Console.Error.WriteLine("unknown command: " + error);
+			return 2;
+		}
+		Print();
+		return 0;
+	}
+
+	/// <summary>Plays a script; returns the first line it does not know, or null.</summary>
+	public static string Run(TextReader input)
+	{
 		string line;
 		while ((line = input.ReadLine()) != null)
 		{
@@ -75,16 +88,14 @@ static class Program
 				Print();
 				break;
 			default:
-				Console.Error.WriteLine("unknown command: " + line);
-				return 2;
+				return line;
 			}
 		}
-		Print();
-		return 0;
+		return null;
 	}
 
 	// One frame: the top form's Update, then its Draw on a fresh screen; keys last one frame.
-	static void Frame()
+	public static void Frame()
 	{
 		MyFormBase.UpdateTop();
 		GameView.GetInstance().BeginFrame();
@@ -94,7 +105,7 @@ static class Program
 	}
 
 	// A finger event goes to the top form through the touch areas the last Draw registered.
-	static void Touch(int type, int x, int y, int dx, int dy, int pinch)
+	public static void Touch(int type, int x, int y, int dx, int dy, int pinch)
 	{
 		UnityEngine.Input.touchCount = type == 1 ? 0 : Math.Max(UnityEngine.Input.touchCount, 1);
 		TouchEvent e = GameView.GetInstance().Touch(type, x, y, dx, dy, pinch);

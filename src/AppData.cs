@@ -245,6 +245,7 @@ namespace main
 			}
 			GameForm form = new GameForm();
 			app.game_ = form;
+			MyFormBase.Clear();
 			MyFormBase.Push(form);
 			return form;
 		}

@@ -32,6 +32,12 @@ namespace form
 			get { return forms_.Count > 0 ? forms_[forms_.Count - 1] : null; }
 		}
 
+		/// <summary>スタックを空にする (始まりはゲーム画面だけを積む)。</summary>
+		public static void Clear()
+		{
+			forms_.Clear();
+		}
+
 		/// <summary>フォームを一番上に積む。積んだフォームはそのまま続くので true を返す。</summary>
 		public static bool Push(MyFormBase form)
 		{
