@@ -138,16 +138,7 @@ namespace main
 		/// </summary>
 		public void SaveGame(bool auto)
 		{
-			Directory.CreateDirectory(GetSaveDir());
-			using (FileStream stream = File.Create(GamePath()))
-			{
-				java.io.OutputStream os = new java.io.OutputStream(stream);
-				GameForm.Serialize(os);
-				for (int i = 0; i < save_.ints.Length; i++)
-				{
-					StreamUtil.WriteInt(os, save_.ints[i]);
-				}
-			}
+			Write(GamePath(), GameForm.Serialize, save_.ints);
 			game_.GamePlaySave();
 			SaveSystem();
 		}
@@ -155,16 +146,41 @@ namespace main
 		/// <summary>システムを書く (GameForm.Serialize_sys のあとに sysSave_.ints)。</summary>
 		public void SaveSystem()
 		{
+			Write(SystemPath(), GameForm.Serialize_sys, sysSave_.ints);
+		}
+
+		/// <summary>path に serialize の中身を書き、そのあとに ints を書く。</summary>
+		private static void Write(string path, Action<java.io.OutputStream> serialize, int[] ints)
+		{
 			Directory.CreateDirectory(GetSaveDir());
-			using (FileStream stream = File.Create(SystemPath()))
+			using (FileStream stream = File.Create(path))
 			{
 				java.io.OutputStream os = new java.io.OutputStream(stream);
-				GameForm.Serialize_sys(os);
-				for (int i = 0; i < sysSave_.ints.Length; i++)
+				serialize(os);
+				for (int i = 0; i < ints.Length; i++)
 				{
-					StreamUtil.WriteInt(os, sysSave_.ints[i]);
+					StreamUtil.WriteInt(os, ints[i]);
 				}
 			}
+		}
+
+		/// <summary>path があれば deserialize で読み、続く ints を読み戻して true を返す。</summary>
+		private static bool Read(string path, Action<java.io.InputStream> deserialize, int[] ints)
+		{
+			if (!File.Exists(path))
+			{
+				return false;
+			}
+			using (FileStream stream = File.OpenRead(path))
+			{
+				java.io.InputStream var_is = new java.io.InputStream(stream);
+				deserialize(var_is);
+				for (int i = 0; i < ints.Length; i++)
+				{
+					ints[i] = StreamUtil.ReadInt(var_is);
+				}
+			}
+			return true;
 		}
 
 		/// <summary>音は装置に任せるので、ここでは何もしない。</summary>
@@ -209,29 +225,9 @@ namespace main
 			{
 				MasterData.RegisterGame();
 			}
-			if (File.Exists(SystemPath()))
+			Read(SystemPath(), GameForm.Deserialize_sys, app.sysSave_.ints);
+			if (Read(GamePath(), GameForm.Deserialize, app.save_.ints))
 			{
-				using (FileStream stream = File.OpenRead(SystemPath()))
-				{
-					java.io.InputStream var_is = new java.io.InputStream(stream);
-					GameForm.Deserialize_sys(var_is);
-					for (int i = 0; i < app.sysSave_.ints.Length; i++)
-					{
-						app.sysSave_.ints[i] = StreamUtil.ReadInt(var_is);
-					}
-				}
-			}
-			if (File.Exists(GamePath()))
-			{
-				using (FileStream stream = File.OpenRead(GamePath()))
-				{
-					java.io.InputStream var_is = new java.io.InputStream(stream);
-					GameForm.Deserialize(var_is);
-					for (int i = 0; i < app.save_.ints.Length; i++)
-					{
-						app.save_.ints[i] = StreamUtil.ReadInt(var_is);
-					}
-				}
 				// 季節の画像は保存されないので、読み戻した日付から選び直す。
 				GameForm.SeadonChange();
 			}
