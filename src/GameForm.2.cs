@@ -102,6 +102,13 @@ namespace form {
                 SetScale(newScale);
             }
 
+            // The map layer (map, buildings, people, balloons, the build cursor and the path's end
+            // KentikuX2/KentikuY2) goes into the offscreen, which _draw then puts under the interface.
+            if (offGameScreen_ == null) {
+                offGameScreen_ = new kairo.unity.graphics.Offscreen();
+            }
+            RenderGameScreen(g, offGameScreen_);
+
             _draw(g);
 
             // デバッグ用コマンド
