@@ -3,7 +3,7 @@
 // keys and the screen from a script read from the file named as the argument or from standard
 // input, one command a line:
 //   frames N            run N frames
-//   tap X Y             touch down and up at screen point X,Y
+//   tap X Y             touch down at screen point X,Y, one frame, then up
 //   drag X1 Y1 X2 Y2    down at the first point, moves, up at the second
 //   pinch P             one pinch step of P
 //   key CODE            one press of a key (65536 left, 131072 up, 262144 right, 524288 down,
@@ -56,7 +56,10 @@ public static class Host
 				}
 				break;
 			case "tap":
+				// A finger stays down for at least one frame before it lifts, so the game sees
+				// what lies under the new pointer before the tap's OK.
 				Touch(0, n[0], n[1], 0, 0, 0);
+				Frame();
 				Touch(5, n[0], n[1], 0, 0, 0);
 				Touch(1, n[0], n[1], 0, 0, 0);
 				Frame();
