@@ -233,6 +233,8 @@ namespace main
 			}
 			else
 			{
+				// A new school starts its own per-game values (double speed off, the help not yet shown).
+				app.save_ = new SaveData(app.save_.ints.Length);
 				GameForm.MapFieldIndex = 0;
 				// StartNewSchool gives funds only to site 4; a new school on another site starts with
 				// the same 2,500,000.
