@@ -62,10 +62,9 @@ namespace form
 		public static sbyte[][] BillPlantKakoIndex = JTool.MakeArray<sbyte[][]>(new int[] { 196, 2 });
 		public static int[][] BillPlantKakoNedan = JTool.MakeArray<int[][]>(new int[] { 196, 2 });
 
-		// ---- 体と顔 (AddBodyFace) ---- 13 values a row; nothing bounds the row count but the data
-		// set: 32 rows.
+		// ---- 体と顔 (AddBodyFace) ---- 13 values a row, one row for each row of the data set.
 		public static int BodyFaceMax;
-		public static sbyte[][] BodyFace = JTool.MakeArray<sbyte[][]>(new int[] { 32, 13 });
+		public static sbyte[][] BodyFace = JTool.MakeArray<sbyte[][]>(new int[] { 1, 13 });
 
 		// Demolition effect (RunKey starts it, RenderGameScreen plays it).
 		public int BombKatati;
@@ -165,15 +164,15 @@ namespace form
 		public static sbyte[] FormBackY = new sbyte[100];
 		public static sbyte[] FormPageBack = new sbyte[100];
 
-		// ---- 吹き出し (AddFuki) ---- one per balloon number; the TFuki values used run up to 139.
+		// ---- 吹き出し (AddFuki) ---- filled in order, one for each row of the data set.
 		public static int FukiMax;
-		public static short[] FukiCX = new short[140];
-		public static short[] FukiCY = new short[140];
-		public static short[] FukiWX = new short[140];
-		public static short[] FukiWY = new short[140];
-		public static short[] FukiZX = new short[140];
-		public static short[] FukiZY = new short[140];
-		public static short[] FukiZWX = new short[140];
+		public static short[] FukiCX = new short[1];
+		public static short[] FukiCY = new short[1];
+		public static short[] FukiWX = new short[1];
+		public static short[] FukiWY = new short[1];
+		public static short[] FukiZX = new short[1];
+		public static short[] FukiZY = new short[1];
+		public static short[] FukiZWX = new short[1];
 
 		// ---- 学園 ---- the school day in 240ths of GakuenDayTimeMax (2400, as the HumanMove
 		// comment counts it): teachers come at 60, the way to school opens at 80, lessons start at
@@ -420,8 +419,7 @@ namespace form
 		// point (up to 83); five levels; four research and four character values per level.
 		public static int KentikuMax;
 		public static int KentikuAddLevel;
-		// -1 so that the first AddKenPara row starts at level 0 even for building 0.
-		public static int KentikuIndex = -1;
+		public static int KentikuIndex;
 		public static int KentikuStep;
 		public int KentikuX;
 		public int KentikuX2;
@@ -572,7 +570,8 @@ namespace form
 		public static int ObjecGenkai;
 		public static int ObjecRefresh;
 		public int ObjecFukiNow;
-		public short[] ObjecUpDown = new short[1000];
+		// The draw order: it starts as the identity that _draw resets it to on ObjecRefresh.
+		public short[] ObjecUpDown = Enumerable.Range(0, 1000).Select(i => (short)i).ToArray();
 		public static short[] ObjecBill = new short[1000];
 		public static short[] ObjecCX = new short[1000];
 		public static short[] ObjecCY = new short[1000];
