@@ -38,6 +38,8 @@ namespace form {
             }
             for (int i = 0; i < loopFrame; i++) {
                 _update(i);
+                // A step that opened a form ends the frame: double speed is for the game screen alone.
+                if (Top != this) break;
             }
             // The autosave runs once, after all the steps of this frame, however many there were.
             if (autoSave_) {
