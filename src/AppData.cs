@@ -235,9 +235,9 @@ namespace main
 			{
 				// A new school starts its own per-game values (double speed off, the help not yet shown).
 				app.save_ = new SaveData(app.save_.ints.Length);
-				GameForm.MapFieldIndex = 0;
-				// StartNewSchool gives funds only to site 4; a new school on another site starts with
-				// the same 2,500,000.
+				// Backtitle has chosen the first site. The school takes the site's name, and as
+				// StartNewSchool gives funds only to site 4, the same 2,500,000 on every site.
+				GameForm.SchoolName = GameForm.MapFieldName[GameForm.MapFieldIndex];
 				GameForm.Shikin = 2500000L;
 				GameForm.StartNewSchool();
 			}

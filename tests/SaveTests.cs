@@ -94,7 +94,7 @@ public class SaveTests
 		GameForm.KirokuSuzi[1] = GameForm.Shikin - 1;
 		GameForm.KirokuTouroku[1] = 5;
 		Play.Run(OK + SAVE);
-		Assert.Equal((GameForm.SchoolName, GameForm.Shikin, (sbyte)0), (GameForm.KirokuName[1], GameForm.KirokuSuzi[1], GameForm.KirokuTouroku[1]));
+		Assert.Equal(("丘の上の学園", GameForm.Shikin, (sbyte)0), (GameForm.KirokuName[1], GameForm.KirokuSuzi[1], GameForm.KirokuTouroku[1]));
 		long record = GameForm.KirokuSuzi[1];
 		GameForm.KirokuSuzi[1] = 0;
 		Play.Run(OK);
