@@ -160,8 +160,7 @@ namespace form
 		/// </summary>
 		public static string YEN(long value)
 		{
-			string sign = value < 0 ? "-" : string.Empty;
-			return sign + "￥" + System.Math.Abs(value).ToString("#,0", CultureInfo.InvariantCulture);
+			return (value < 0 ? "-￥" : "￥") + GameForm.Unit(System.Math.Abs(value), true);
 		}
 
 		/// <summary>GameForm.Rndm に渡す (MyFormBase.Rndm として呼ばれるため)。</summary>
