@@ -8,7 +8,6 @@ using java.lang;
 using java.util;
 using kairo.unity.util;
 
-using JConsole = java.lang.JSystem;
 
 namespace form
 	{
