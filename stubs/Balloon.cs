@@ -5,13 +5,11 @@ namespace kairo.unity.ui
 	public class Balloon
 	{
 		string text_;
-		int backColor_;
 		public int TextColor;
 
 		public Balloon(string text, int backColor)
 		{
 			text_ = text;
-			backColor_ = backColor;
 		}
 
 		public void Draw(Graphics g, int x, int y)

@@ -9,16 +9,12 @@ namespace kairo.unity.ui
 		/// <summary>The text of every dialog shown, in order.</summary>
 		public static readonly List<string> shown_ = new List<string>();
 
-		int type_;
-		string title_;
 		string text_;
 		/// <summary>The answer: 0 yes, anything else no.</summary>
 		public int result_;
 
 		public Dialog(int type, string title)
 		{
-			type_ = type;
-			title_ = title;
 		}
 
 		public void SetText(string text)

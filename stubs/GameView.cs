@@ -29,31 +29,21 @@ namespace kairo.unity.surface
 		public TouchComponent component;
 	}
 
+	/// <summary>How an area takes touches (tap, drag, flags); the stand-in panel treats all alike.</summary>
 	public class TouchOption
 	{
-		int create_;
-		int dragX_;
-		int dragY_;
-		int flag_;
-
 		public static TouchOption Create(int n)
 		{
-			TouchOption o = new TouchOption();
-			o.create_ = n;
-			return o;
+			return new TouchOption();
 		}
 
 		public static TouchOption Drag(int x, int y)
 		{
-			TouchOption o = new TouchOption();
-			o.dragX_ = x;
-			o.dragY_ = y;
-			return o;
+			return new TouchOption();
 		}
 
 		public TouchOption Flag(int flag)
 		{
-			flag_ = flag;
 			return this;
 		}
 	}

@@ -51,7 +51,6 @@ namespace kairo.unity.ui
 
 		internal int originX_;
 		internal int originY_;
-		int color_;
 		bool linearFilter_;
 		Font font_ = new Font();
 		MeshManager meshManager_ = new MeshManager();
@@ -72,10 +71,7 @@ namespace kairo.unity.ui
 
 		public void FillRect(float x, float y, float w, float h) { }
 
-		public void SetColor(int r, int g, int b)
-		{
-			color_ = (r << 16) | (g << 8) | b;
-		}
+		public void SetColor(int r, int g, int b) { }
 
 		public void SetOrigin(int x, int y)
 		{
