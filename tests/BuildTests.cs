@@ -12,23 +12,13 @@ public class BuildTests
 		return string.Concat(Enumerable.Repeat("key " + key + "\n", n));
 	}
 
-	/// <summary>A new school with the opening quest screen closed.</summary>
+	/// <summary>A new school with the opening event scene closed.</summary>
 	static GameForm Start()
 	{
 		GameForm form = Play.NewGame();
 		Play.Run("key " + OK + "\nframes 1");
 		Assert.Same(form, MyFormBase.Top);
 		return form;
-	}
-
-	/// <summary>
-	/// Back opens the build menu, DOWN moves to the row, OK enters build mode. The menu lists the
-	/// KentikuEnabled 3 entries in index order: 0 通路, 1 破壊, 2 池, 3 土地上昇, ... 10 更衣室.
-	/// </summary>
-	static void Choose(int row)
-	{
-		Play.Run("key " + BACK + "\n" + Keys(DOWN, row) + "key " + OK + "\nframes 1");
-		Assert.Equal(1, GameForm.PointerMode);
 	}
 
 	/// <summary>Held RIGHT: 32 presses take the cursor from the start to the empty tile (14,12).</summary>
@@ -48,7 +38,7 @@ public class BuildTests
 	public void Build_FacilityFromMenuStandsAtCursorAndIsPaid()
 	{
 		Start();
-		Choose(10);
+		Play.Choose(3);
 		ToEmptyTile();
 		long before = GameForm.Shikin;
 		Press(OK);
@@ -64,7 +54,7 @@ public class BuildTests
 	public void Build_RefusedWhenMoneyShortOrTileTaken()
 	{
 		Start();
-		Choose(10);
+		Play.Choose(3);
 		ToEmptyTile();
 		// Set low, as after spending: the cost (50000) plus land price must not exceed Shikin.
 		GameForm.Shikin = 49999;
@@ -89,12 +79,12 @@ public class BuildTests
 	public void Build_DemolishFreesTheTileAndPaysHakaiCost()
 	{
 		Start();
-		Choose(10);
+		Play.Choose(3);
 		ToEmptyTile();
 		Press(OK);
 		int bill = GameForm.MapData[14][12];
 		Press(BACK);
-		Choose(1);
+		Play.Choose(2);
 		long before = GameForm.Shikin;
 		Press(OK);
 		Assert.Equal(0, GameForm.MapIndex[14][12]);
@@ -108,7 +98,7 @@ public class BuildTests
 	public void Build_PathLaidFromStartToCursorTileByTile()
 	{
 		Start();
-		Choose(0);
+		Play.Choose(1);
 		ToEmptyTile();
 		Press(OK);
 		Assert.Equal(1, GameForm.KentikuStep);
@@ -150,9 +140,9 @@ public class BuildTests
 	public void Build_FencePathAndItsRemovalAlongALine()
 	{
 		Start();
-		// 柵の通路 unlocked, as research would after a long time: it becomes menu row 4.
+		// 柵の通路 unlocked, as research would after a long time.
 		GameForm.KentikuEnabled[5] = 3;
-		Choose(4);
+		Play.Choose(51);
 		ToEmptyTile();
 		long before = GameForm.Shikin;
 		Play.Run("key " + OK + "\nkey " + OK + "\nframes 1");
@@ -161,7 +151,7 @@ public class BuildTests
 		Assert.True(PieceAt(4, 14, 12));
 		Assert.Equal(before - 3000, GameForm.Shikin);
 		Press(BACK);
-		Choose(1);
+		Play.Choose(2);
 		Press(OK);
 		Assert.Equal(1, GameForm.KentikuStep);
 		before = GameForm.Shikin;
@@ -181,7 +171,7 @@ public class BuildTests
 	public void Build_LandRaiseLowerAndPond()
 	{
 		Start();
-		Choose(3);
+		Play.Choose(14);
 		ToEmptyTile();
 		Press(OK);
 		// SimTakasa: level 1 flat (20) with a free 3x3, slopes around it (shape 1 below, 4 left)
@@ -189,21 +179,21 @@ public class BuildTests
 		// The cursor's tile is found again with the height: it is now the slope (14,13).
 		Assert.Equal((14, 13), (GameForm.PointX, GameForm.PointY));
 		Press(BACK);
-		Choose(2);
+		Play.Choose(12);
 		Press(OK);
 		// SimMizu needs an empty flat tile
 		Assert.Equal(0, GameForm.MapIndex[14][13]);
 		Press(BACK);
-		Choose(4);
+		Play.Choose(78);
 		Press(OK);
 		Assert.Equal(0, GameForm.MapTakasa[14][13]);
 		Press(BACK);
-		Choose(2);
+		Play.Choose(12);
 		Press(OK);
 		Assert.Equal(2, GameForm.MapIndex[14][13]);
 		// Raising the pond tile is refused: its 3x3 is not all free land, so nothing is committed.
 		Press(BACK);
-		Choose(3);
+		Play.Choose(14);
 		Assert.Equal((14, 13), (GameForm.PointX, GameForm.PointY));
 		Press(OK);
 		Assert.Equal((20, 0), (GameForm.MapTakasa[14][12], GameForm.MapTakasa[14][13]));

@@ -31,6 +31,18 @@ static class Play
 		Assert.Null(Host.Run(new StringReader(script)));
 	}
 
+	/// <summary>
+	/// Back opens the build menu, DOWN moves to the row of point p (the menu lists the
+	/// KentikuEnabled 3 entries in index order), OK enters build mode.
+	/// </summary>
+	public static void Choose(int p)
+	{
+		int row = Enumerable.Range(0, GameForm.KentikuMax).Where(i => GameForm.KentikuEnabled[i] >= 3).ToList().IndexOf(GameForm.KentikuPointIndex[p]);
+		Run("key 4194304\n" + string.Concat(Enumerable.Repeat("key 524288\n", row)) + "key 1048576\nframes 1");
+		Assert.Equal(1, GameForm.PointerMode);
+		Assert.Equal(p, GameForm.PointerIndex);
+	}
+
 	/// <summary>Every string the last frame drew.</summary>
 	public static string[] Screen()
 	{

@@ -49,15 +49,6 @@ public class ScreenTests : IDisposable
 		return string.Join("|", Play.Screen());
 	}
 
-	/// <summary>Opens the build menu and chooses the facility or tool of point p.</summary>
-	static void Choose(int p)
-	{
-		int row = Enumerable.Range(0, GameForm.KentikuMax).Where(i => GameForm.KentikuEnabled[i] >= 3).ToList().IndexOf(GameForm.KentikuPointIndex[p]);
-		Play.Run("key 4194304\n" + string.Concat(Enumerable.Repeat("key 524288\n", row)) + OK + "\nframes 1");
-		Assert.Equal(1, GameForm.PointerMode);
-		Assert.Equal(p, GameForm.PointerIndex);
-	}
-
 	[Fact]
 	public void GameScreen_MoneyTimeBarMessagesBalloonsAndBuildCost()
 	{
@@ -75,7 +66,7 @@ public class ScreenTests : IDisposable
 		Assert.Contains(" 少女 さくら が入学しました", drawn);
 		Assert.Contains("オープンしました!", drawn);
 		// The build cursor shows its tile and the cost with the land under a 2x2 classroom.
-		Choose(70);
+		Play.Choose(70);
 		Play.Run("frames 60");
 		int x = GameForm.PointX, y = GameForm.PointY;
 		int land = f.MapNedan(x, y) + f.MapNedan(x, y - 1) + f.MapNedan(x - 1, y) + f.MapNedan(x - 1, y - 1);
@@ -184,7 +175,7 @@ public class ScreenTests : IDisposable
 	{
 		GameForm f = Play.NewGame();
 		Play.Run(OK + "\npinch 60");
-		Choose(1);
+		Play.Choose(1);
 		int x = GameForm.PointX + 2, y = GameForm.PointY;
 		// A tap off the cursor's tile glides the cursor there and lays nothing.
 		Play.Run("tap " + Tile(x, y) + "\nframes 12");
