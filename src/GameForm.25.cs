@@ -90,27 +90,21 @@ namespace form
 		/// </summary>
 		public void DoEvent()
 		{
+			// AddEvent fills the first free slot and each event taken moves the rest forward, so the
+			// queue is packed from slot 0.
 			EventMax = 0;
-			int first = -1;
-			for (int i = 0; i < EventMode.Length; i++)
+			while (EventMax < EventMode.Length && EventMode[EventMax] != 0)
 			{
-				if (EventMode[i] != 0)
-				{
-					if (first < 0)
-					{
-						first = i;
-					}
-					EventMax++;
-				}
+				EventMax++;
 			}
-			if (first < 0 || MainMode != 0 || ModeForm != 0 || ModeMenu != 0 || PanelMode != 0 || PointerMode == 1)
+			if (EventMax == 0 || MainMode != 0 || ModeForm != 0 || ModeMenu != 0 || PanelMode != 0 || PointerMode == 1)
 			{
 				return;
 			}
-			int TMode = EventMode[first];
-			int TTemp = EventTemp[first];
-			int TTemp2 = EventTemp2[first];
-			for (int i = first; i < EventMode.Length - 1; i++)
+			int TMode = EventMode[0];
+			int TTemp = EventTemp[0];
+			int TTemp2 = EventTemp2[0];
+			for (int i = 0; i < EventMode.Length - 1; i++)
 			{
 				EventMode[i] = EventMode[i + 1];
 				EventTemp[i] = EventTemp[i + 1];
