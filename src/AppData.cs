@@ -206,7 +206,7 @@ namespace main
 		}
 
 		/// <summary>
-		/// 始まり: データを登録し、セーブがあれば読み戻し、無ければ最初の土地で新しい学園を始める。
+		/// 始まり: データを登録し、セーブがあれば読み戻し、無ければ GAKUEN_SITE の土地 (無ければ最初の土地) で新しい学園を始める。
 		/// ゲーム画面を作ってフォームのスタックの一番上に積み、それを返す。
 		/// </summary>
 		public static GameForm Start()
@@ -235,8 +235,15 @@ namespace main
 			{
 				// A new school starts its own per-game values (double speed off, the help not yet shown).
 				app.save_ = new SaveData(app.save_.ints.Length);
-				// Backtitle has chosen the first site. The school takes the site's name, and as
+				// The site is the point (0 to 4) that GAKUEN_SITE names, if a registered site has it;
+				// else the first, as Backtitle chose. The school takes the site's name, and as
 				// StartNewSchool gives funds only to site 4, the same 2,500,000 on every site.
+				int site;
+				if (int.TryParse(Environment.GetEnvironmentVariable("GAKUEN_SITE"), out site) && site >= 0 && site < GameForm.MapFieldPointIndex.Length
+					&& GameForm.MapFieldPoint[GameForm.MapFieldPointIndex[site]] == site)
+				{
+					GameForm.MapFieldIndex = GameForm.MapFieldPointIndex[site];
+				}
 				GameForm.SchoolName = GameForm.MapFieldName[GameForm.MapFieldIndex];
 				GameForm.Shikin = 2500000L;
 				GameForm.StartNewSchool();
