@@ -1127,8 +1127,8 @@ namespace form
 				{
 					e = 4;
 					f = 4;
-					g = 0;
-					h = 0;
+					g = -1;
+					h = -1;
 				}
 
 				DebugCode = 80927;
