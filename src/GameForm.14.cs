@@ -45,6 +45,7 @@ namespace form
 				}
 			//生村人数取得、性別リストの作成、植物リストの作成
 			SchoolHumanMax = new int[SchoolHumanMax.Length];
+			DreamPointMax = new int[DreamPointMax.Length];
 			SchoolSeibetu = JTool.MakeArray<int[][]>(new int[2] { SchoolSeibetu.Length, SchoolSeibetu[0].Length});
 			for (i = 0; i < HumanMax; i++)
 				{
