@@ -46,7 +46,7 @@ namespace form {
                 // Three research kinds, indices 0 to 2, matching KenkyuString. tNum counts the
                 // hits so that と goes only between names.
                 for (tX = 0; (tX <= (3 - 1)); tX++) {
-                    if ((GameForm.SubKentikuKenkyu(0, BillIndex, tX) != 0)) {
+                    if ((((TMode == 0) ? GameForm.SubKentikuKenkyu(1, KentikuIndex, tX) : GameForm.SubKentikuKenkyu(0, BillIndex, tX)) != 0)) {
                         if ((tNum > 0)) {
                             M = (M + MyFormBase.LT("と"));
                         }

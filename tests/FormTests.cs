@@ -80,11 +80,13 @@ public class FormTests
 		Play.Run(OK + "frames 2");
 		GameForm.KentikuIndex = 37;
 		Assert.Equal("図書室", GameForm.KentikuName[37]);
+		// The type's research (文化) is told, not that of the building at BillIndex (パソコン室, 科学).
+		GameForm.BillIndex = 8;
 		GameForm.CallKentikuSetumei(0);
 		Play.Run("frames 1");
 		Assert.IsType<SubForm>(MyFormBase.Top);
 		// The school starts with one 図書室 (KaishaPListMax by its KentikuPoint).
-		Assert.StartsWith("図書室は校内に 1個あり、教員が", Text());
+		Assert.StartsWith("図書室は校内に 1個あり、教員が文化の研究ﾎﾟｲﾝﾄを", Text());
 		Play.Run(OK);
 		Assert.StartsWith("生徒の能力は、", Text());
 	}
