@@ -58,9 +58,8 @@ namespace form
             SchoolName = string.Empty;
             TimeDay = 0;
             // This check must come before GameClear is reset below, or the clear would never be
-            // seen. Because it also requires MapVersionMax to be 0, the increment only ever takes
-            // the value from 0 to 1, and the later "< 5" test never changes the result.
-            if (GameClear == 1 && MapVersionMax == 0 && MapVersionMax < 5)
+            // seen. Each clear unlocks one more map version, up to 5.
+            if (GameClear == 1 && MapVersionMax < 5)
             {
                 MapVersionMax++;
             }

@@ -142,7 +142,7 @@ public class SaveTests
 	}
 
 	[Fact]
-	public void Backtitle_ClearedGameUnlocksTheNextMapVersionOnce()
+	public void Backtitle_EachClearUnlocksOneMoreMapVersionUpToFive()
 	{
 		Play.NewGame();
 		GameForm.MapVersionMax = 0;
@@ -151,8 +151,11 @@ public class SaveTests
 		Assert.Equal((1, 0), (GameForm.MapVersionMax, GameForm.GameClear));
 		GameForm.GameClear = 1;
 		GameForm.Backtitle();
-		// Only from 0 to 1.
-		Assert.Equal(1, GameForm.MapVersionMax);
+		Assert.Equal(2, GameForm.MapVersionMax);
+		GameForm.MapVersionMax = 5;
+		GameForm.GameClear = 1;
+		GameForm.Backtitle();
+		Assert.Equal(5, GameForm.MapVersionMax);
 		GameForm.MapVersionMax = 0;
 	}
 }
