@@ -474,7 +474,7 @@ namespace form
 						{
 							AddMessage(1, 0, LT("<0>の限界数です", KentikuName[KentikuPointIndex[TPoint]]));
 						}
-						else
+						else if (TMode != 2)
 						{
 							AddMessage(1, 0, LT("建築失敗"));
 						}
