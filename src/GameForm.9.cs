@@ -214,7 +214,7 @@ namespace form {
 				} 
 				errorFunc_ = 20300;
 				if (CameraX < - ((MapMaxY - 2) * 30 - 30) - GameWidth / 2) {
-					CameraX = - ((MapMaxY - 2) * 30 - 30 - GameWidth / 2);
+					CameraX = - ((MapMaxY - 2) * 30 - 30) - GameWidth / 2;
 				} 
 				if (CameraX > (MapMaxX - 2) * 30 + 30 - 2 - GameWidth / 2) {
 					CameraX = (MapMaxX - 2) * 30 + 30 - 2 - GameWidth / 2;

@@ -168,6 +168,10 @@ public class ScreenTests : IDisposable
 		GameForm.CameraControl();
 		Play.Run("frames 1\nkey 262144");
 		Assert.Equal(808, GameForm.PointerX);
+		// A camera past the left edge comes back to half a screen left of it.
+		GameForm.CameraX = -2000;
+		Play.Run("frames 1");
+		Assert.Equal(-((GameForm.MapMaxY - 2) * 30 - 30) - GameForm.GameWidth / 2, GameForm.CameraX);
 	}
 
 	[Fact]
