@@ -638,8 +638,11 @@ namespace form
                                                     }
                                                 }
                                             }
-                                            targetBill = GakuenKoumonBill[TList[HumanBackTime[index]]];
-                                            HumanBackTime[index]++;
+                                            if (HumanBackTime[index] < TListMax)
+                                            {
+                                                targetBill = GakuenKoumonBill[TList[HumanBackTime[index]]];
+                                                HumanBackTime[index]++;
+                                            }
                                         }
                                     }
                                     DebugCode = 733;
@@ -838,8 +841,11 @@ namespace form
                                                     }
                                                 }
                                             }
-                                            targetBill = GakuenKoumonBill[TList[HumanBackTime[index]]];
-                                            HumanBackTime[index]++;
+                                            if (HumanBackTime[index] < TListMax)
+                                            {
+                                                targetBill = GakuenKoumonBill[TList[HumanBackTime[index]]];
+                                                HumanBackTime[index]++;
+                                            }
                                         }
                                     }
                                     // A teacher in a KentikuPoint 11 building with no goal stays
