@@ -1168,7 +1168,7 @@ namespace form
                 TSound = SoundBGM;
 
             }
-            else {
+            if (TIndex == 0) {
 
                 apdat_.PlayBgm(SoundBGM);
 
