@@ -2476,11 +2476,11 @@ namespace form
 							}
 							else
 							{
-								if ( ZyuminSeikakuNow[HumanZyumin[t]][A] - C < 1 )
+								if ( ZyuminSeikakuNow[HumanZyumin[t]][A] + C < 1 )
 								{
-									C = ZyuminSeikakuNow[HumanZyumin[t]][A] - 1;
+									C = 1 - ZyuminSeikakuNow[HumanZyumin[t]][A];
 								}
-								ZyuminSeikakuNow[HumanZyumin[t]][A] -= (short)C;
+								ZyuminSeikakuNow[HumanZyumin[t]][A] += (short)C;
 							}
 							DebugCode = 3079;
 							// No bubble is shown when clamping left nothing to add.
