@@ -618,10 +618,10 @@ namespace form {
 												} 
 											} 
 											for (i = 0; i <= KentikuX - KentikuX2; i++) {
-												SimWall(KentikuX - i, KentikuY, PointerIndex - 51, 0);
+												SimWall(KentikuX - i, KentikuY, 0, 0);
 											}
 											for (i = 0; i <= KentikuX - KentikuX2; i++) {
-												SimFence(KentikuX - i, KentikuY, PointerIndex - 51, 0);
+												SimFence(KentikuX - i, KentikuY, 0, 0);
 											}
 										}
 										SenmonMode = 1;
