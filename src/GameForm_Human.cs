@@ -92,7 +92,7 @@ namespace form
 						}
 						if ( n2 >= 0 )
 						{
-							if ( ( HumanFriend[t][HumanZatudanHuman[t]] == 1 && Rndm( 5 ) <= 0 ) || ( HumanFriend[t][HumanZatudanHuman[t]] > 1 && Rndm( 6 ) <= 3 ) )
+							if ( ( HumanFriend[t][n2] == 1 && Rndm( 5 ) <= 0 ) || ( HumanFriend[t][n2] > 1 && Rndm( 6 ) <= 3 ) )
 							{
 								// Mode 1 is the starter, 2 the listener and 3 ending. Only the
 								// starter's timer is reset, because only mode 1 advances
