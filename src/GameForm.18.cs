@@ -241,7 +241,7 @@ namespace form
                                                     continue;
                                                 }
                                                 int weight = 0;
-                                                if (i != index && goMeetState[i] == -1 && HumanX[i] / 600 != meetX && HumanY[i] / 600 != meetY)
+                                                if (i != index && goMeetState[i] == -1 && (HumanX[i] / 600 != meetX || HumanY[i] / 600 != meetY))
                                                 {
                                                     if (ZyuminSeibetu[HumanZyumin[index]] == ZyuminSeibetu[HumanZyumin[i]])
                                                     {
