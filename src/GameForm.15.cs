@@ -460,7 +460,7 @@ namespace form
             }
             else
             {
-                score += 3;
+                score += 5;
             }
             if (decoA <= 2)
             {
@@ -476,7 +476,7 @@ namespace form
             }
             else
             {
-                score += 2;
+                score += 3;
             }
             if (nearKentiku[32] > 0)
             {
