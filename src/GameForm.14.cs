@@ -647,7 +647,7 @@ namespace form
 						{
 						buff += LT(
 							"前回から <0>点減ってしまい、わが校の全国順位は…/",
-							(long)(SchoolSeiseki[0] - SchoolSeiseki[1]));
+							(long)(SchoolSeiseki[1] - SchoolSeiseki[0]));
 						}
 					}
 				buff += LT(
