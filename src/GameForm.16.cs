@@ -97,10 +97,10 @@ namespace form {
                         tSy = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(0, BillIndex, tX));
                     }
                     if ((tSy < 0)) {
-                        if ((tTrue == 0)) {
-                            // The rise ending is written when the first lowered stat appears, so
-                            // it sits between the two lists. The result reads as "A and B rise, C
-                            // and D fall".
+                        if ((tTrue == 0 && tForOne > 0)) {
+                            // The rise ending is written when the first lowered stat appears after
+                            // a raised one, so it sits between the two lists. The result reads as
+                            // "A and B rise, C and D fall".
                             M = (M + MyFormBase.LT("が高くなる傾向があり、"));
                         }
                         if ((tTrue > 0)) {
