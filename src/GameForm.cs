@@ -841,7 +841,7 @@ try {
 			   } else if (BombKatati == 3) {
 				   i = 4;
 			   }
-			   for (x = 0; x < i + 1; x++) {
+			   for (x = 0; x < i; x++) {
 				   n = 0;
 				   n2 = 0;
 				   if (x == 1 && BombKatati == 1) {
