@@ -2330,7 +2330,7 @@ public partial class GameForm : MyFormBase
 											if (normalOff == 1 && MeetNextKigae[a] == 0)
 											{
 												//次に交代する人が決まった
-												if (ZyugyoZikkoIndex >= 0)
+												if (ZyugyoZikkoIndex >= 0 && TListMax == 2)
 												{
 													int iin = -1;
 													int iin2 = -1;
