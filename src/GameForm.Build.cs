@@ -177,7 +177,7 @@ namespace form
 						num3 = BillPointX[BillIndex];
 						num4 = BillPointY[BillIndex];
 						BillClass[BillIndex] = 0;
-						BillKentiku[BillIndex] = (sbyte)KentikuPointIndex[TPoint];
+						BillKentiku[BillIndex] = KentikuPointIndex[TPoint];
 						num5 = KentikuKatati[BillKentiku[BillIndex]];
 						// Modes 2, 3 and 4 use one word order and the rest another. The tab
 						// separates the two LT arguments, and the number is 1-based because
@@ -188,7 +188,7 @@ namespace form
 							BillName[BillIndex] = LT("<0> その<1>", KentikuName[BillKentiku[BillIndex]] + "\t" + (KentikuNumber[BillKentiku[BillIndex]] + 1));
 						BillNumber[BillIndex] = (short)(KentikuNumber[BillKentiku[BillIndex]] + 1);
 						BillInNow[BillIndex] = 0;
-						BillInMax[BillIndex] = (sbyte)KentikuInMax[KentikuPointIndex[TPoint]];
+						BillInMax[BillIndex] = KentikuInMax[KentikuPointIndex[TPoint]];
                         for (j = 0; j < BillHuman[BillIndex].Length; j++)
 						{
 							BillHuman[BillIndex][j] = -1;
@@ -292,7 +292,7 @@ namespace form
 						ObjecEnabled[ObjecIndex] = 1;
 						ObjecVisible[ObjecIndex] = 1;
 						ObjecBill[ObjecIndex] = (short)BillIndex;
-						ObjecKentiku[ObjecIndex] = (sbyte)KentikuPointIndex[TPoint];
+						ObjecKentiku[ObjecIndex] = KentikuPointIndex[TPoint];
 						ObjecSyurui[ObjecIndex] = 2;
 						// Isometric position: x = (TX-TY)*30, y = (TX+TY)*15 - 12, raised 15 per
 						// full 20 of height. Example: TX=5, TY=3, MapTakasa=45 gives x=60 and
@@ -322,7 +322,7 @@ namespace form
 							BillPlusObjecMax[BillIndex]++;
 							ObjecEnabled[array[num11]] = 1;
 							ObjecVisible[array[num11]] = 1;
-							ObjecKentiku[array[num11]] = (sbyte)KentikuPointIndex[TPoint];
+							ObjecKentiku[array[num11]] = KentikuPointIndex[TPoint];
 							ObjecSyurui[array[num11]] = 2;
 							ObjecX[array[num11]] = (short)((TX - 1) * 30 - TY * 30);
 							ObjecY[array[num11]] = (short)((TX - 1) * 15 + TY * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
@@ -341,7 +341,7 @@ namespace form
 							BillPlusObjecMax[BillIndex]++;
 							ObjecEnabled[array[num11]] = 1;
 							ObjecVisible[array[num11]] = 1;
-							ObjecKentiku[array[num11]] = (sbyte)KentikuPointIndex[TPoint];
+							ObjecKentiku[array[num11]] = KentikuPointIndex[TPoint];
 							ObjecSyurui[array[num11]] = 2;
 							ObjecX[array[num11]] = (short)(TX * 30 - (TY - 1) * 30);
 							ObjecY[array[num11]] = (short)(TX * 15 + (TY - 1) * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
@@ -360,7 +360,7 @@ namespace form
 							BillPlusObjecMax[BillIndex]++;
 							ObjecEnabled[array[num11]] = 1;
 							ObjecVisible[array[num11]] = 1;
-							ObjecKentiku[array[num11]] = (sbyte)KentikuPointIndex[TPoint];
+							ObjecKentiku[array[num11]] = KentikuPointIndex[TPoint];
 							ObjecSyurui[array[num11]] = 2;
 							ObjecX[array[num11]] = (short)((TX - 1) * 30 - TY * 30);
 							ObjecY[array[num11]] = (short)((TX - 1) * 15 + TY * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
@@ -376,7 +376,7 @@ namespace form
 							BillPlusObjecMax[BillIndex]++;
 							ObjecEnabled[array[num11]] = 1;
 							ObjecVisible[array[num11]] = 1;
-							ObjecKentiku[array[num11]] = (sbyte)KentikuPointIndex[TPoint];
+							ObjecKentiku[array[num11]] = KentikuPointIndex[TPoint];
 							ObjecSyurui[array[num11]] = 2;
 							ObjecX[array[num11]] = (short)(TX * 30 - (TY - 1) * 30);
 							ObjecY[array[num11]] = (short)(TX * 15 + (TY - 1) * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
@@ -392,7 +392,7 @@ namespace form
 							BillPlusObjecMax[BillIndex]++;
 							ObjecEnabled[array[num11]] = 1;
 							ObjecVisible[array[num11]] = 1;
-							ObjecKentiku[array[num11]] = (sbyte)KentikuPointIndex[TPoint];
+							ObjecKentiku[array[num11]] = KentikuPointIndex[TPoint];
 							ObjecSyurui[array[num11]] = 2;
 							ObjecX[array[num11]] = (short)((TX - 1) * 30 - (TY - 1) * 30);
 							ObjecY[array[num11]] = (short)((TX - 1) * 15 + (TY - 1) * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
@@ -415,7 +415,7 @@ namespace form
 								num11 = BillPlusObjecMax[BillIndex] + 1;
 								BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)array[num11];
 								BillPlusObjecMax[BillIndex]++;
-								ObjecKentiku[array[num11]] = (sbyte)KentikuPointIndex[TPoint];
+								ObjecKentiku[array[num11]] = KentikuPointIndex[TPoint];
 								ObjecSyurui[array[num11]] = 1;
 								ObjecEnabled[array[num11]] = 1;
 								ObjecVisible[array[num11]] = 0;

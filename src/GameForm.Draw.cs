@@ -225,7 +225,7 @@ namespace form
 					}
 					else
 					{
-						DrawHuman(g, 6, 219 - num17, (int)HumanFace[PointerHuman], HumanBody(PointerHuman), 3);
+						DrawHuman(g, 6, 219 - num17, HumanFace[PointerHuman], HumanBody(PointerHuman), 3);
 					}
 					g.ClearClip();
 					num3 = 0;
@@ -307,7 +307,7 @@ namespace form
 						{
 							// MessageTime/5%2 bobs the icon 1 px every 5 ticks. num3 moves the
 							// text right past the icon.
-							g.DrawImage(imgMain, 8f, (float)(223 - MessageTime[n] / 5 % 2 * 1) + 21f - (float)num17, 186, 0, 17, 14);
+							g.DrawImage(imgMain, 8f, 223 - MessageTime[n] / 5 % 2 * 1 + 21f - num17, 186, 0, 17, 14);
 							num3 = 11;
 						}
 						if (MessageColor[n] == 0)
@@ -536,7 +536,7 @@ namespace form
 							int num37 = CheckBuild();
 							g.DrawString(LT("場所(<0>,<1>)", PointX + "\t" + PointY), 8f, 224f);
 							// Red means either too little money or a non-zero CheckBuild result.
-							if ((long)(num36 + KentikuHiyou[KentikuPointIndex[PointerIndex]]) <= Shikin && num37 == 0)
+							if (num36 + KentikuHiyou[KentikuPointIndex[PointerIndex]] <= Shikin && num37 == 0)
 							{
 								g.SetColor(0, 36, 170);
 							}
@@ -619,14 +619,14 @@ namespace form
 							g.DrawImage(imgMain, x - 16, y, 0, 195, 18, 18);
 							g.DrawImage(imgMain, x - 16 + 32 - 16, y, 56, 195, 16, 18);
 							g.DrawImage(imgMain, x - 2, y + 16, 72, 195, 5, 5);
-							DrawYen(g, 151 + 34 * num40, y + 4, (int)ReportPoint[num40], 2, -1);
+							DrawYen(g, 151 + 34 * num40, y + 4, ReportPoint[num40], 2, -1);
 						}
 						g.ClearClip();
 					}
 					else
 					{
-						DrawHuman(g, 14, num10 - 20, 0, (int)SeifukuKigae[0][0], num5);
-						DrawHuman(g, 34, num10 - 20, 35, (int)SeifukuKigae[1][0], num5);
+						DrawHuman(g, 14, num10 - 20, 0, SeifukuKigae[0][0], num5);
+						DrawHuman(g, 34, num10 - 20, 35, SeifukuKigae[1][0], num5);
 						g.SetClip(54f, 0f, 176f, 240f);
 						// The month strip slides left from 0 to −44. It stays at 0 up to
 						// ReportTime 25 and reaches −44 at 47.

@@ -133,11 +133,11 @@ namespace form
 		{
 			int THakai = 0;
 			THakai = 0;
-			if ((int)MapIndex[TX][TY] == 1)
+			if (MapIndex[TX][TY] == 1)
 			{
 				THakai = 1000;
 			}
-			else if ((int)MapIndex[TX][TY] == 3)
+			else if (MapIndex[TX][TY] == 3)
 			{
 				THakai = 5000;
 			}

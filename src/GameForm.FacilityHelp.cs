@@ -424,13 +424,13 @@ namespace form {
                                     // 1 to 3 are handled; any other value leaves the waypoint
                                     // unmoved.
                                     if ((GameForm.HumanNarabuDirec[t] == 1)) {
-                                        GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = (int)(GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] - 100);
+                                        GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] - 100;
                                     }
                                     if ((GameForm.HumanNarabuDirec[t] == 2)) {
-                                        GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] = (int)(GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] + 100);
+                                        GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] = GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] + 100;
                                     }
                                     if ((GameForm.HumanNarabuDirec[t] == 3)) {
-                                        GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = (int)(GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] + 100);
+                                        GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] + 100;
                                     }
                                 }
                                 else {
@@ -496,16 +496,16 @@ namespace form {
                                                     // Same as type 23, plus direction 4, which moves X
                                                     // by -100.
                                                     if ((GameForm.HumanNarabuDirec[t] == 1)) {
-                                                        GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = (int)(GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] - 100);
+                                                        GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] - 100;
                                                     }
                                                     if ((GameForm.HumanNarabuDirec[t] == 2)) {
-                                                        GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] = (int)(GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] + 100);
+                                                        GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] = GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] + 100;
                                                     }
                                                     if ((GameForm.HumanNarabuDirec[t] == 3)) {
-                                                        GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = (int)(GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] + 100);
+                                                        GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] + 100;
                                                     }
                                                     if ((GameForm.HumanNarabuDirec[t] == 4)) {
-                                                        GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] = (int)(GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] - 100);
+                                                        GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] = GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] - 100;
                                                     }
                                                 }
                                                 else {

@@ -64,7 +64,7 @@ namespace form
 								{
 									ObjecEnabled[ObjecIndex] = 1;
 									ObjecVisible[ObjecIndex] = 1;
-									ObjecKentiku[ObjecIndex] = (sbyte)0;
+									ObjecKentiku[ObjecIndex] = 0;
 									ObjecSyurui[ObjecIndex] = 4;
 									// Isometric placement, 30 px across per tile step. Tile 5,3
 									// gives 150 - 60 - 32 = 58.
@@ -140,7 +140,7 @@ namespace form
 								{
 									ObjecEnabled[ObjecIndex] = 1;
 									ObjecVisible[ObjecIndex] = 1;
-									ObjecKentiku[ObjecIndex] = (sbyte)0;
+									ObjecKentiku[ObjecIndex] = 0;
 									ObjecSyurui[ObjecIndex] = 4;
 									ObjecX[ObjecIndex] = (short)((TX + i) * 30 - (TY + j - 1) * 30 - 1);
 									ObjecY[ObjecIndex] = (short)((TX + i) * 15 + (TY + j - 1) * 15 - 7 - (MapTakasa[TX + i][TY + j]) / 20 * 15 + 3);
@@ -202,7 +202,7 @@ namespace form
 								{
 									ObjecEnabled[ObjecIndex] = 1;
 									ObjecVisible[ObjecIndex] = 1;
-									ObjecKentiku[ObjecIndex] = (sbyte)0;
+									ObjecKentiku[ObjecIndex] = 0;
 									ObjecSyurui[ObjecIndex] = 4;
 									// Edge 1 is drawn one tile step further along X (+30 x, +15 y)
 									// than edge 3 and uses the same sprite region.
@@ -266,7 +266,7 @@ namespace form
 								{
 									ObjecEnabled[ObjecIndex] = 1;
 									ObjecVisible[ObjecIndex] = 1;
-									ObjecKentiku[ObjecIndex] = (sbyte)0;
+									ObjecKentiku[ObjecIndex] = 0;
 									ObjecSyurui[ObjecIndex] = 4;
 									// Edge 2 is drawn one step back in X (-30 x, +15 y) from edge
 									// 0 and uses the same sprite region.
@@ -380,7 +380,7 @@ namespace form
 								{
 									ObjecEnabled[ObjecIndex] = 1;
 									ObjecVisible[ObjecIndex] = 1;
-									ObjecKentiku[ObjecIndex] = (sbyte)0;
+									ObjecKentiku[ObjecIndex] = 0;
 									ObjecSyurui[ObjecIndex] = 3;
 									ObjecX[ObjecIndex] = (short)((TX + i) * 30 - (TY + j - 1) * 30 - 32);
 									ObjecY[ObjecIndex] = (short)((TX + i) * 15 + (TY + j - 1) * 15 - 7 - (MapTakasa[TX + i][TY + j]) / 20 * 15 + 3);
@@ -472,7 +472,7 @@ namespace form
 								{
 									ObjecEnabled[ObjecIndex] = 1;
 									ObjecVisible[ObjecIndex] = 1;
-									ObjecKentiku[ObjecIndex] = (sbyte)0;
+									ObjecKentiku[ObjecIndex] = 0;
 									ObjecSyurui[ObjecIndex] = 3;
 									ObjecX[ObjecIndex] = (short)((TX + i) * 30 - (TY + j - 1) * 30 - 1);
 									ObjecY[ObjecIndex] = (short)((TX + i) * 15 + (TY + j - 1) * 15 - 7 - (MapTakasa[TX + i][TY + j]) / 20 * 15 + 3);
@@ -556,7 +556,7 @@ namespace form
 								{
 									ObjecEnabled[ObjecIndex] = 1;
 									ObjecVisible[ObjecIndex] = 1;
-									ObjecKentiku[ObjecIndex] = (sbyte)0;
+									ObjecKentiku[ObjecIndex] = 0;
 									ObjecSyurui[ObjecIndex] = 3;
 									ObjecX[ObjecIndex] = (short)((TX + i) * 30 + 30 - (TY + j - 1) * 30 - 32);
 									ObjecY[ObjecIndex] = (short)((TX + i) * 15 + 15 + (TY + j - 1) * 15 - 7 - (MapTakasa[TX + i][TY + j]) / 20 * 15 + 3);
@@ -635,7 +635,7 @@ namespace form
 								{
 									ObjecEnabled[ObjecIndex] = 1;
 									ObjecVisible[ObjecIndex] = 1;
-									ObjecKentiku[ObjecIndex] = (sbyte)0;
+									ObjecKentiku[ObjecIndex] = 0;
 									ObjecSyurui[ObjecIndex] = 3;
 									ObjecX[ObjecIndex] = (short)((TX + i) * 30 - 30 - (TY + j - 1) * 30 - 1);
 									ObjecY[ObjecIndex] = (short)((TX + i) * 15 + 15 + (TY + j - 1) * 15 - 7 - (MapTakasa[TX + i][TY + j]) / 20 * 15 + 3);

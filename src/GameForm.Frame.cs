@@ -75,7 +75,7 @@ namespace form {
             try {
                 MainProcess(frameCount);
             } catch (Exception e) {
-                if (kairo.common.cfg.Config.PRINT) Log.Info("GameForm_update \n" + errorFunc_ + " " + e.ToString(), (Exception)null);
+                if (kairo.common.cfg.Config.PRINT) Log.Info("GameForm_update \n" + errorFunc_ + " " + e.ToString(), null);
             }
 
             // このフレーム直後のキー操作用のソフトラベル変更処理

@@ -191,29 +191,29 @@ namespace form
         {
             int Wh = THumanIndex;
             int Wi = 0;
-            if (MapTakasa[(int)HumanX[Wh] / 600][(int)HumanY[Wh] / 600] > 0)
+            if (MapTakasa[HumanX[Wh] / 600][HumanY[Wh] / 600] > 0)
             {
                 // Each height step of 20 in MapTakasa lifts the character by 15. Example: a code
                 // of 43 is level 2, which gives -30, plus the slope-3 ramp.
-                Wi -= 15 * ((int)MapTakasa[(int)HumanX[Wh] / 600][(int)HumanY[Wh] / 600] / 20);
+                Wi -= 15 * (MapTakasa[HumanX[Wh] / 600][HumanY[Wh] / 600] / 20);
                 // Codes 1–4 (code % 20) are ramps. They add a lift that grows across the tile,
                 // from 0 up to 600 / PINCH_SACLE_PADDING. Codes 1 and 2 are highest at the low Y
                 // or low X side, and codes 3 and 4 at the high side.
-                if ((int)MapTakasa[(int)HumanX[Wh] / 600][(int)HumanY[Wh] / 600] % 20 == 1)
+                if (MapTakasa[HumanX[Wh] / 600][HumanY[Wh] / 600] % 20 == 1)
                 {
-                    Wi -= (600 - (int)HumanY[Wh] % 600) / PINCH_SACLE_PADDING;
+                    Wi -= (600 - HumanY[Wh] % 600) / PINCH_SACLE_PADDING;
                 }
-                else if ((int)MapTakasa[(int)HumanX[Wh] / 600][(int)HumanY[Wh] / 600] % 20 == 2)
+                else if (MapTakasa[HumanX[Wh] / 600][HumanY[Wh] / 600] % 20 == 2)
                 {
-                    Wi -= (600 - (int)HumanX[Wh] % 600) / PINCH_SACLE_PADDING;
+                    Wi -= (600 - HumanX[Wh] % 600) / PINCH_SACLE_PADDING;
                 }
-                else if ((int)MapTakasa[(int)HumanX[Wh] / 600][(int)HumanY[Wh] / 600] % 20 == 3)
+                else if (MapTakasa[HumanX[Wh] / 600][HumanY[Wh] / 600] % 20 == 3)
                 {
-                    Wi -= ((int)HumanY[Wh] % 600) / PINCH_SACLE_PADDING;
+                    Wi -= (HumanY[Wh] % 600) / PINCH_SACLE_PADDING;
                 }
-                else if ((int)MapTakasa[(int)HumanX[Wh] / 600][(int)HumanY[Wh] / 600] % 20 == 4)
+                else if (MapTakasa[HumanX[Wh] / 600][HumanY[Wh] / 600] % 20 == 4)
                 {
-                    Wi -= ((int)HumanX[Wh] % 600) / PINCH_SACLE_PADDING;
+                    Wi -= (HumanX[Wh] % 600) / PINCH_SACLE_PADDING;
                 }
             }
             return Wi;
@@ -447,19 +447,19 @@ namespace form
         static public string BillName_(int TBill)
         {
             string Wx = string.Empty;
-            if (KentikuMode[(int)BillKentiku[TBill]] == 1)
+            if (KentikuMode[BillKentiku[TBill]] == 1)
             {
-                Wx = JClass((int)BillClass[TBill]);
+                Wx = JClass(BillClass[TBill]);
             }
-            else if (KentikuMode[(int)BillKentiku[TBill]] == 2 || KentikuMode[(int)BillKentiku[TBill]] == 3 || KentikuMode[(int)BillKentiku[TBill]] == 4 || KentikuMode[(int)BillKentiku[TBill]] == 7 || KentikuMode[(int)BillKentiku[TBill]] == 8)
+            else if (KentikuMode[BillKentiku[TBill]] == 2 || KentikuMode[BillKentiku[TBill]] == 3 || KentikuMode[BillKentiku[TBill]] == 4 || KentikuMode[BillKentiku[TBill]] == 7 || KentikuMode[BillKentiku[TBill]] == 8)
             {
                 // The tab separates the translated name and the building number, which fill <0>
                 // and <1> in the pattern.
-                Wx = LT("第<1> <0>", LT(KentikuName[(int)BillKentiku[TBill]]) + "\t" + BillNumber[TBill]);
+                Wx = LT("第<1> <0>", LT(KentikuName[BillKentiku[TBill]]) + "\t" + BillNumber[TBill]);
             }
             else
             {
-                Wx = LT("<0> その<1>", LT(KentikuName[(int)BillKentiku[TBill]]) + "\t" + BillNumber[TBill]);
+                Wx = LT("<0> その<1>", LT(KentikuName[BillKentiku[TBill]]) + "\t" + BillNumber[TBill]);
             }
             return Wx;
         }

@@ -195,7 +195,7 @@ namespace form
 			{
 				//学園の評価が上がる
 				SchoolStar++;
-				AddMessage(0, 0, LT("学園の評価が★<0>になりました", (long)SchoolStar));
+				AddMessage(0, 0, LT("学園の評価が★<0>になりました", SchoolStar));
 			}
 			else if (TMode == 15)
 			{

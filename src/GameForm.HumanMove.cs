@@ -405,7 +405,7 @@ namespace form
                                             {
                                                 goHome = 1;
                                             }
-                                            if (GakuenDayTimeNow >= GakuenDayTimeMax * ((int)GakuenTime[1] - 2) / 240 && GakuenSeason < 10)
+                                            if (GakuenDayTimeNow >= GakuenDayTimeMax * (GakuenTime[1] - 2) / 240 && GakuenSeason < 10)
                                             {
                                                 goHome = 1;
                                             }

@@ -375,7 +375,7 @@ namespace form
 
                     if (BillHuman[HumanHome[THumanIndex]][i2] == THumanIndex) {
 
-                        BillHuman[HumanHome[THumanIndex]][i2] = (short)(-1);
+                        BillHuman[HumanHome[THumanIndex]][i2] = -1;
 
                     }
 
@@ -385,9 +385,9 @@ namespace form
 
             if (HumanSisterDay[THumanIndex] > 0) {
 
-                HumanSisterDay[THumanIndex] = (sbyte)(0);
+                HumanSisterDay[THumanIndex] = 0;
 
-                HumanSisterIndex[THumanIndex] = (sbyte)(0);
+                HumanSisterIndex[THumanIndex] = 0;
 
             }
 
@@ -430,7 +430,7 @@ namespace form
             // first slot with ObjecEnabled == 0.
             ObjecEnabled[HumanObjec[THumanIndex]] = 0;
 
-            ObjecHuman[HumanObjec[THumanIndex]] = (short)(-1);
+            ObjecHuman[HumanObjec[THumanIndex]] = -1;
 
             for (i2 = 0; i2 < ObjecFukidasiTime[HumanObjec[THumanIndex]].Length; i2++) {
 
@@ -482,33 +482,33 @@ namespace form
 
             //住民を外した場合
 
-            ZyuminHuman[HumanZyumin[THumanIndex]] = (sbyte)(-1);
+            ZyuminHuman[HumanZyumin[THumanIndex]] = -1;
 
             // Students are parked in state 4 with NextYear 6. Everyone else returns to state 2.
             // AddHuman accepts only state 2, so only the latter can be added again directly.
             if (HumanSyurui[THumanIndex] == 0) {
 
-                ZyuminEnabled[HumanZyumin[THumanIndex]] = (sbyte)4;
+                ZyuminEnabled[HumanZyumin[THumanIndex]] = 4;
 
-                ZyuminNextYear[HumanZyumin[THumanIndex]] = (sbyte)6;
+                ZyuminNextYear[HumanZyumin[THumanIndex]] = 6;
 
             }
             else
             {
 
-                ZyuminEnabled[HumanZyumin[THumanIndex]] = (sbyte)2;
+                ZyuminEnabled[HumanZyumin[THumanIndex]] = 2;
 
-                ZyuminNextYear[HumanZyumin[THumanIndex]] = (sbyte)0;
+                ZyuminNextYear[HumanZyumin[THumanIndex]] = 0;
 
             }
 
             // HumanMax is not lowered, so loops bounded by HumanMax still visit this slot and must
             // test HumanEnabled.
-            HumanEnabled[THumanIndex] = (sbyte)(0);
+            HumanEnabled[THumanIndex] = 0;
 
-            HumanMode[THumanIndex] = (sbyte)(0);
+            HumanMode[THumanIndex] = 0;
 
-            HumanStop[THumanIndex] = (short)(0);
+            HumanStop[THumanIndex] = 0;
 
             ObjecRefresh = 1;
 
@@ -538,7 +538,7 @@ namespace form
 
                     if (BillDayTeacher[HumanBill[t]] == 2) {
 
-                        BillDayTeacher[HumanBill[t]] = (short)(3);
+                        BillDayTeacher[HumanBill[t]] = 3;
 
                     }
 
@@ -587,41 +587,41 @@ namespace form
 
 
 
-            HumanStop[t] = (short)(0);
+            HumanStop[t] = 0;
 
 
 
-            HumanGoMeet[t] = (short)(-1);
+            HumanGoMeet[t] = -1;
 
-            HumanMeetHost[t] = (sbyte)(0);
+            HumanMeetHost[t] = 0;
 
-            HumanMeetWait[t] = (short)(0);
+            HumanMeetWait[t] = 0;
 
-            HumanBackTime[t] = (short)(0);
-
-
-
-            HumanStudyLock[t] = (sbyte)(0);
-
-            HumanBillMax[t] = (short)(0);
-
-            HumanWalkLong[t] = (short)(0);
-
-            HumanNarabuIndex[t] = (short)(0);
-
-            HumanBillWaitCount[t] = (sbyte)(0);
-
-            HumanNarabuNon[t] = (sbyte)(0);
-
-            HumanNextFuki[t] = (short)(0);
-
-            HumanRoadCancel[t] = (int)(0);
-
-            HumanStatus[t] = (sbyte)(0);
+            HumanBackTime[t] = 0;
 
 
 
-            ObjecVisible[(int)HumanObjec[t]] = 0;
+            HumanStudyLock[t] = 0;
+
+            HumanBillMax[t] = 0;
+
+            HumanWalkLong[t] = 0;
+
+            HumanNarabuIndex[t] = 0;
+
+            HumanBillWaitCount[t] = 0;
+
+            HumanNarabuNon[t] = 0;
+
+            HumanNextFuki[t] = 0;
+
+            HumanRoadCancel[t] = 0;
+
+            HumanStatus[t] = 0;
+
+
+
+            ObjecVisible[HumanObjec[t]] = 0;
 
         }
 
@@ -670,9 +670,9 @@ namespace form
 
                     for (j = 0; j < BillInMax[i]; j++) {
 
-                        if (BillHuman[i][j] == (short)(-1)) {
+                        if (BillHuman[i][j] == -1) {
 
-                            TClass = (int)(BillClass[i]);
+                            TClass = BillClass[i];
 
                             TBill = i;
 
@@ -732,7 +732,7 @@ namespace form
 
             if (TZyuminPoint >= 0) {
 
-                TZyuminIndex = (int)(ZyuminPointIndex[TZyuminPoint]);
+                TZyuminIndex = ZyuminPointIndex[TZyuminPoint];
 
             }
 
@@ -794,7 +794,7 @@ namespace form
 
                         // State 3 marks the resident as present, so the same resident cannot be
                         // added twice.
-                        ZyuminEnabled[TZyuminIndex] = ((sbyte)(3));
+                        ZyuminEnabled[TZyuminIndex] = 3;
 
                         HumanZyumin[HumanIndex] = (sbyte)(TZyuminIndex);
 
@@ -804,7 +804,7 @@ namespace form
 
 
 
-                    HumanEnabled[HumanIndex] = (sbyte)(1);
+                    HumanEnabled[HumanIndex] = 1;
 
 
 
@@ -812,123 +812,123 @@ namespace form
 
                     HumanSyurui[HumanIndex] = (sbyte)(TSyurui);
 
-                    HumanStop[HumanIndex] = (short)(0);
+                    HumanStop[HumanIndex] = 0;
 
 
 
-                    HumanGoMeet[HumanIndex] = (short)(-1);
+                    HumanGoMeet[HumanIndex] = -1;
 
-                    HumanMeetHost[HumanIndex] = (sbyte)(0);
+                    HumanMeetHost[HumanIndex] = 0;
 
-                    HumanMeetWait[HumanIndex] = (short)(0);
+                    HumanMeetWait[HumanIndex] = 0;
 
-                    HumanGoKentiku[HumanIndex] = (short)(-1);
+                    HumanGoKentiku[HumanIndex] = -1;
 
-                    HumanNextFuki[HumanIndex] = (short)(0);
+                    HumanNextFuki[HumanIndex] = 0;
 
-                    HumanStatus[HumanIndex] = (sbyte)(0);
+                    HumanStatus[HumanIndex] = 0;
 
-                    HumanStudyLock[HumanIndex] = (sbyte)(0);
+                    HumanStudyLock[HumanIndex] = 0;
 
-                    HumanBillMax[HumanIndex] = (short)(1);
+                    HumanBillMax[HumanIndex] = 1;
 
-                    HumanBill[HumanIndex] = (short)(-1);
+                    HumanBill[HumanIndex] = -1;
 
-                    HumanTempAnime[HumanIndex] = (sbyte)(0);
+                    HumanTempAnime[HumanIndex] = 0;
 
-                    HumanFriendMax[HumanIndex] = (sbyte)(0);
+                    HumanFriendMax[HumanIndex] = 0;
 
-                    HumanGoTime[HumanIndex] = (sbyte)(0);
+                    HumanGoTime[HumanIndex] = 0;
 
-                    HumanZisyuMode[HumanIndex] = (sbyte)(0);
-
-
-
-                    HumanBenkyo[HumanIndex] = (short)(0);
-
-                    HumanUndo[HumanIndex] = (short)(0);
-
-                    HumanFriendMax[HumanIndex] = (sbyte)(0);
-
-                    HumanTime[HumanIndex] = (short)(0);
-
-                    HumanGoalLong[HumanIndex] = (short)(0);
-
-                    HumanRndm100[HumanIndex] = (int)(0);
-
-                    HumanFireNow[HumanIndex] = (sbyte)(0);
-
-                    HumanZX[HumanIndex] = (short)(0);
-
-                    HumanZY[HumanIndex] = (short)(0);
-
-                    HumanDegree[HumanIndex] = (short)(0);
-
-                    HumanWalkLong[HumanIndex] = (short)(0);
-
-                    HumanNarabuIndex[HumanIndex] = (short)(0);
-
-                    HumanZatudanMode[HumanIndex] = (sbyte)(0);
-
-                    HumanZatudanTime[HumanIndex] = (short)(0);
-
-                    HumanZatudanHuman[HumanIndex] = (short)(0);
-
-                    HumanTanka[HumanIndex] = (int)(0);
+                    HumanZisyuMode[HumanIndex] = 0;
 
 
 
-                    HumanBillWaitCount[HumanIndex] = (sbyte)(0);
+                    HumanBenkyo[HumanIndex] = 0;
 
-                    HumanNarabuNon[HumanIndex] = (sbyte)(0);
+                    HumanUndo[HumanIndex] = 0;
 
-                    HumanRoadCancel[HumanIndex] = (int)(0);
+                    HumanFriendMax[HumanIndex] = 0;
 
-                    HumanNinki[HumanIndex] = (sbyte)(0);
+                    HumanTime[HumanIndex] = 0;
 
+                    HumanGoalLong[HumanIndex] = 0;
 
+                    HumanRndm100[HumanIndex] = 0;
 
-                    HumanDream[HumanIndex] = (sbyte)(0);
+                    HumanFireNow[HumanIndex] = 0;
 
-                    HumanZenkaiDreamDay[HumanIndex] = (sbyte)(0);
+                    HumanZX[HumanIndex] = 0;
 
-                    HumanType[HumanIndex] = (sbyte)(0);
+                    HumanZY[HumanIndex] = 0;
 
-                    HumanClass[HumanIndex] = (sbyte)(0);
+                    HumanDegree[HumanIndex] = 0;
 
+                    HumanWalkLong[HumanIndex] = 0;
 
+                    HumanNarabuIndex[HumanIndex] = 0;
 
+                    HumanZatudanMode[HumanIndex] = 0;
 
+                    HumanZatudanTime[HumanIndex] = 0;
 
-                    HumanGokakuDream[HumanIndex] = (sbyte)(0);
+                    HumanZatudanHuman[HumanIndex] = 0;
 
-                    HumanPNow[HumanIndex] = (sbyte)(0);
-
-                    HumanNarabuLock[HumanIndex] = (sbyte)(0);
-
-                    HumanNarabuIndex[HumanIndex] = (short)(0);
-
-                    HumanNarabuDirec[HumanIndex] = (sbyte)(0);
-
-                    HumanNarabuNon[HumanIndex] = (sbyte)(0);
+                    HumanTanka[HumanIndex] = 0;
 
 
 
-                    HumanLastPX[HumanIndex] = (short)(0);
+                    HumanBillWaitCount[HumanIndex] = 0;
 
-                    HumanLastPY[HumanIndex] = (short)(0);
+                    HumanNarabuNon[HumanIndex] = 0;
+
+                    HumanRoadCancel[HumanIndex] = 0;
+
+                    HumanNinki[HumanIndex] = 0;
+
+
+
+                    HumanDream[HumanIndex] = 0;
+
+                    HumanZenkaiDreamDay[HumanIndex] = 0;
+
+                    HumanType[HumanIndex] = 0;
+
+                    HumanClass[HumanIndex] = 0;
+
+
+
+
+
+                    HumanGokakuDream[HumanIndex] = 0;
+
+                    HumanPNow[HumanIndex] = 0;
+
+                    HumanNarabuLock[HumanIndex] = 0;
+
+                    HumanNarabuIndex[HumanIndex] = 0;
+
+                    HumanNarabuDirec[HumanIndex] = 0;
+
+                    HumanNarabuNon[HumanIndex] = 0;
+
+
+
+                    HumanLastPX[HumanIndex] = 0;
+
+                    HumanLastPY[HumanIndex] = 0;
 
 
 
                     for (k = 0; k < HumanMax; k++) {
 
-                        HumanFriend[HumanIndex][k] = (sbyte)(0);
+                        HumanFriend[HumanIndex][k] = 0;
 
                     }
 
                     for (k = 0; k < HumanMax; k++) {
 
-                        HumanFriend[k][HumanIndex] = (sbyte)(0);
+                        HumanFriend[k][HumanIndex] = 0;
 
                     }
 
@@ -936,13 +936,13 @@ namespace form
 
                     //face
 
-                    HumanFace[HumanIndex] = ZyuminFace[(int)(HumanZyumin[HumanIndex])];
+                    HumanFace[HumanIndex] = ZyuminFace[HumanZyumin[HumanIndex]];
 
-                    HumanKigae[HumanIndex] = (sbyte)(0);
+                    HumanKigae[HumanIndex] = 0;
 
-                    HumanSisterDay[HumanIndex] = (sbyte)(0);
+                    HumanSisterDay[HumanIndex] = 0;
 
-                    HumanSisterIndex[HumanIndex] = (sbyte)(0);
+                    HumanSisterIndex[HumanIndex] = 0;
 
 
 
@@ -958,7 +958,7 @@ namespace form
 
                     for (j = 0; j < HumanByte[0].Length; j++) {
 
-                        HumanByte[HumanIndex][j] = (sbyte)(0);
+                        HumanByte[HumanIndex][j] = 0;
 
                     }
 
@@ -966,16 +966,16 @@ namespace form
 
                     for (j = 0; j < HumanData[0].Length; j++) {
 
-                        HumanData[HumanIndex][j] = (short)(0);
+                        HumanData[HumanIndex][j] = 0;
 
                     }
 
                     // HumanData[3] starts at -1, unlike the other entries, which start at 0.
-                    HumanData[HumanIndex][3] = (short)(-1);
+                    HumanData[HumanIndex][3] = -1;
 
                     for (j = 0; j < HumanDayAction[0].Length; j++) {
 
-                        HumanDayAction[HumanIndex][j] = (sbyte)(0);
+                        HumanDayAction[HumanIndex][j] = 0;
 
                     }
 
@@ -983,7 +983,7 @@ namespace form
 
                     for (j = 0; j < HumanMonthAction[0].Length; j++) {
 
-                        HumanMonthAction[HumanIndex][j] = (sbyte)(0);
+                        HumanMonthAction[HumanIndex][j] = 0;
 
                     }
 
@@ -1001,14 +1001,14 @@ namespace form
 
                     for (j = 0; j < ZyuminZenkaiZyuni[HumanZyumin[HumanIndex]].Length; j++) {
 
-                        ZyuminZenkaiZyuni[HumanZyumin[HumanIndex]][j] = (sbyte)(0);
+                        ZyuminZenkaiZyuni[HumanZyumin[HumanIndex]][j] = 0;
 
                     }
 
                     for (j = 0; j < ZyuminTestTen[HumanZyumin[HumanIndex]].Length; j++) {
 
                         // Test scores start at -1, not 0.
-                        ZyuminTestTen[HumanZyumin[HumanIndex]][j] = (sbyte)(-1);
+                        ZyuminTestTen[HumanZyumin[HumanIndex]][j] = -1;
 
                     }
 
@@ -1025,14 +1025,14 @@ namespace form
 
 
 
-                    if (TClass >= 0 && (HumanSyurui[HumanIndex] == (sbyte)(0))) {
+                    if (TClass >= 0 && (HumanSyurui[HumanIndex] == 0)) {
 
                         SyozokuHuman(HumanIndex, TClass);
 
-                        EventCall[29] = (int)(HumanIndex);
+                        EventCall[29] = HumanIndex;
 
                     }
-                    else if (HumanSyurui[HumanIndex] == (sbyte)(1)) {
+                    else if (HumanSyurui[HumanIndex] == 1) {
 
                         // A teacher needs a valid THome, which is used directly as a classroom
                         // index. If no seat is free, a dialog is shown but the human is still
@@ -1041,7 +1041,7 @@ namespace form
 
                         for (temp = 0; temp < BillInMax[THome]; temp++) {
 
-                            if (BillHuman[THome][temp] == (short)(-1)) {
+                            if (BillHuman[THome][temp] == -1) {
 
                                 tempbill = temp;
 
@@ -1085,9 +1085,9 @@ namespace form
 
                     // ObjecMax and HumanMax are high-water marks. They only grow here and are
                     // never lowered by DelHuman.
-                    if ((int)(ObjecIndex + 1) > ObjecMax) {
+                    if (ObjecIndex + 1 > ObjecMax) {
 
-                        ObjecMax = (int)(ObjecIndex + 1);
+                        ObjecMax = ObjecIndex + 1;
 
                     }
 
@@ -1099,9 +1099,9 @@ namespace form
 
 
 
-                    if ((int)(HumanIndex + 1) > HumanMax) {
+                    if (HumanIndex + 1 > HumanMax) {
 
-                        HumanMax = (int)(HumanIndex + 1);
+                        HumanMax = HumanIndex + 1;
 
                     }
 
@@ -1133,9 +1133,9 @@ namespace form
 
                 // A time of 1 starts the balloon in the slot for TMode. Each mode holds one
                 // balloon, and a new call replaces it.
-                ObjecFukidasiTime[TObjecIndex][TMode] = (short)(1);
+                ObjecFukidasiTime[TObjecIndex][TMode] = 1;
 
-                ObjecFukidasiPlus[TObjecIndex][TMode] = (int)(TPlus);
+                ObjecFukidasiPlus[TObjecIndex][TMode] = TPlus;
 
             }
 
@@ -1442,9 +1442,9 @@ namespace form
 
                     EventMode[i] = (short)(T_Mode);
 
-                    EventTemp[i] = (int)(T_Temp);
+                    EventTemp[i] = T_Temp;
 
-                    EventTemp2[i] = (int)(T_Temp2);
+                    EventTemp2[i] = T_Temp2;
 
                     break;
 
@@ -1503,21 +1503,21 @@ namespace form
             // one does not replay it.
             if (MessageTime[tagIndex] == 0) {
 
-                MessageAnime[tagIndex] = (int)(0);
+                MessageAnime[tagIndex] = 0;
 
             }
 
-            MessageTime[tagIndex] = (int)(TTime);
+            MessageTime[tagIndex] = TTime;
 
-            MessageMode[tagIndex] = (int)(0);
+            MessageMode[tagIndex] = 0;
 
-            MessageColor[tagIndex] = (int)(TColor);
+            MessageColor[tagIndex] = TColor;
 
-            MessageIcon[tagIndex] = (int)(TIcon);
+            MessageIcon[tagIndex] = TIcon;
 
-            MessageText[tagIndex] = (string)(TText);
+            MessageText[tagIndex] = TText;
 
-            MessageNoSound[tagIndex] = (int)(TNoSound);
+            MessageNoSound[tagIndex] = TNoSound;
 
         }
 

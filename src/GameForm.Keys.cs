@@ -207,7 +207,7 @@ namespace form {
 					}
 					CameraControl(); 
 					//座標位置の小数部分で再計算しマイナス分を加算
-					touchCameraDecimal_.Add((float)(-(int)touchCameraDecimal_.GetX()), 0,  ((float)-(int)touchCameraDecimal_.GetZ()));
+					touchCameraDecimal_.Add(-(int)touchCameraDecimal_.GetX(), 0, -(int)touchCameraDecimal_.GetZ());
 					// While inertia runs, nothing else is handled in this call: no camera clamp,
 					// no save, back or confirm key.
 					return; 
@@ -244,7 +244,7 @@ namespace form {
 						try {
 							apdat_.SaveGame();
 							if (kairo.common.cfg.Config.PRINT) {
-								kairo.unity.util.Log.Info("セーブ完了", (System.Exception) null);
+								kairo.unity.util.Log.Info("セーブ完了", null);
 							}
 							ModeFormBack = ModeForm;
 							ModeForm = 15;
@@ -401,7 +401,7 @@ namespace form {
 											// is charged.
 											if (Shikin >= KentikuHiyou[KentikuPointIndex[PointerIndex]]) {
 												if (PointerIndex == 55) {  
-													if (SimGrass((int)(KentikuPointIndex[55]), KentikuX, KentikuY - i, 0) == 1) {
+													if (SimGrass(KentikuPointIndex[55], KentikuX, KentikuY - i, 0) == 1) {
 													}
 												} else if (PointerIndex == 1 && SimRoad(KentikuX, KentikuY - i, 0) == 1 || PointerIndex != 1 && SimMyRoad(KentikuX, KentikuY - (i), (PointerIndex - 51), 0) == 1) {
 													Calcu(-KentikuHiyou[KentikuPointIndex[PointerIndex]], 3);
@@ -422,7 +422,7 @@ namespace form {
 										for (i = 0; i <= KentikuX2 - KentikuX; i++) {
 											if (Shikin >= KentikuHiyou[KentikuPointIndex[PointerIndex]]) {
 												if (PointerIndex == 55) {  
-													if (SimGrass((int)(KentikuPointIndex[55]), KentikuX + i, KentikuY, 0) == 1) {
+													if (SimGrass(KentikuPointIndex[55], KentikuX + i, KentikuY, 0) == 1) {
 													}
 												} else if (PointerIndex == 1 && SimRoad(KentikuX + i, KentikuY, 0) == 1|| PointerIndex != 1 && SimMyRoad(KentikuX + (i), KentikuY, (PointerIndex - 51), 0) == 1) {
 													Calcu(-KentikuHiyou[KentikuPointIndex[PointerIndex]], 3);
@@ -441,7 +441,7 @@ namespace form {
 										for (i = 0; i <= KentikuY2 - KentikuY; i++) {
 											if (Shikin >= KentikuHiyou[KentikuPointIndex[PointerIndex]]) {
 												if (PointerIndex == 55) {  
-													if (SimGrass((int)(KentikuPointIndex[55]), KentikuX, KentikuY + i, 0) == 1) {
+													if (SimGrass(KentikuPointIndex[55], KentikuX, KentikuY + i, 0) == 1) {
 													}
 												} else if (PointerIndex == 1 && SimRoad(KentikuX, KentikuY + i, 0) == 1 || PointerIndex != 1 && SimMyRoad(KentikuX, KentikuY + (i), (PointerIndex - 51), 0) == 1) {
 													Calcu(-KentikuHiyou[KentikuPointIndex[PointerIndex]], 3);
@@ -460,7 +460,7 @@ namespace form {
 										for (i = 0; i <= KentikuX - KentikuX2; i++) {
 											if (Shikin >= KentikuHiyou[KentikuPointIndex[PointerIndex]]) {
 												if (PointerIndex == 55) {  
-													if (SimGrass((int)(KentikuPointIndex[55]), KentikuX - i, KentikuY, 0) == 1) {
+													if (SimGrass(KentikuPointIndex[55], KentikuX - i, KentikuY, 0) == 1) {
 													}
 												} else if (PointerIndex == 1 && SimRoad(KentikuX - i, KentikuY, 0) == 1 || PointerIndex != 1 && SimMyRoad(KentikuX - (i), KentikuY, (PointerIndex - 51), 0) == 1) {
 													Calcu(-KentikuHiyou[KentikuPointIndex[PointerIndex]], 3);
@@ -529,7 +529,7 @@ namespace form {
 															Calcu(-shokyakuMoney, 3); 
 														} 
 													} else if (sinsyuku >= 120 && sinsyuku < 140) { 
-														if (SimGrass((int)(KentikuPointIndex[26]), KentikuX, KentikuY - i, 1) == 2) {
+														if (SimGrass(KentikuPointIndex[26], KentikuX, KentikuY - i, 1) == 2) {
 															Calcu(-shokyakuMoney, 3); 
 														} 
 													} else if (sinsyuku >= PINCH_SACLE_PADDING) { 
@@ -555,7 +555,7 @@ namespace form {
 															Calcu(-shokyakuMoney, 3); 
 														} 
 													} else if (sinsyuku >= 120 && sinsyuku < 140) { 
-														if (SimGrass((int)(KentikuPointIndex[26]), KentikuX + i, KentikuY, 1) == 2) {
+														if (SimGrass(KentikuPointIndex[26], KentikuX + i, KentikuY, 1) == 2) {
 															Calcu(-shokyakuMoney, 3); 
 														} 
 													} else if (sinsyuku >= PINCH_SACLE_PADDING) { 
@@ -581,7 +581,7 @@ namespace form {
 															Calcu(-shokyakuMoney, 3); 
 														} 
 													} else if (sinsyuku >= 120 && sinsyuku < 140) { 
-														if (SimGrass((int)(KentikuPointIndex[26]), KentikuX, KentikuY + i, 1) == 2) {
+														if (SimGrass(KentikuPointIndex[26], KentikuX, KentikuY + i, 1) == 2) {
 															Calcu(-shokyakuMoney, 3); 
 														} 
 													} else if (sinsyuku >= PINCH_SACLE_PADDING) { 
@@ -607,7 +607,7 @@ namespace form {
 															Calcu(-shokyakuMoney, 3); 
 														} 
 													} else if (sinsyuku >= 120 && sinsyuku < 140) { 
-														if (SimGrass((int)(KentikuPointIndex[26]), KentikuX - i, KentikuY, 1) == 2) {
+														if (SimGrass(KentikuPointIndex[26], KentikuX - i, KentikuY, 1) == 2) {
 															Calcu(-shokyakuMoney, 3); 
 														} 
 													} else if (sinsyuku >= PINCH_SACLE_PADDING) { 
@@ -638,9 +638,9 @@ namespace form {
 										PointerBill = -1;
 										if (MapIndex[PointX][PointY] == 1) {
 										} else if (MapIndex[PointX][PointY] == 2) {//2
-											SimMizu((int)(KentikuPointIndex[12]), PointX, PointY, 1);
-											SimWall(PointX, PointY, (int)(KentikuPointIndex[12]), 1);
-											SimFence(PointX, PointY, (int)(KentikuPointIndex[12]), 1);
+											SimMizu(KentikuPointIndex[12], PointX, PointY, 1);
+											SimWall(PointX, PointY, KentikuPointIndex[12], 1);
+											SimFence(PointX, PointY, KentikuPointIndex[12], 1);
 											AddMessage(1, 0, LT("池を破壊しました"), 1);
 											SoundPlay(1, 4);
 										} else if (MapIndex[PointX][PointY] == 3) {//3 建築物
@@ -657,30 +657,30 @@ namespace form {
 												// 1. Shape 1 adds the tile at X-1, shape 2 the tile
 												// at Y-1, and shape 3 the 2x2 block reaching
 												// (X-1,Y-1).
-												MapIndex[(int) BillPointX[PointerBill]][(int) BillPointY[PointerBill]] = 0;
-												MapData[(int) BillPointX[PointerBill]][(int) BillPointY[PointerBill]] = 1;
-												if (KentikuKatati[(int) BillKentiku[PointerBill]] == 1) {
-													MapIndex[BillPointX[PointerBill] - 1][(int) BillPointY[PointerBill]] = 0;
-													MapData[BillPointX[PointerBill] - 1][(int) BillPointY[PointerBill]] = 1;
-												} else if (KentikuKatati[(int) BillKentiku[PointerBill]] == 2) {
-													MapIndex[(int) BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 0;
-													MapData[(int) BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 1;
-												} else if (KentikuKatati[(int) BillKentiku[PointerBill]] == 3) {
-													MapIndex[BillPointX[PointerBill] - 1][(int) BillPointY[PointerBill]] = 0;
-													MapData[BillPointX[PointerBill] - 1][(int) BillPointY[PointerBill]] = 1;
-													MapIndex[(int) BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 0;
-													MapData[(int) BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 1;
+												MapIndex[BillPointX[PointerBill]][BillPointY[PointerBill]] = 0;
+												MapData[BillPointX[PointerBill]][BillPointY[PointerBill]] = 1;
+												if (KentikuKatati[BillKentiku[PointerBill]] == 1) {
+													MapIndex[BillPointX[PointerBill] - 1][BillPointY[PointerBill]] = 0;
+													MapData[BillPointX[PointerBill] - 1][BillPointY[PointerBill]] = 1;
+												} else if (KentikuKatati[BillKentiku[PointerBill]] == 2) {
+													MapIndex[BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 0;
+													MapData[BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 1;
+												} else if (KentikuKatati[BillKentiku[PointerBill]] == 3) {
+													MapIndex[BillPointX[PointerBill] - 1][BillPointY[PointerBill]] = 0;
+													MapData[BillPointX[PointerBill] - 1][BillPointY[PointerBill]] = 1;
+													MapIndex[BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 0;
+													MapData[BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 1;
 													MapIndex[BillPointX[PointerBill] - 1][BillPointY[PointerBill] - 1] = 0;
 													MapData[BillPointX[PointerBill] - 1][BillPointY[PointerBill] - 1] = 1;
 												}
 												BombTime = 1;
-												BombKatati = KentikuKatati[(int) BillKentiku[PointerBill]];
+												BombKatati = KentikuKatati[BillKentiku[PointerBill]];
 												BombX = BillPointX[PointerBill];
 												BombY = BillPointY[PointerBill];
-												AddMessage(1, 0, LT("<0>を破壊しました", KentikuName[(int) BillKentiku[PointerBill]]), 1);
-												if (HelpTalk[10] == 0 && KentikuPoint[(int) BillKentiku[PointerBill]] == 11) {
+												AddMessage(1, 0, LT("<0>を破壊しました", KentikuName[BillKentiku[PointerBill]]), 1);
+												if (HelpTalk[10] == 0 && KentikuPoint[BillKentiku[PointerBill]] == 11) {
 													HelpTalk[10] = 1;
-													AddKaiwa(LT("<0>を破壊します。/新しい職員室を建てるまで教員が登校できず、学園の運営に悪影響を与える場合があります。/すぐに改めて職員室を建築することをお勧めします。", KentikuName[(int) BillKentiku[PointerBill]]), ModeForm);
+													AddKaiwa(LT("<0>を破壊します。/新しい職員室を建てるまで教員が登校できず、学園の運営に悪影響を与える場合があります。/すぐに改めて職員室を建築することをお勧めします。", KentikuName[BillKentiku[PointerBill]]), ModeForm);
 												}
 												// SimKentiku runs only after the footprint is
 												// cleared and the building's name has been read for
@@ -699,16 +699,16 @@ namespace form {
 									}else if (iMoney == 2) { 
 										AddMessage(1, 0, LT("正門は破壊できません")); 
 									}else if (iMoney == 3) { 
-										AddMessage(1, 0, LT("<0>は破壊できません",  KentikuName[(int) BillKentiku[PointerBill]]));
+										AddMessage(1, 0, LT("<0>は破壊できません",  KentikuName[BillKentiku[PointerBill]]));
 									}else{ 
 										SoundPlay(1, 4);
 									} 
 									KentikuStep = 0;
 								} 
 							} else if (PointerIndex == 12) {
-								SimMizu((int)(KentikuPointIndex[12]), PointX, PointY, 0);
-								SimWall(PointX, PointY, (int)(KentikuPointIndex[12]), 0);
-								SimFence(PointX, PointY, (int)(KentikuPointIndex[12]), 0);
+								SimMizu(KentikuPointIndex[12], PointX, PointY, 0);
+								SimWall(PointX, PointY, KentikuPointIndex[12], 0);
+								SimFence(PointX, PointY, KentikuPointIndex[12], 0);
 								SoundPlay(1, 5); 
 							} else if (PointerIndex == 14) {
 								SimTakasa(PointX, PointY, 0, 0);

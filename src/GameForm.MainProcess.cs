@@ -441,7 +441,7 @@ public partial class GameForm : MyFormBase
 										EventYearCall[18]++;
 										if (EventYearCall[18] == 1)
 										{
-											AddEvent(13, 0, (int)kyositu[Rndm(ii)]);
+											AddEvent(13, 0, kyositu[Rndm(ii)]);
 										}
 										else if (EventYearCall[18] == 2)
 										{
@@ -492,7 +492,7 @@ public partial class GameForm : MyFormBase
 										if (EventYearCall[20] == 0)
 										{
 											EventYearCall[20] = 1;
-											AddEvent(13, 3, (int)kyositu[Rndm(ii)]);
+											AddEvent(13, 3, kyositu[Rndm(ii)]);
 										}
 										AddMessage(1, 0, LT("職員室が不足しています"));
 									}
@@ -629,7 +629,7 @@ public partial class GameForm : MyFormBase
 								if (GakuenDayTimeNow >= GakuenDayTimeMax * 210 / 240)
 								{
 									TimeBarTime = 80;
-									TimeBarString = LT("がっこうを出る<0>人", (long)num);
+									TimeBarString = LT("がっこうを出る<0>人", num);
 								}
 
 								if (num == 0)
@@ -1485,7 +1485,7 @@ public partial class GameForm : MyFormBase
 												{
 													ReportMaxOn[a] = 1;
 												}
-												ReportMaxPoint[a] = (short)ReportPoint[a];
+												ReportMaxPoint[a] = ReportPoint[a];
 											}
 										}
 										ReportTime = 1;

@@ -135,9 +135,9 @@ namespace form
 				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[45]] = 2;
 				// These are base limits. Kinds with KentikuFormX 2 get the count of placed
 				// buildings of that kind added on top further down.
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[10]] = 1;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[35]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[36]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[10]] = 1;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[35]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[36]] = 2;
 			}
 			else if (GameForm.MapFieldPoint[GameForm.MapFieldIndex] == 1)
 			{
@@ -161,9 +161,9 @@ namespace form
 				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[17]] = 3;
 				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[41]] = 2;
 				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[34]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[10]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[35]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[36]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[10]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[35]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[36]] = 2;
 			}
 			else if (GameForm.MapFieldPoint[GameForm.MapFieldIndex] == 2)
 			{
@@ -192,9 +192,9 @@ namespace form
 				GameForm.SimKentiku(42, 11, 13, 0, 1);
 				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[34]] = 2;
 				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[21]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[10]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[35]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[36]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[10]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[35]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[36]] = 2;
 			}
 			else if (GameForm.MapFieldPoint[GameForm.MapFieldIndex] == 3)
 			{
@@ -215,9 +215,9 @@ namespace form
 				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[46]] = 2;
 				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[42]] = 2;
 				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[45]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[10]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[35]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[36]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[10]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[35]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[36]] = 2;
 			}
 			else if (GameForm.MapFieldPoint[GameForm.MapFieldIndex] == 4)
 			{
@@ -262,9 +262,9 @@ namespace form
 				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[41]] = 2;
 				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[42]] = 2;
 				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[45]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[10]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[35]] = 2;
-				GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[36]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[10]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[35]] = 2;
+				GameForm.KentikuBillMax[GameForm.KentikuPointIndex[36]] = 2;
 			}
 			// The camera always starts 120 up and left of the pointer. For example, site 1's
 			// pointer at (190, 531) gives a camera at (70, 411).
@@ -297,7 +297,7 @@ namespace form
 			int l;
 			for (l = 0; l < 10; l++)
 			{
-				if (GameForm.ZyuminSyurui[(int)GameForm.ZyuminPointIndex[110 + l]] == 1)
+				if (GameForm.ZyuminSyurui[GameForm.ZyuminPointIndex[110 + l]] == 1)
 				{
 					GameForm.TList[GameForm.TListMax++] = 110 + l;
 				}
@@ -307,7 +307,7 @@ namespace form
 			int freeBill = -1;
 			for (int i = 0; i < GameForm.BillEnabled.Length; i++)
 			{
-				if (GameForm.BillEnabled[i] == 1 && GameForm.KentikuPoint[(int)GameForm.BillKentiku[i]] == 11)
+				if (GameForm.BillEnabled[i] == 1 && GameForm.KentikuPoint[GameForm.BillKentiku[i]] == 11)
 				{
 					for (l = 0; l < GameForm.BillInMax[i]; l++)
 					{
@@ -337,12 +337,12 @@ namespace form
 				// below accepts any value above 0.
 				if (GameForm.BillEnabled[l] == 1)
 				{
-					kindCounts[(int)GameForm.KentikuPoint[(int)GameForm.BillKentiku[l]]]++;
+					kindCounts[GameForm.KentikuPoint[GameForm.BillKentiku[l]]]++;
 				}
 			}
 			for (l = 0; l < GameForm.KentikuMax; l++)
 			{
-				if (kindCounts[(int)GameForm.KentikuPoint[l]] > 0)
+				if (kindCounts[GameForm.KentikuPoint[l]] > 0)
 				{
 					// Entries already above 2 are left as they are. Only values of 2 or less are
 					// raised to 3.
@@ -353,7 +353,7 @@ namespace form
 					if (GameForm.KentikuFormX[l] == 2)
 					{
 						// The count is added as sbyte, so the limit wraps if it would pass 127.
-						GameForm.KentikuBillMax[l] += (sbyte)kindCounts[(int)GameForm.KentikuPoint[l]];
+						GameForm.KentikuBillMax[l] += (sbyte)kindCounts[GameForm.KentikuPoint[l]];
 					}
 				}
 			}
@@ -364,9 +364,9 @@ namespace form
 			{
 				// Only buildings whose kind has KentikuMode 1 get a name from JClass, based on
 				// their BillClass.
-				if (GameForm.BillEnabled[l] > 0 && GameForm.KentikuMode[(int)GameForm.BillKentiku[l]] == 1)
+				if (GameForm.BillEnabled[l] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[l]] == 1)
 				{
-					GameForm.BillName[l] = GameForm.JClass((int)GameForm.BillClass[l]);
+					GameForm.BillName[l] = GameForm.JClass(GameForm.BillClass[l]);
 				}
 			}
 			GameForm.SetDrawWall = 1;

@@ -121,7 +121,7 @@ namespace form
 				buf = buf.Trim();
 				if (buf.Length > 0)
 					{
-					((Vector<object>)vec).AddElement(buf);
+                    vec.AddElement(buf);
 					}
 				buf = string.Empty;
 				if (no == -1)
@@ -129,10 +129,10 @@ namespace form
 					break;
 					}
 				}
-			String[] ary = new String[((Vector<object>)vec).Size()];
+			String[] ary = new String[vec.Size()];
 			for (int i = 0; i < ary.Length; i++)
 				{
-				ary[i] = (String)((Vector<object>)vec).ElementAt(i);
+				ary[i] = (String)vec.ElementAt(i);
 				}
 			return ary;
 			}
@@ -624,7 +624,7 @@ namespace form
 			if (SchoolSeiseki[0] > 0)
 				{
 				buff = LT(
-					("校内の合計平均点は <0>点でした。"), (long)SchoolSeiseki[0]);
+					("校内の合計平均点は <0>点でした。"), SchoolSeiseki[0]);
 				if (SchoolSeiseki[1] == 0)
 					{
 					buff += LT(
@@ -641,17 +641,17 @@ namespace form
 						{
 						buff += LT(
 							"前回から <0>点増えて、わが校の全国順位は…/",
-							(long)(SchoolSeiseki[0] - SchoolSeiseki[1]));
+                            SchoolSeiseki[0] - SchoolSeiseki[1]);
 						}
 					else
 						{
 						buff += LT(
 							"前回から <0>点減ってしまい、わが校の全国順位は…/",
-							(long)(SchoolSeiseki[1] - SchoolSeiseki[0]));
+                            SchoolSeiseki[1] - SchoolSeiseki[0]);
 						}
 					}
 				buff += LT(
-					"<0>位だったようです!!", (long)SchoolRank[0]);
+					"<0>位だったようです!!", SchoolRank[0]);
 				StatusX = 0;
 				StatusY = 0;
 				ModeFormBack = 0;
@@ -664,7 +664,7 @@ namespace form
 				ModeFormBack = 0;
 				ModeForm = 41;
 				}
-			SchoolZenkaiRank = (int)SchoolRank[0];
+			SchoolZenkaiRank = SchoolRank[0];
 			if (SchoolMaxRank > SchoolRank[0])
 				{
 				SchoolMaxRank = SchoolRank[0];

@@ -23,7 +23,7 @@ public partial class GameForm : MyFormBase {
 			// TClass 23 gives year 3, class 3; a tab separates the two placeholder values.
 			return MyFormBase.LT("<0>年<1>組", TClass / 10 + 1 + "\t" + TClass % 10);
 		}
-		return MyFormBase.LT("<0>年生", (long)(TClass / 10 + 1));
+		return MyFormBase.LT("<0>年生", TClass / 10 + 1);
 	}
 }
 }

@@ -22,8 +22,8 @@ namespace form
 			int num = GameForm.CameraX + e.x * 100 / GameForm.scale_;
 			int num2 = GameForm.CameraY + e.y * 100 / GameForm.scale_;
 			// Divided as integers before the float cast, so sub-unit drag deltas are lost.
-			float num3 = (float)(e.dx * 100 / GameForm.scale_);
-			float num4 = (float)(e.dy * 100 / GameForm.scale_);
+			float num3 = e.dx * 100 / GameForm.scale_;
+			float num4 = e.dy * 100 / GameForm.scale_;
 			switch (type)
 			{
 			case 0:
@@ -76,7 +76,7 @@ namespace form
 						// included.
 						for (int i = 0; i < GameForm.HumanMax; i++)
 						{
-							if (GameForm.HumanEnabled[i] > 0 && (int)GameForm.ObjecVisible[(int)GameForm.HumanObjec[i]] == 1 && GameForm.PointerX >= (int)GameForm.ObjecX[(int)GameForm.HumanObjec[i]] && GameForm.PointerX <= (int)GameForm.ObjecX[(int)GameForm.HumanObjec[i]] + 16 && GameForm.PointerY >= (int)GameForm.ObjecY[(int)GameForm.HumanObjec[i]] && GameForm.PointerY <= (int)GameForm.ObjecY[(int)GameForm.HumanObjec[i]] + 29)
+							if (GameForm.HumanEnabled[i] > 0 && GameForm.ObjecVisible[GameForm.HumanObjec[i]] == 1 && GameForm.PointerX >= GameForm.ObjecX[GameForm.HumanObjec[i]] && GameForm.PointerX <= GameForm.ObjecX[GameForm.HumanObjec[i]] + 16 && GameForm.PointerY >= GameForm.ObjecY[GameForm.HumanObjec[i]] && GameForm.PointerY <= GameForm.ObjecY[GameForm.HumanObjec[i]] + 29)
 							{
 								num5 = i;
 							}
@@ -85,7 +85,7 @@ namespace form
 						{
 							GameForm.PointerHuman = num5;
 							GameForm.PointerBill = -1;
-							TouchEffect touchEffect = base.view_.AddEffect(2, -GameForm.CameraX + (int)GameForm.ObjecX[(int)GameForm.HumanObjec[GameForm.PointerHuman]], -GameForm.CameraY + (int)GameForm.ObjecY[(int)GameForm.HumanObjec[GameForm.PointerHuman]], -1, null);
+							TouchEffect touchEffect = base.view_.AddEffect(2, -GameForm.CameraX + GameForm.ObjecX[GameForm.HumanObjec[GameForm.PointerHuman]], -GameForm.CameraY + GameForm.ObjecY[GameForm.HumanObjec[GameForm.PointerHuman]], -1, null);
 							touchEffect.arg_ = new int[]
 							{
 								0,
@@ -257,7 +257,7 @@ namespace form
 					int[] array2 = (int[])this.touchCameraPoint_.FirstElement();
 					if (this.TDragStart == 1)
 					{
-						this.touchCameraSpeed_.Set((float)((int)num3 - array2[0]), 0f, (float)((int)num4 - array2[1]));
+						this.touchCameraSpeed_.Set((int)num3 - array2[0], 0f, (int)num4 - array2[1]);
 						this.touchCameraDecimal_.Set(0f, 0f, 0f);
 					}
 				}

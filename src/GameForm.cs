@@ -190,11 +190,11 @@ try {
 						// KentikuShort. Graph -13 draws from imgBill[13] at the per-object
 						// offsets. Any other negative BillGraph draws nothing.
 						if (KentikuGraph[ObjecKentiku[ObjecUpDown[x]]] == -12) {
-							g.DrawImage(imgSeason, -CameraX + ObjecX[ObjecUpDown[x]], -CameraY + ObjecY[ObjecUpDown[x]], (int)KentikuShort[ObjecKentiku[ObjecUpDown[x]]][0], (int)KentikuShort[ObjecKentiku[ObjecUpDown[x]]][1], ObjecWX[ObjecUpDown[x]], ObjecWY[ObjecUpDown[x]]);
+							g.DrawImage(imgSeason, -CameraX + ObjecX[ObjecUpDown[x]], -CameraY + ObjecY[ObjecUpDown[x]], KentikuShort[ObjecKentiku[ObjecUpDown[x]]][0], KentikuShort[ObjecKentiku[ObjecUpDown[x]]][1], ObjecWX[ObjecUpDown[x]], ObjecWY[ObjecUpDown[x]]);
 						} else if (KentikuGraph[ObjecKentiku[ObjecUpDown[x]]] == -13) {
-							g.DrawImage(imgBill[13], -CameraX + ObjecX[ObjecUpDown[x]], -CameraY + ObjecY[ObjecUpDown[x]], (int)ObjecCX[ObjecUpDown[x]], (int)ObjecCY[ObjecUpDown[x]], ObjecWX[ObjecUpDown[x]], ObjecWY[ObjecUpDown[x]]);
+							g.DrawImage(imgBill[13], -CameraX + ObjecX[ObjecUpDown[x]], -CameraY + ObjecY[ObjecUpDown[x]], ObjecCX[ObjecUpDown[x]], ObjecCY[ObjecUpDown[x]], ObjecWX[ObjecUpDown[x]], ObjecWY[ObjecUpDown[x]]);
 						} else if (BillGraph[ObjecBill[ObjecUpDown[x]]] >= 0) {
-							g.DrawImage(imgBill[(int)BillGraph[ObjecBill[ObjecUpDown[x]]]], -CameraX + ObjecX[ObjecUpDown[x]], -CameraY + ObjecY[ObjecUpDown[x]], (int)ObjecCX[ObjecUpDown[x]], (int)ObjecCY[ObjecUpDown[x]], ObjecWX[ObjecUpDown[x]], ObjecWY[ObjecUpDown[x]]);
+							g.DrawImage(imgBill[BillGraph[ObjecBill[ObjecUpDown[x]]]], -CameraX + ObjecX[ObjecUpDown[x]], -CameraY + ObjecY[ObjecUpDown[x]], ObjecCX[ObjecUpDown[x]], ObjecCY[ObjecUpDown[x]], ObjecWX[ObjecUpDown[x]], ObjecWY[ObjecUpDown[x]]);
 						}
 						// The growth bar is drawn only for the building's primary object, so a
 						// building made of several objects shows one bar. It shows while 0 <
@@ -223,16 +223,16 @@ try {
 						// Scaffolding is drawn only for types that have a graphic (0 or more, -12
 						// or -13), using sheet column 0 and row ObjecTY.
 						if (KentikuGraph[ObjecKentiku[ObjecUpDown[x]]] >= 0 || KentikuGraph[ObjecKentiku[ObjecUpDown[x]]] == -12 || KentikuGraph[ObjecKentiku[ObjecUpDown[x]]] == -13) {
-							g.DrawImage(imgKouzi, -CameraX + ObjecX[ObjecUpDown[x]], -CameraY + ObjecY[ObjecUpDown[x]], 0, (int)ObjecTY[ObjecUpDown[x]], ObjecWX[ObjecUpDown[x]], ObjecWY[ObjecUpDown[x]]);
+							g.DrawImage(imgKouzi, -CameraX + ObjecX[ObjecUpDown[x]], -CameraY + ObjecY[ObjecUpDown[x]], 0, ObjecTY[ObjecUpDown[x]], ObjecWX[ObjecUpDown[x]], ObjecWY[ObjecUpDown[x]]);
 						}
 					} else if (ObjecSyurui[ObjecUpDown[x]] == 3) {
 						// Walls and fences are drawn only when SetDrawWall is 1.
 						if (SetDrawWall == 1) {
-							g.DrawImage(imgBill[21], -CameraX + ObjecX[ObjecUpDown[x]], -CameraY + ObjecY[ObjecUpDown[x]], (int)ObjecCX[ObjecUpDown[x]], (int)ObjecCY[ObjecUpDown[x]], ObjecWX[ObjecUpDown[x]], ObjecWY[ObjecUpDown[x]]);
+							g.DrawImage(imgBill[21], -CameraX + ObjecX[ObjecUpDown[x]], -CameraY + ObjecY[ObjecUpDown[x]], ObjecCX[ObjecUpDown[x]], ObjecCY[ObjecUpDown[x]], ObjecWX[ObjecUpDown[x]], ObjecWY[ObjecUpDown[x]]);
 						}
 					} else if (ObjecSyurui[ObjecUpDown[x]] == 4) {
 						if (SetDrawWall == 1) {
-							g.DrawImage(imgFence, -CameraX + ObjecX[ObjecUpDown[x]], -CameraY + ObjecY[ObjecUpDown[x]], (int)ObjecCX[ObjecUpDown[x]], (int)ObjecCY[ObjecUpDown[x]], ObjecWX[ObjecUpDown[x]], ObjecWY[ObjecUpDown[x]]);
+							g.DrawImage(imgFence, -CameraX + ObjecX[ObjecUpDown[x]], -CameraY + ObjecY[ObjecUpDown[x]], ObjecCX[ObjecUpDown[x]], ObjecCY[ObjecUpDown[x]], ObjecWX[ObjecUpDown[x]], ObjecWY[ObjecUpDown[x]]);
 						}
 					}
 				}
@@ -393,7 +393,7 @@ try {
 						DrawYen(g, n + 15 + 9 - k2 / 2, n2 + 4, ObjecFukidasiPlus[ObjecUpDown[x]][2], 0, 0);
 					}
 
-					g.DrawImage(imgDataIcon, n - k2 / 2 - 2, n2, 0 + 16 * ((int)ObjecFukidasiIndex[ObjecUpDown[x]][2]), 16, 16, 16);
+					g.DrawImage(imgDataIcon, n - k2 / 2 - 2, n2, 0 + 16 * ObjecFukidasiIndex[ObjecUpDown[x]][2], 16, 16, 16);
 				}
 				// Jump curve: it rises to 10 px by tick 5, falls back to 0 by tick 16, then holds.
 				// The drawn height uses the previous tick's entry (time - 1), and only index 1
@@ -663,13 +663,13 @@ try {
 						   if (KentikuGraph[ki] >= 0) {
 							   g.DrawImage(imgBill[KentikuGraph[ki]], px2, py, 0, 0, KentikuHX[ki], KentikuHY[ki]);
 						   } else if (KentikuGraph[ki] == -12) {
-							   g.DrawImage(imgSeason, px, py, (int)KentikuShort[ki][0], (int)KentikuShort[ki][1], KentikuHX[ki], KentikuHY[ki]);
+							   g.DrawImage(imgSeason, px, py, KentikuShort[ki][0], KentikuShort[ki][1], KentikuHX[ki], KentikuHY[ki]);
 						   } else if (KentikuGraph[ki] == -13) {
-							   g.DrawImage(imgBill[13], px, py, (int)KentikuShort[ki][0], (int)KentikuShort[ki][1], KentikuHX[ki], KentikuHY[ki]);
+							   g.DrawImage(imgBill[13], px, py, KentikuShort[ki][0], KentikuShort[ki][1], KentikuHX[ki], KentikuHY[ki]);
 						   }
 						   for (i = 0; i < KenPlusMax; i++) {
 							   if (KenPlusPoint[i] == KentikuPoint[ki]) {
-								   g.DrawImage(imgBill[KentikuGraph[ki]], px2 + KenPlusX[i], py + KenPlusY[i], (int)KenPlusCX[i], (int)KenPlusCY[i], (int)KenPlusWX[i], (int)KenPlusWY[i]);
+								   g.DrawImage(imgBill[KentikuGraph[ki]], px2 + KenPlusX[i], py + KenPlusY[i], KenPlusCX[i], KenPlusCY[i], KenPlusWX[i], KenPlusWY[i]);
 							   }
 						   }
 					   }

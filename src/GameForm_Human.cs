@@ -296,7 +296,7 @@ namespace form
 							HumanZisyuMode[t] = 1;
 							if ( PointerMode == 2 && PointerHuman == t )
 							{
-								AddTargetBox( MyFormBase.LT("お勉強開始 本日<0>回目",(long) ( HumanDayAction[t][2]+1 ) ) );
+								AddTargetBox( MyFormBase.LT("お勉強開始 本日<0>回目", HumanDayAction[t][2] + 1) );
 							}
 						}
 						else
@@ -1501,7 +1501,7 @@ namespace form
 							// since the stored best is still 0.
 							if ( BillPlantMost[HumanBill[t]] != 0 )
 							{
-								AddMessage( 0, 0, MyFormBase.LT("<0> 最高額 <1>", BillName[HumanBill[t]] + "\t" + MyFormBase.YEN( (long)sagaku ) ) );
+								AddMessage( 0, 0, MyFormBase.LT("<0> 最高額 <1>", BillName[HumanBill[t]] + "\t" + MyFormBase.YEN(sagaku) ) );
 							}
 							BillPlantMost[HumanBill[t]] = sagaku;
 						}
