@@ -21,7 +21,7 @@ namespace form
 				// top bar.
 				if (view_.CheckFirstTouch(17))
 				{
-					GameView.AddTouch(g, 17, -1000, -1000, 2000, 2000, 0, kairo.unity.surface.TouchOption.Drag(1, 1).Flag(PINCH_SACLE_PADDING));
+					GameView.AddTouch(g, 17, -1000, -1000, 2000, 2000, 0, kairo.unity.surface.TouchOption.Drag(1, 1).Flag(40));
 				}
 				else
 				{
@@ -148,8 +148,8 @@ namespace form
 				g.DrawImage(imgMain, num3 + 4, num8 + 21, 0, 53, 118, 13);
 				for (int j = 0; j < 3; j++)
 				{
-					g.DrawImage(imgDataIcon, num3 + PINCH_SACLE_PADDING * j - 1, num8 + 20 - 1, 0 + 16 * j, 16, 16, 16);
-					DrawYen(g, num3 + PINCH_SACLE_PADDING * j + 39, num8 + 23, KenkyuPoint[j], 0, 1);
+					g.DrawImage(imgDataIcon, num3 + 40 * j - 1, num8 + 20 - 1, 0 + 16 * j, 16, 16, 16);
+					DrawYen(g, num3 + 40 * j + 39, num8 + 23, KenkyuPoint[j], 0, 1);
 				}
 				// The snapshot holds the research totals just drawn.
 				for (int k = 0; k < 3; k++)

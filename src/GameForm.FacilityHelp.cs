@@ -449,8 +449,8 @@ namespace form {
                                     else {
                                         if ((GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 29)) {
                                             // Only slots 1 and 2 are placed here; higher slots
-                                            // keep the previous waypoint. Types 42, 44, 49, 73 and
-                                            // the PINCH_SACLE_PADDING type follow the same rule.
+                                            // keep the previous waypoint. Types 40, 42, 44, 49 and
+                                            // 73 follow the same rule.
                                             if ((GameForm.HumanBillMax[t] == 1)) {
                                                 GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 250;
                                                 GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 100;
@@ -537,10 +537,10 @@ namespace form {
                                                                     GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 200;
                                                                 }
                                                                 else {
-                                                                    // The type equal to PINCH_SACLE_PADDING is tested
+                                                                    // Type 40 is tested
                                                                     // only after every value above. If it equals one of
                                                                     // them, that earlier branch takes it.
-                                                                    if ((GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == PINCH_SACLE_PADDING)) {
+                                                                    if ((GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 40)) {
                                                                         if ((GameForm.HumanBillMax[t] == 1)) {
                                                                             GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 50;
                                                                             GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 200;

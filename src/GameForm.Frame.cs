@@ -99,7 +99,7 @@ namespace form {
             VIEW_H = view_.GetGameHeight();
 
             // 拡大率を範囲内に収める
-            int newScale = AppData.Clamp(scale_, GetScaleMin(), GetScaleMax() + PINCH_SACLE_PADDING);
+            int newScale = AppData.Clamp(scale_, GetScaleMin(), GetScaleMax() + PINCH_SCALE_PADDING);
             if (newScale != scale_) {
                 SetScale(newScale);
             }

@@ -19,7 +19,7 @@ namespace form
             int i = 0;
             // Ws3 is the MapData value whose band of 20 identifies this road kind. MapSame
             // compares only that band, so any shape code of the same kind matches it.
-            int Ws3 = PINCH_SACLE_PADDING + TIndex * 20;
+            int Ws3 = 40 + TIndex * 20;
             // Keeping TX and TY two tiles in from every edge means the neighbour loop below, which
             // reads up to two tiles away, stays inside the arrays.
             if (TX >= 2 && TY >= 2 && TX < MapMaxX - 2 && TY < MapMaxY - 2)
@@ -31,14 +31,14 @@ namespace form
                     // code % 20 is above 4 (above the 0–4 range).
                     if (MapIndex[TX][TY] == 0 || MapIndex[TX][TY] == 1)
                     {
-                        if (MapData[TX][TY] / 20 != (PINCH_SACLE_PADDING + TIndex * 20) / 20 && MapTakasa[TX][TY] % 20 <= 4)
+                        if (MapData[TX][TY] / 20 != (40 + TIndex * 20) / 20 && MapTakasa[TX][TY] % 20 <= 4)
                         {
                             // In mode 2 nothing is written, so the caller can check whether a road
                             // could go here.
                             if (TMode == 0)
                             {
                                 MapIndex[TX][TY] = 1;
-                                MapData[TX][TY] = (short)(PINCH_SACLE_PADDING + TIndex * 20);
+                                MapData[TX][TY] = (short)(40 + TIndex * 20);
                             }
                             i = 1;
                         }
@@ -48,15 +48,14 @@ namespace form
                 {
                     if (MapIndex[TX][TY] == 1)
                     {
-                        // This takes MapData values below 20 or at least PINCH_SACLE_PADDING. The
-                        // removed tile gets index 0 and data 1, the same values SimMizu and
-                        // SimGrass use for a cleared tile.
-                        if (MapData[TX][TY] < 20 || MapData[TX][TY] >= PINCH_SACLE_PADDING)
+                        // This takes MapData values below 20 or at least 40. The removed tile
+                        // gets index 0 and data 1, the same values SimMizu and SimGrass use for
+                        // a cleared tile.
+                        if (MapData[TX][TY] < 20 || MapData[TX][TY] >= 40)
                         {
                             // The band key and kind come from the removed tile, so the neighbours
-                            // of that kind are the ones reshaped. Recovering TIndex as data / 20 -
-                            // 2 matches the laying formula only when PINCH_SACLE_PADDING / 20 is
-                            // 2.
+                            // of that kind are the ones reshaped. TIndex comes back as data / 20 -
+                            // 2, the inverse of the laying formula 40 + TIndex * 20.
                             Ws3 = MapData[TX][TY];
                             TIndex = MapData[TX][TY] / 20 - 2;
                             MapIndex[TX][TY] = 0;
@@ -85,11 +84,11 @@ namespace form
                                     // Adding a neighbour at Y+1 makes it 48.
                                     if (MapSame(TX + Wy3, TY + Wx8 + 1, 1, Ws3) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(PINCH_SACLE_PADDING + TIndex * 20);
+                                        MapData[TX + Wy3][TY + Wx8] = (short)(40 + TIndex * 20);
                                     }
                                     if (MapSame(TX + Wy3, TY + Wx8 - 1, 1, Ws3) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(PINCH_SACLE_PADDING + TIndex * 20);
+                                        MapData[TX + Wy3][TY + Wx8] = (short)(40 + TIndex * 20);
                                     }
                                     if (MapSame(TX + Wy3 + 1, TY + Wx8, 1, Ws3) == 1)
                                     {
@@ -197,23 +196,23 @@ namespace form
                 // of 43 is level 2, which gives -30, plus the slope-3 ramp.
                 Wi -= 15 * (MapTakasa[HumanX[Wh] / 600][HumanY[Wh] / 600] / 20);
                 // Codes 1–4 (code % 20) are ramps. They add a lift that grows across the tile,
-                // from 0 up to 600 / PINCH_SACLE_PADDING. Codes 1 and 2 are highest at the low Y
+                // from 0 up to 600 / 40. Codes 1 and 2 are highest at the low Y
                 // or low X side, and codes 3 and 4 at the high side.
                 if (MapTakasa[HumanX[Wh] / 600][HumanY[Wh] / 600] % 20 == 1)
                 {
-                    Wi -= (600 - HumanY[Wh] % 600) / PINCH_SACLE_PADDING;
+                    Wi -= (600 - HumanY[Wh] % 600) / 40;
                 }
                 else if (MapTakasa[HumanX[Wh] / 600][HumanY[Wh] / 600] % 20 == 2)
                 {
-                    Wi -= (600 - HumanX[Wh] % 600) / PINCH_SACLE_PADDING;
+                    Wi -= (600 - HumanX[Wh] % 600) / 40;
                 }
                 else if (MapTakasa[HumanX[Wh] / 600][HumanY[Wh] / 600] % 20 == 3)
                 {
-                    Wi -= (HumanY[Wh] % 600) / PINCH_SACLE_PADDING;
+                    Wi -= (HumanY[Wh] % 600) / 40;
                 }
                 else if (MapTakasa[HumanX[Wh] / 600][HumanY[Wh] / 600] % 20 == 4)
                 {
-                    Wi -= (HumanX[Wh] % 600) / PINCH_SACLE_PADDING;
+                    Wi -= (HumanX[Wh] % 600) / 40;
                 }
             }
             return Wi;

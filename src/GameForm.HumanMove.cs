@@ -396,7 +396,7 @@ namespace form
                                             int goHome = 0;
                                             if (GakuenSeason < 10)
                                             {
-                                                if (Rndm(PINCH_SACLE_PADDING) == 0)
+                                                if (Rndm(40) == 0)
                                                 {
                                                     goHome = 1;
                                                 }
@@ -1545,26 +1545,26 @@ namespace form
 
                             if (moveX == 38)
                             {
-                                HumanX[index] = (short)(HumanX[index] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                HumanY[index] = (short)(HumanY[index] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                moveX = PINCH_SACLE_PADDING;
+                                HumanX[index] = (short)(HumanX[index] / 40 * 40);
+                                HumanY[index] = (short)(HumanY[index] / 40 * 40);
+                                moveX = 40;
                             }
                             if (moveX == -38)
                             {
-                                HumanX[index] = (short)(HumanX[index] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                HumanY[index] = (short)(HumanY[index] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                HumanX[index] = (short)(HumanX[index] / 40 * 40);
+                                HumanY[index] = (short)(HumanY[index] / 40 * 40);
                                 moveX = -40;
                             }
                             if (moveY == 38)
                             {
-                                HumanX[index] = (short)(HumanX[index] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                HumanY[index] = (short)(HumanY[index] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                moveY = PINCH_SACLE_PADDING;
+                                HumanX[index] = (short)(HumanX[index] / 40 * 40);
+                                HumanY[index] = (short)(HumanY[index] / 40 * 40);
+                                moveY = 40;
                             }
                             if (moveY == -38)
                             {
-                                HumanX[index] = (short)(HumanX[index] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                HumanY[index] = (short)(HumanY[index] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                HumanX[index] = (short)(HumanX[index] / 40 * 40);
+                                HumanY[index] = (short)(HumanY[index] / 40 * 40);
                                 moveY = -40;
                             }
                             HumanX[index] = (short)(HumanX[index] + moveX);
@@ -1998,11 +1998,11 @@ namespace form
                         {
                             if (Rndm(3) == 0)
                             {
-                                CallFuki(0, 18, 0, PINCH_SACLE_PADDING, HumanObjec[index]);
+                                CallFuki(0, 18, 0, 40, HumanObjec[index]);
                             }
                             else
                             {
-                                CallFuki(0, 31, 0, PINCH_SACLE_PADDING, HumanObjec[index]);
+                                CallFuki(0, 31, 0, 40, HumanObjec[index]);
                             }
                         }
                         if (HumanTime[index] % 60 < 15)

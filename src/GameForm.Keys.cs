@@ -167,7 +167,7 @@ namespace form {
 				} 
 				if (moveCnt == 1) {
 					KeyCameraTime++; 
-					PointerTime = PINCH_SACLE_PADDING;
+					PointerTime = 40;
 					if (!bGoNext) {
 						CameraControl(); 
 					}
@@ -488,10 +488,10 @@ namespace form {
 								bool ckOk = false;
 								if (KentikuStep == 0) { 
 									// A first press on a path tile (MapIndex 1 with MapData below
-									// 20 or from PINCH_SACLE_PADDING up) records the start of a
+									// 20 or from 40 up) records the start of a
 									// line removal. Any other tile falls through to the
 									// single-tile branch at once.
-									if (MapIndex[PointX][PointY] == 1 && (MapData[PointX][PointY] < 20 || MapData[PointX][PointY] >= PINCH_SACLE_PADDING)) { 
+									if (MapIndex[PointX][PointY] == 1 && (MapData[PointX][PointY] < 20 || MapData[PointX][PointY] >= 40)) { 
 										if (MapTakasa[PointX][PointY] % 20 <= 4) {
 											KentikuX = PointX;
 											KentikuY = PointY; 
@@ -513,7 +513,7 @@ namespace form {
 										if (KentikuX * 30 - KentikuY * 30 + 30 <= PointerX && KentikuX * 15 + KentikuY * 15 + 15 >= PointerY) {
 											// The start tile's MapData picks the remover: below 20
 											// uses SimRoad, 120 to 139 uses SimGrass, and
-											// PINCH_SACLE_PADDING and above uses SimMyRoad. Any
+											// 40 and above uses SimMyRoad. Any
 											// other value removes nothing.
 											sinsyuku = MapData[KentikuX][KentikuY]; 
 											for (i = 0; i <= KentikuY - KentikuY2; i++) { 
@@ -532,7 +532,7 @@ namespace form {
 														if (SimGrass(KentikuPointIndex[26], KentikuX, KentikuY - i, 1) == 2) {
 															Calcu(-shokyakuMoney, 3); 
 														} 
-													} else if (sinsyuku >= PINCH_SACLE_PADDING) { 
+													} else if (sinsyuku >= 40) { 
 														if (SimMyRoad(KentikuX, KentikuY - i, 0, 1) == 2) {
 															Calcu(-shokyakuMoney, 3); 
 														} 
@@ -558,7 +558,7 @@ namespace form {
 														if (SimGrass(KentikuPointIndex[26], KentikuX + i, KentikuY, 1) == 2) {
 															Calcu(-shokyakuMoney, 3); 
 														} 
-													} else if (sinsyuku >= PINCH_SACLE_PADDING) { 
+													} else if (sinsyuku >= 40) { 
 														if (SimMyRoad(KentikuX + i, KentikuY, 0, 1) == 2) {
 															Calcu(-shokyakuMoney, 3); 
 														} 
@@ -584,7 +584,7 @@ namespace form {
 														if (SimGrass(KentikuPointIndex[26], KentikuX, KentikuY + i, 1) == 2) {
 															Calcu(-shokyakuMoney, 3); 
 														} 
-													} else if (sinsyuku >= PINCH_SACLE_PADDING) { 
+													} else if (sinsyuku >= 40) { 
 														if (SimMyRoad(KentikuX, KentikuY + i, 0, 1) == 2) {
 															Calcu(-shokyakuMoney, 3); 
 														} 
@@ -610,7 +610,7 @@ namespace form {
 														if (SimGrass(KentikuPointIndex[26], KentikuX - i, KentikuY, 1) == 2) {
 															Calcu(-shokyakuMoney, 3); 
 														} 
-													} else if (sinsyuku >= PINCH_SACLE_PADDING) { 
+													} else if (sinsyuku >= 40) { 
 														if (SimMyRoad(KentikuX - i, KentikuY, 0, 1) == 2) {
 															Calcu(-shokyakuMoney, 3); 
 														} 

@@ -75,7 +75,7 @@ public partial class GameForm : MyFormBase
 								if (ObjecFukidasiTime[a][b] > 0)
 								{
 									DebugCode = 1000103;
-									ObjecFukidasiTime[a][b]++;if (ObjecFukidasiTime[a][b] >= PINCH_SACLE_PADDING)
+									ObjecFukidasiTime[a][b]++;if (ObjecFukidasiTime[a][b] >= 40)
 									{
 										DebugCode = 1000104;
 										if (ObjecSyurui[a] == 0 && b == 1)
@@ -335,7 +335,7 @@ public partial class GameForm : MyFormBase
 								}
 								else
 								{
-									setWaitTime = PINCH_SACLE_PADDING;
+									setWaitTime = 40;
 								}
 
 								if (GakuenDayTimeNow >= GakuenDayTimeMax * GakuenTeacherTime[0] / 240)
@@ -1202,7 +1202,7 @@ public partial class GameForm : MyFormBase
 										{
 											point += 1;
 										}
-										if (kadaiNowMax >= PINCH_SACLE_PADDING)
+										if (kadaiNowMax >= 40)
 										{
 											point += 1;
 										}
@@ -1562,7 +1562,7 @@ public partial class GameForm : MyFormBase
 									}
 								}
 
-								if (EventCall[58] >= PINCH_SACLE_PADDING)
+								if (EventCall[58] >= 40)
 								{
 									//幻の逸材
 									TListMax = 0;
@@ -1652,7 +1652,7 @@ public partial class GameForm : MyFormBase
 									//外国人教師採用
 									shinbunOn[3] = 1;
 								}
-								if (NewsTalk[5] == 0 && KaishaPListMax[PINCH_SACLE_PADDING] >= 1)
+								if (NewsTalk[5] == 0 && KaishaPListMax[40] >= 1)
 								{
 									//化学災害
 									shinbunOn[5] = 1;
@@ -1772,8 +1772,8 @@ public partial class GameForm : MyFormBase
 								if (SchoolHumanMax[0] >= 10 && HumanEnabled[EventCall[29]] > 0 && HumanSyurui[EventCall[29]] == 0)
 								{
 									//入部
-									shinbunOn[PINCH_SACLE_PADDING] = 1;
-									memoPoint[PINCH_SACLE_PADDING] = EventCall[29];
+									shinbunOn[40] = 1;
+									memoPoint[40] = EventCall[29];
 								}
 								if (SchoolHumanMax[0] >= 20 && HumanEnabled[EventCall[29]] > 0 && HumanSyurui[EventCall[29]] == 0)
 								{

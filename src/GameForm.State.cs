@@ -328,9 +328,8 @@ namespace form
 		// StartScene reads row 0's length only inside the loop above.
 		public static int[][] HumanSceneUpTime = JTool.MakeArray<int[][]>(new int[] { 1, 0 });
 
-		// 40 px: the pinch padding of the scale range, and the same constant wherever the code
-		// reads it (600 / 40 = 15 px of slope lift, road band 40 + TIndex * 20, bar width ...).
-		public const int PINCH_SACLE_PADDING = 40;
+		// How far a pinch may stretch the scale past its maximum.
+		public const int PINCH_SCALE_PADDING = 40;
 
 		public static kairo.unity.math.Random Rnd = new kairo.unity.math.Random();
 

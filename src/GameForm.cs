@@ -199,12 +199,12 @@ try {
 						// The growth bar is drawn only for the building's primary object, so a
 						// building made of several objects shows one bar. It shows while 0 <
 						// SeichoNow < SeichoMax and BillInNow > 0. SeichoMax > 1 keeps the
-						// division safe. The fill is Now*PINCH_SACLE_PADDING/Max, rounded down;
+						// division safe. The fill is Now*40/Max, rounded down;
 						// for example, Now 3 of Max 4 fills three quarters.
 						if (BillObjec[ObjecBill[ObjecUpDown[x]]] == ObjecUpDown[x] && BillSeichoMax[ObjecBill[ObjecUpDown[x]]] > 1 && BillSeichoNow[ObjecBill[ObjecUpDown[x]]] > 0 && BillInNow[ObjecBill[ObjecUpDown[x]]] > 0 && BillSeichoNow[ObjecBill[ObjecUpDown[x]]] < BillSeichoMax[ObjecBill[ObjecUpDown[x]]]) {
-							g.DrawImage(imgMain, -CameraX + ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2 + 4 - 20, -CameraY + ObjecY[ObjecUpDown[x]] + 6 + KentikuBarY[BillKentiku[ObjecBill[ObjecUpDown[x]]]], 0, 115, PINCH_SACLE_PADDING, 5);
-							g.DrawImage(imgMain, -CameraX + ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2 + 4 - 20 + PINCH_SACLE_PADDING, -CameraY + ObjecY[ObjecUpDown[x]] + 6 + KentikuBarY[BillKentiku[ObjecBill[ObjecUpDown[x]]]], 0, 115, 1, 5);
-							g.DrawImage(imgMain, -CameraX + ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2 + 4 - 20, -CameraY + ObjecY[ObjecUpDown[x]] + 6 + KentikuBarY[BillKentiku[ObjecBill[ObjecUpDown[x]]]], 0, 120, BillSeichoNow[ObjecBill[ObjecUpDown[x]]] * PINCH_SACLE_PADDING / BillSeichoMax[ObjecBill[ObjecUpDown[x]]], 5);
+							g.DrawImage(imgMain, -CameraX + ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2 + 4 - 20, -CameraY + ObjecY[ObjecUpDown[x]] + 6 + KentikuBarY[BillKentiku[ObjecBill[ObjecUpDown[x]]]], 0, 115, 40, 5);
+							g.DrawImage(imgMain, -CameraX + ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2 + 4 - 20 + 40, -CameraY + ObjecY[ObjecUpDown[x]] + 6 + KentikuBarY[BillKentiku[ObjecBill[ObjecUpDown[x]]]], 0, 115, 1, 5);
+							g.DrawImage(imgMain, -CameraX + ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2 + 4 - 20, -CameraY + ObjecY[ObjecUpDown[x]] + 6 + KentikuBarY[BillKentiku[ObjecBill[ObjecUpDown[x]]]], 0, 120, BillSeichoNow[ObjecBill[ObjecUpDown[x]]] * 40 / BillSeichoMax[ObjecBill[ObjecUpDown[x]]], 5);
 						}
 						// The crop icon sheet has 15 icons per row starting at y 37. For example,
 						// PlantGraph 17 gives column 2, row 1, which is source (32, 53). It bobs 1
@@ -410,7 +410,7 @@ try {
 
 					n = -CameraX + (ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2);
 					n2 = -CameraY + ObjecY[ObjecUpDown[x]] - 14;
-					int fn4 = PINCH_SACLE_PADDING;
+					int fn4 = 40;
 					i = ObjecFukidasiTime[ObjecUpDown[x]][3] - 1;
 					if (i >= iy.Length - 1) {
 						i = iy.Length - 1;
@@ -418,7 +418,7 @@ try {
 					if (i >= 0) {
 						iy2[1] = (sbyte)iy[i];
 						if (ObjecFukidasiIndex[ObjecUpDown[x]][3] == 1) {
-							g.DrawImage(imgMain, n + 3 - fn4 / 2, n2 - iy2[1], 19, 213, PINCH_SACLE_PADDING, 15);
+							g.DrawImage(imgMain, n + 3 - fn4 / 2, n2 - iy2[1], 19, 213, 40, 15);
 						}
 					}
 				}
@@ -727,9 +727,9 @@ try {
 							   if (MapTakasa[rn6][rn7] % 20 == 0) {
 								   g.DrawImage(imgComTouch_, -CameraX + rn6 * 30 - rn7 * 30, -CameraY + rn6 * 15 + rn7 * 15 - 15 * (MapTakasa[rn6][rn7] / 20), 180, 29, 60, 29);
 							   } else if (MapTakasa[rn6][rn7] % 20 == 1) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn6 * 30 - rn7 * 30, -CameraY + rn6 * 15 + rn7 * 15 - 15 * (MapTakasa[rn6][rn7] / 20) - 12, 0, 60, 60, PINCH_SACLE_PADDING);
+								   g.DrawImage(imgComTouch_, -CameraX + rn6 * 30 - rn7 * 30, -CameraY + rn6 * 15 + rn7 * 15 - 15 * (MapTakasa[rn6][rn7] / 20) - 12, 0, 60, 60, 40);
 							   } else if (MapTakasa[rn6][rn7] % 20 == 2) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn6 * 30 - rn7 * 30, -CameraY + rn6 * 15 + rn7 * 15 - 15 * (MapTakasa[rn6][rn7] / 20) - 12, 60, 60, 60, PINCH_SACLE_PADDING);
+								   g.DrawImage(imgComTouch_, -CameraX + rn6 * 30 - rn7 * 30, -CameraY + rn6 * 15 + rn7 * 15 - 15 * (MapTakasa[rn6][rn7] / 20) - 12, 60, 60, 60, 40);
 							   } else if (MapTakasa[rn6][rn7] % 20 == 3) {
 								   g.DrawImage(imgComTouch_, -CameraX + rn6 * 30 - rn7 * 30, -CameraY + rn6 * 15 + rn7 * 15 - 15 * (MapTakasa[rn6][rn7] / 20) - 1, 120, 58, 60, 14);
 							   } else if (MapTakasa[rn6][rn7] % 20 == 4) {
@@ -747,9 +747,9 @@ try {
 							   if (MapTakasa[rn8][rn9] % 20 == 0) {
 								   g.DrawImage(imgComTouch_, -CameraX + rn8 * 30 - rn9 * 30, -CameraY + rn8 * 15 + rn9 * 15 - 15 * (MapTakasa[rn8][rn9] / 20), 180, 29, 60, 29);
 							   } else if (MapTakasa[rn8][rn9] % 20 == 1) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn8 * 30 - rn9 * 30, -CameraY + rn8 * 15 + rn9 * 15 - 15 * (MapTakasa[rn8][rn9] / 20) - 12, 0, 60, 60, PINCH_SACLE_PADDING);
+								   g.DrawImage(imgComTouch_, -CameraX + rn8 * 30 - rn9 * 30, -CameraY + rn8 * 15 + rn9 * 15 - 15 * (MapTakasa[rn8][rn9] / 20) - 12, 0, 60, 60, 40);
 							   } else if (MapTakasa[rn8][rn9] % 20 == 2) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn8 * 30 - rn9 * 30, -CameraY + rn8 * 15 + rn9 * 15 - 15 * (MapTakasa[rn8][rn9] / 20) - 12, 60, 60, 60, PINCH_SACLE_PADDING);
+								   g.DrawImage(imgComTouch_, -CameraX + rn8 * 30 - rn9 * 30, -CameraY + rn8 * 15 + rn9 * 15 - 15 * (MapTakasa[rn8][rn9] / 20) - 12, 60, 60, 60, 40);
 							   } else if (MapTakasa[rn8][rn9] % 20 == 3) {
 								   g.DrawImage(imgComTouch_, -CameraX + rn8 * 30 - rn9 * 30, -CameraY + rn8 * 15 + rn9 * 15 - 15 * (MapTakasa[rn8][rn9] / 20) - 1, 120, 58, 60, 14);
 							   } else if (MapTakasa[rn8][rn9] % 20 == 4) {
@@ -767,9 +767,9 @@ try {
 							   if (MapTakasa[rn10][rn11] % 20 == 0) {
 								   g.DrawImage(imgComTouch_, -CameraX + rn10 * 30 - rn11 * 30, -CameraY + rn10 * 15 + rn11 * 15 - 15 * (MapTakasa[rn10][rn11] / 20), 180, 29, 60, 29);
 							   } else if (MapTakasa[rn10][rn11] % 20 == 1) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn10 * 30 - rn11 * 30, -CameraY + rn10 * 15 + rn11 * 15 - 15 * (MapTakasa[rn10][rn11] / 20) - 12, 0, 60, 60, PINCH_SACLE_PADDING);
+								   g.DrawImage(imgComTouch_, -CameraX + rn10 * 30 - rn11 * 30, -CameraY + rn10 * 15 + rn11 * 15 - 15 * (MapTakasa[rn10][rn11] / 20) - 12, 0, 60, 60, 40);
 							   } else if (MapTakasa[rn10][rn11] % 20 == 2) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn10 * 30 - rn11 * 30, -CameraY + rn10 * 15 + rn11 * 15 - 15 * (MapTakasa[rn10][rn11] / 20) - 12, 60, 60, 60, PINCH_SACLE_PADDING);
+								   g.DrawImage(imgComTouch_, -CameraX + rn10 * 30 - rn11 * 30, -CameraY + rn10 * 15 + rn11 * 15 - 15 * (MapTakasa[rn10][rn11] / 20) - 12, 60, 60, 60, 40);
 							   } else if (MapTakasa[rn10][rn11] % 20 == 3) {
 								   g.DrawImage(imgComTouch_, -CameraX + rn10 * 30 - rn11 * 30, -CameraY + rn10 * 15 + rn11 * 15 - 15 * (MapTakasa[rn10][rn11] / 20) - 1, 120, 58, 60, 14);
 							   } else if (MapTakasa[rn10][rn11] % 20 == 4) {
@@ -787,9 +787,9 @@ try {
 							   if (MapTakasa[rn12][rn13] % 20 == 0) {
 								   g.DrawImage(imgComTouch_, -CameraX + rn12 * 30 - rn13 * 30, -CameraY + rn12 * 15 + rn13 * 15 - 15 * (MapTakasa[rn12][rn13] / 20), 180, 29, 60, 29);
 							   } else if (MapTakasa[rn12][rn13] % 20 == 1) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn12 * 30 - rn13 * 30, -CameraY + rn12 * 15 + rn13 * 15 - 15 * (MapTakasa[rn12][rn13] / 20) - 12, 0, 60, 60, PINCH_SACLE_PADDING);
+								   g.DrawImage(imgComTouch_, -CameraX + rn12 * 30 - rn13 * 30, -CameraY + rn12 * 15 + rn13 * 15 - 15 * (MapTakasa[rn12][rn13] / 20) - 12, 0, 60, 60, 40);
 							   } else if (MapTakasa[rn12][rn13] % 20 == 2) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn12 * 30 - rn13 * 30, -CameraY + rn12 * 15 + rn13 * 15 - 15 * (MapTakasa[rn12][rn13] / 20) - 12, 60, 60, 60, PINCH_SACLE_PADDING);
+								   g.DrawImage(imgComTouch_, -CameraX + rn12 * 30 - rn13 * 30, -CameraY + rn12 * 15 + rn13 * 15 - 15 * (MapTakasa[rn12][rn13] / 20) - 12, 60, 60, 60, 40);
 							   } else if (MapTakasa[rn12][rn13] % 20 == 3) {
 								   g.DrawImage(imgComTouch_, -CameraX + rn12 * 30 - rn13 * 30, -CameraY + rn12 * 15 + rn13 * 15 - 15 * (MapTakasa[rn12][rn13] / 20) - 1, 120, 58, 60, 14);
 							   } else if (MapTakasa[rn12][rn13] % 20 == 4) {
@@ -805,9 +805,9 @@ try {
 					   if (MapTakasa[rn14][rn15] % 20 == 0) {
 						   g.DrawImage(imgComTouch_, -CameraX + rn14 * 30 - rn15 * 30, -CameraY + rn14 * 15 + rn15 * 15 - 15 * (MapTakasa[rn14][rn15] / 20), 180, 29, 60, 29);
 					   } else if (MapTakasa[rn14][rn15] % 20 == 1) {
-						   g.DrawImage(imgComTouch_, -CameraX + rn14 * 30 - rn15 * 30, -CameraY + rn14 * 15 + rn15 * 15 - 15 * (MapTakasa[rn14][rn15] / 20) - 12, 0, 60, 60, PINCH_SACLE_PADDING);
+						   g.DrawImage(imgComTouch_, -CameraX + rn14 * 30 - rn15 * 30, -CameraY + rn14 * 15 + rn15 * 15 - 15 * (MapTakasa[rn14][rn15] / 20) - 12, 0, 60, 60, 40);
 					   } else if (MapTakasa[rn14][rn15] % 20 == 2) {
-						   g.DrawImage(imgComTouch_, -CameraX + rn14 * 30 - rn15 * 30, -CameraY + rn14 * 15 + rn15 * 15 - 15 * (MapTakasa[rn14][rn15] / 20) - 12, 60, 60, 60, PINCH_SACLE_PADDING);
+						   g.DrawImage(imgComTouch_, -CameraX + rn14 * 30 - rn15 * 30, -CameraY + rn14 * 15 + rn15 * 15 - 15 * (MapTakasa[rn14][rn15] / 20) - 12, 60, 60, 60, 40);
 					   } else if (MapTakasa[rn14][rn15] % 20 == 3) {
 						   g.DrawImage(imgComTouch_, -CameraX + rn14 * 30 - rn15 * 30, -CameraY + rn14 * 15 + rn15 * 15 - 15 * (MapTakasa[rn14][rn15] / 20) - 1, 120, 58, 60, 14);
 					   } else if (MapTakasa[rn14][rn15] % 20 == 4) {

@@ -214,7 +214,7 @@ namespace form
 								int n2 = Rndm( 3 );
 								int up = 1;
 								KenkyuPoint[n2] += up;
-								CallFuki( 2, n2, up, PINCH_SACLE_PADDING, HumanObjec[n3] );
+								CallFuki( 2, n2, up, 40, HumanObjec[n3] );
 								DebugPrint( "教室雑談 " + KenkyuString[n2] + " " + up );
 							}
 							int n1 = 0;
@@ -315,13 +315,13 @@ namespace form
 						{
 							HumanAnime[t] = 32;
 						}
-						if ( HumanTime[t] == PINCH_SACLE_PADDING && Rndm(10) < 2 )
+						if ( HumanTime[t] == 40 && Rndm(10) < 2 )
 						{
 							CallFuki( 0, 133, 0, 30, HumanObjec[t] );
 						}
-						// Study is paid once, at ActionMax minus PINCH_SACLE_PADDING. The daily
+						// Study is paid once, at ActionMax minus 40. The daily
 						// count rises even when the Rndm(10) roll gives no gain.
-						if ( HumanTime[t] == KentikuActionMax[BillKentiku[HumanBill[t]]] - PINCH_SACLE_PADDING )
+						if ( HumanTime[t] == KentikuActionMax[BillKentiku[HumanBill[t]]] - 40 )
 						{
 							DebugCode = 302000;
 							if ( Rndm( 10 ) <= 7 )
@@ -377,7 +377,7 @@ namespace form
 					}
 					else
 					{
-						if ( HumanTime[t] == PINCH_SACLE_PADDING )
+						if ( HumanTime[t] == 40 )
 						{
 							n = Rndm( 100 );
 							if ( n < 20 )
@@ -450,7 +450,7 @@ namespace form
 				{
 					HumanAnime[t] = 9;
 				}
-				else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+				else if ( HumanTime[t] < 40 )
 				{
 					HumanAnime[t] = 19;
 				}
@@ -473,7 +473,7 @@ namespace form
 				{
 					HumanAnime[t] = 0;
 				}
-				else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+				else if ( HumanTime[t] < 40 )
 				{
 					HumanAnime[t] = 12;
 				}
@@ -499,7 +499,7 @@ namespace form
 					{
 						BillSeichoNow[HumanBill[t]] = BillSeichoMax[HumanBill[t]];
 					}
-					// Stages change at 10%, PINCH_SACLE_PADDING% and 60% of the maximum, using
+					// Stages change at 10%, 40% and 60% of the maximum, using
 					// integer math. With a maximum of 500, stage 1 starts at 50 and stage 3 at
 					// 300.
 					if ( BillPlantStep[HumanBill[t]] == 0 && BillSeichoNow[HumanBill[t]] >= BillSeichoMax[HumanBill[t]] * 10 / 100 )
@@ -515,7 +515,7 @@ namespace form
 						// WY 37 and height 40, that is 75 - 8 - 30 = 37.
 						ObjecY[BillObjec[HumanBill[t]]] = (short)( bx * 15 + by * 15 - ( ObjecWY[BillObjec[HumanBill[t]]] - 29 ) - MapTakasa[bx][by] / 20 * 15 );
 					}
-					if ( BillPlantStep[HumanBill[t]] == 1 && BillSeichoNow[HumanBill[t]] >= BillSeichoMax[HumanBill[t]] * PINCH_SACLE_PADDING / 100 )
+					if ( BillPlantStep[HumanBill[t]] == 1 && BillSeichoNow[HumanBill[t]] >= BillSeichoMax[HumanBill[t]] * 40 / 100 )
 					{
 						BillPlantStep[HumanBill[t]] = 2;
 
@@ -580,7 +580,7 @@ namespace form
 						int sagaku = PlantNedan[BillPlantIndex[HumanBill[t]]];
 						Calcu( sagaku, 1 );
 
-						CallFuki( 4, 0, sagaku, PINCH_SACLE_PADDING, BillObjec[HumanBill[t]] );
+						CallFuki( 4, 0, sagaku, 40, BillObjec[HumanBill[t]] );
 						
 						BillPlantNedan[HumanBill[t]] += sagaku;
 						BillPlantTime[HumanBill[t]] ++;
@@ -695,7 +695,7 @@ namespace form
 				{
 					HumanAnime[t] = 0;
 				}
-				else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+				else if ( HumanTime[t] < 40 )
 				{
 					HumanAnime[t] = 13;
 				}
@@ -768,7 +768,7 @@ namespace form
 							{
 								CallFuki( 0, 103, 0, 36, HumanObjec[t] );
 							}
-							else if ( n2 <= PINCH_SACLE_PADDING )
+							else if ( n2 <= 40 )
 							{
 								CallFuki( 0, 104, 0, 36, HumanObjec[t] );
 							}
@@ -780,7 +780,7 @@ namespace form
 						{
 							HumanAnime[t] = 6;
 						}
-						else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+						else if ( HumanTime[t] < 40 )
 						{
 							HumanAnime[t] = 16;
 						}
@@ -842,7 +842,7 @@ namespace form
 						{
 							HumanAnime[t] = 0;
 						}
-						else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+						else if ( HumanTime[t] < 40 )
 						{
 							HumanAnime[t] = 12;
 						}
@@ -882,7 +882,7 @@ namespace form
 					{
 						CallFuki( 0, 80, 0, 36, HumanObjec[t] );
 					}
-					else if ( n < PINCH_SACLE_PADDING )
+					else if ( n < 40 )
 					{
 						CallFuki( 0, 19, 0, 36, HumanObjec[t] );
 					}
@@ -955,7 +955,7 @@ namespace form
 						HumanAnime[t] = 45;
 					}
 				}
-				if ( HumanTime[t] == PINCH_SACLE_PADDING )
+				if ( HumanTime[t] == 40 )
 				{
 					// Season 2 uses a different bubble set, and the rest of the range shows none.
 					if ( SeasonGraph == 2 )
@@ -1010,7 +1010,7 @@ namespace form
 				{
 					HumanAnime[t] = 9;
 				}
-				if ( HumanTime[t] == PINCH_SACLE_PADDING )
+				if ( HumanTime[t] == 40 )
 				{
 					n = Rndm( 100 );
 					if ( n < 30 )
@@ -1084,7 +1084,7 @@ namespace form
 						{
 							HumanAnime[t] = 6;
 						}
-						else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+						else if ( HumanTime[t] < 40 )
 						{
 							HumanAnime[t] = 16;
 						}
@@ -1131,7 +1131,7 @@ namespace form
 						{
 							HumanAnime[t] = 0;
 						}
-						else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+						else if ( HumanTime[t] < 40 )
 						{
 							HumanAnime[t] = 12;
 						}
@@ -1185,7 +1185,7 @@ namespace form
 						{
 							HumanAnime[t] = 6;
 						}
-						else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+						else if ( HumanTime[t] < 40 )
 						{
 							HumanAnime[t] = 16;
 						}
@@ -1232,7 +1232,7 @@ namespace form
 						{
 							HumanAnime[t] = 0;
 						}
-						else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+						else if ( HumanTime[t] < 40 )
 						{
 							HumanAnime[t] = 12;
 						}
@@ -1285,7 +1285,7 @@ namespace form
 				{
 					HumanAnime[t] = 9;
 				}
-				else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+				else if ( HumanTime[t] < 40 )
 				{
 					HumanAnime[t] = 19;
 				}
@@ -1347,7 +1347,7 @@ namespace form
 				{
 					HumanAnime[t] = 0;
 				}
-				else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+				else if ( HumanTime[t] < 40 )
 				{
 					HumanAnime[t] = 13;
 				}
@@ -1479,7 +1479,7 @@ namespace form
 						DebugPrint( KentikuName[BillKentiku[HumanBill[t]]] + "飼育 " + KentikuSyukaku[BillKentiku[HumanBill[t]]] + "回目 金額" + sagaku );
 						Calcu( sagaku, 1 );
 
-						CallFuki( 4, 0, sagaku, PINCH_SACLE_PADDING, BillObjec[HumanBill[t]] );
+						CallFuki( 4, 0, sagaku, 40, BillObjec[HumanBill[t]] );
 						
 						BillPlantNedan[HumanBill[t]] += sagaku;
 						BillPlantTime[HumanBill[t]] ++;
@@ -1592,7 +1592,7 @@ namespace form
 					}
 				}
 			}
-			else if ( KentikuPoint[BillKentiku[HumanBill[t]]] == PINCH_SACLE_PADDING )
+			else if ( KentikuPoint[BillKentiku[HumanBill[t]]] == 40 )
 			{       //マンション
 				if ( HumanBillMax[t] == 1 )
 				{
@@ -1621,7 +1621,7 @@ namespace form
 					}
 					else if ( n <= 50 )
 					{
-						CallFuki( 0, PINCH_SACLE_PADDING, 0, 30, HumanObjec[t] );
+						CallFuki( 0, 40, 0, 30, HumanObjec[t] );
 					}
 				}
 				if ( HumanTime[t] == 80 )
@@ -1636,7 +1636,7 @@ namespace form
 				{
 					HumanAnime[t] = 18;
 				}
-				else if( HumanTime[t] < PINCH_SACLE_PADDING)
+				else if( HumanTime[t] < 40)
 				{
 					HumanAnime[t] = 19;
 				}
@@ -1688,7 +1688,7 @@ namespace form
 						{
 							HumanAnime[t] = 6;
 						}
-						else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+						else if ( HumanTime[t] < 40 )
 						{
 							HumanAnime[t] = 16;
 						}
@@ -1735,7 +1735,7 @@ namespace form
 						{
 							HumanAnime[t] = 0;
 						}
-						else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+						else if ( HumanTime[t] < 40 )
 						{
 							HumanAnime[t] = 12;
 						}
@@ -1789,7 +1789,7 @@ namespace form
 						{
 							HumanAnime[t] = 6;
 						}
-						else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+						else if ( HumanTime[t] < 40 )
 						{
 							HumanAnime[t] = 16;
 						}
@@ -1836,7 +1836,7 @@ namespace form
 						{
 							HumanAnime[t] = 0;
 						}
-						else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+						else if ( HumanTime[t] < 40 )
 						{
 							HumanAnime[t] = 12;
 						}
@@ -2025,7 +2025,7 @@ namespace form
 						{
 							HumanAnime[t] = 6;
 						}
-						else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+						else if ( HumanTime[t] < 40 )
 						{
 							HumanAnime[t] = 16;
 						}
@@ -2072,7 +2072,7 @@ namespace form
 						{
 							HumanAnime[t] = 0;
 						}
-						else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+						else if ( HumanTime[t] < 40 )
 						{
 							HumanAnime[t] = 12;
 						}
@@ -2138,7 +2138,7 @@ namespace form
 				{
 					HumanAnime[t] = 0;
 				}
-				else if ( HumanTime[t] < PINCH_SACLE_PADDING )
+				else if ( HumanTime[t] < 40 )
 				{
 					HumanAnime[t] = 13;
 				}
@@ -2487,7 +2487,7 @@ namespace form
 							if ( C != 0 )
 							{
 								DebugPrint( ZyuminName[HumanZyumin[t]] + " " + SeikakuName[A] + " +" + C );
-								CallFuki( 1, A, C, PINCH_SACLE_PADDING, HumanObjec[t] );
+								CallFuki( 1, A, C, 40, HumanObjec[t] );
 							}
 							DebugCode = 3080;
 						}

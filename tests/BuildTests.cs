@@ -146,7 +146,7 @@ public class BuildTests
 		ToEmptyTile();
 		long before = GameForm.Shikin;
 		Play.Run("key " + OK + "\nkey " + OK + "\nframes 1");
-		// SimMyRoad kind 0 writes PINCH_SACLE_PADDING + 0 * 20; SimFence puts fence pieces around it
+		// SimMyRoad kind 0 writes 40 + 0 * 20; SimFence puts fence pieces around it
 		Assert.Equal((1, 40), (GameForm.MapIndex[14][12], GameForm.MapData[14][12] / 20 * 20));
 		Assert.True(PieceAt(4, 14, 12));
 		Assert.Equal(before - 3000, GameForm.Shikin);
@@ -203,7 +203,7 @@ public class BuildTests
 	public void Build_WallsAlongStonePathsAndGrassOnEmptyLand()
 	{
 		GameForm form = Start();
-		// 石畳 is SimMyRoad kind 3: data band PINCH_SACLE_PADDING + 3 * 20 = 100, which WallOn walls in.
+		// 石畳 is SimMyRoad kind 3: data band 40 + 3 * 20 = 100, which WallOn walls in.
 		Assert.Equal(1, form.SimMyRoad(14, 12, 3, 0));
 		Assert.Equal(100, GameForm.MapData[14][12] / 20 * 20);
 		Assert.Equal(1, GameForm.SimWall(14, 12, 0, 0));
