@@ -29,7 +29,7 @@ public partial class GameForm : MyFormBase {
 		/// </summary>
 		public bool RenderGameScreen(kairo.unity.ui.Graphics g, kairo.unity.graphics.Offscreen offscreen) {
 		  int x, i, j, k, n, n2;
-      string str;
+      string amountText;
       kairo.unity.ui.Font originalFont = g.GetFont();
       DebugObjecDraw = 0;
       DebugAlphaDraw = 0;
@@ -66,38 +66,38 @@ try {
 			CameraZenkaiY = -500;
 		}
 
-		int en = 0;
-    int en1 = 0;
+		int stripWidth = 0;
+    int stripHeight = 0;
     int en2 = 0;
     int en3 = 0;
 
 		if (CameraZenkaiY - CameraY > 0) {
-			en1 = CameraZenkaiY - CameraY;
+			stripHeight = CameraZenkaiY - CameraY;
 			en3 = 0;
 		} else if (CameraZenkaiY - CameraY < 0) {
-			en1 = -(CameraZenkaiY - CameraY);
-			en3 = (DisplayX - en1) / 30;
+			stripHeight = -(CameraZenkaiY - CameraY);
+			en3 = (DisplayX - stripHeight) / 30;
 		} else {
-			en1 = DisplayY;
+			stripHeight = DisplayY;
 			en3 = 0;
 		}
 
 		if (CameraZenkaiX - CameraX > 0) {
-			en = CameraZenkaiX - CameraX;
+			stripWidth = CameraZenkaiX - CameraX;
 			en2 = 0;
 		} else if (CameraZenkaiX - CameraX < 0) {
-			en = -(CameraZenkaiX - CameraX);
-			en2 = (DisplayX - en) / 60;
+			stripWidth = -(CameraZenkaiX - CameraX);
+			en2 = (DisplayX - stripWidth) / 60;
 		} else {
-			en = DisplayX;
+			stripWidth = DisplayX;
 			en2 = 0;
 		}
 
 		if (((CameraZenkaiX - CameraX > 0) && (CameraZenkaiY - CameraY > 0)) || ((CameraZenkaiX - CameraX < 0) && (CameraZenkaiY - CameraY > 0))
 			|| ((CameraZenkaiY - CameraY < 0) && (CameraZenkaiX - CameraX > 0)) || ((CameraZenkaiY - CameraY < 0) && (CameraZenkaiX - CameraX < 0))) {
-			en1 = DisplayY;
+			stripHeight = DisplayY;
 			en3 = 0;
-			en = DisplayX;
+			stripWidth = DisplayX;
 			en2 = 0;
 		}
 
@@ -170,8 +170,8 @@ try {
 							if (HumanUndoTime[ObjecHuman[ObjecUpDown[x]]] >= 1 && HumanBill[ObjecHuman[ObjecUpDown[x]]] >= 0) {
 								// 18-step bob curve peaking at 14 px, indexed by HumanUndoTime %
 								// 18. The icon sits 12 + bob px above the person.
-								int[] iY = new []{0, 2, 4, 6, 8, 10, 12, 13, 14, 14, 13, 12, 10, 8, 6, 4, 2, 0};
-								i = iY[HumanUndoTime[ObjecHuman[ObjecUpDown[x]]] % iY.Length];
+								int[] bobCurve = new []{0, 2, 4, 6, 8, 10, 12, 13, 14, 14, 13, 12, 10, 8, 6, 4, 2, 0};
+								i = bobCurve[HumanUndoTime[ObjecHuman[ObjecUpDown[x]]] % bobCurve.Length];
 								n = -1;
 								// n picks a cell in a 2x2 icon grid at (64 + 16*(n%2), 16*(n/2));
 								// for example, n = 3 gives (80, 16). Buildings not listed leave n
@@ -275,17 +275,17 @@ try {
 		ObjecFukiNow = 0;
 		for (x = 0; x < ObjecMax; x++) {
 			if (ObjecEnabled[ObjecUpDown[x]] == 1 && -CameraX + ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] > 0 && -CameraX + ObjecX[ObjecUpDown[x]] < DisplayX && -CameraY + ObjecY[ObjecUpDown[x]] + ObjecWY[ObjecUpDown[x]] > 0 && -CameraY + ObjecY[ObjecUpDown[x]] < DisplayY) {
-				// en4 makes bubble slots 0, 1 and 2 mutually exclusive, in that priority order.
+				// bubbleShown makes bubble slots 0, 1 and 2 mutually exclusive, in that priority order.
 				// Slots 3, 4 and 5 draw regardless. Any slot drawn counts the object once in
 				// ObjecFukiNow.
-				int en4 = 0;
+				int bubbleShown = 0;
 				// Slot 0 offsets: people sit 9 px higher and do not bob. Building shapes 1 and 2
 				// shift 16 px right. Buildings sit 14 px higher, and everything but people bobs 1
 				// px every 6 ticks. A negative index draws nothing but still blocks slots 1 and 2.
 				if (ObjecFukidasiTime[ObjecUpDown[x]][0] > 0) {
-					en4 = 1;
-					int fn = ObjecFukidasiIndex[ObjecUpDown[x]][0];
-					if (fn >= 0) {
+					bubbleShown = 1;
+					int bubbleIndex = ObjecFukidasiIndex[ObjecUpDown[x]][0];
+					if (bubbleIndex >= 0) {
 						n = -CameraX + (ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2);
 						n2 = -CameraY + ObjecY[ObjecUpDown[x]] - 12;
 						if (ObjecSyurui[ObjecUpDown[x]] == 0) {
@@ -304,17 +304,17 @@ try {
 							n = n;
 							n2 = n2 - ((KeyAnimeT / 6) % 2);
 						}
-						DrawFuki(g, n, n2, fn);
+						DrawFuki(g, n, n2, bubbleIndex);
 					}
 				}
-				if (ObjecFukidasiTime[ObjecUpDown[x]][1] > 0 && en4 == 0) {
-					en4 = 1;
-					int fn2 = ObjecFukidasiIndex[ObjecUpDown[x]][1] % 10;
+				if (ObjecFukidasiTime[ObjecUpDown[x]][1] > 0 && bubbleShown == 0) {
+					bubbleShown = 1;
+					int stat = ObjecFukidasiIndex[ObjecUpDown[x]][1] % 10;
 					n = -CameraX + (ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2) + 8;
 			 		n2 = -CameraY + ObjecY[ObjecUpDown[x]] - 21;
 			 		// The bar width is max*36/50, so a maximum of 50 gives 36 px and 100 gives 72
-			 		// px. fn1 adds 16 for the icon and is used to centre the whole bubble.
-			 		int fn1 = 16 + CallSeikakuMax(HumanZyumin[ObjecHuman[ObjecUpDown[x]]], ObjecFukidasiIndex[ObjecUpDown[x]][1] % 10) * 36 / 50;
+			 		// px. bubbleWidth adds 16 for the icon and is used to centre the whole bubble.
+			 		int bubbleWidth = 16 + CallSeikakuMax(HumanZyumin[ObjecHuman[ObjecUpDown[x]]], ObjecFukidasiIndex[ObjecUpDown[x]][1] % 10) * 36 / 50;
 
 					i = 0;
 					if (ObjecFukidasiIndex[ObjecUpDown[x]][1] < 10) {
@@ -342,96 +342,96 @@ try {
 						j = CallSeikakuMax(HumanZyumin[ObjecHuman[ObjecUpDown[x]]], ObjecFukidasiIndex[ObjecUpDown[x]][1] % 10);
 					}
 					
-					g.DrawImage(imgDataIcon, n - fn1 / 2 - 3, n2 - 2, 0 + 16 * (ObjecFukidasiIndex[ObjecUpDown[x]][1] % 10), 0, 16, 16);
-					g.DrawImage(imgMain, n - fn1 / 2 - 1, n2 + 11 + 3, 0, 115, CallSeikakuMax(HumanZyumin[ObjecHuman[ObjecUpDown[x]]], ObjecFukidasiIndex[ObjecUpDown[x]][1] % 10) * 36 / 50, 5);
-					g.DrawImage(imgMain, n - fn1 / 2 - 1 + CallSeikakuMax(HumanZyumin[ObjecHuman[ObjecUpDown[x]]], ObjecFukidasiIndex[ObjecUpDown[x]][1] % 10) * 36 / 50, n2 + 11 + 3, 0, 115, 1, 5);
-					g.DrawImage(imgMain, n - fn1 / 2 - 1, n2 + 11 + 3, 0, 120, j * 36 / 50, 5);
+					g.DrawImage(imgDataIcon, n - bubbleWidth / 2 - 3, n2 - 2, 0 + 16 * (ObjecFukidasiIndex[ObjecUpDown[x]][1] % 10), 0, 16, 16);
+					g.DrawImage(imgMain, n - bubbleWidth / 2 - 1, n2 + 11 + 3, 0, 115, CallSeikakuMax(HumanZyumin[ObjecHuman[ObjecUpDown[x]]], ObjecFukidasiIndex[ObjecUpDown[x]][1] % 10) * 36 / 50, 5);
+					g.DrawImage(imgMain, n - bubbleWidth / 2 - 1 + CallSeikakuMax(HumanZyumin[ObjecHuman[ObjecUpDown[x]]], ObjecFukidasiIndex[ObjecUpDown[x]][1] % 10) * 36 / 50, n2 + 11 + 3, 0, 115, 1, 5);
+					g.DrawImage(imgMain, n - bubbleWidth / 2 - 1, n2 + 11 + 3, 0, 120, j * 36 / 50, 5);
 					
 					if (ObjecFukidasiIndex[ObjecUpDown[x]][1] < 10) {
 						if (ObjecFukidasiPlus[ObjecUpDown[x]][1] >= 0) {
-							g.DrawImage(imgMain, n - fn1 / 2 + 14, n2 + 3, 223, 66, 8, 9);
+							g.DrawImage(imgMain, n - bubbleWidth / 2 + 14, n2 + 3, 223, 66, 8, 9);
 						} else {
-							g.DrawImage(imgMain, n - fn1 / 2 + 14, n2 + 3, 223, 76, 8, 9);
+							g.DrawImage(imgMain, n - bubbleWidth / 2 + 14, n2 + 3, 223, 76, 8, 9);
 						}
 					} else {
 						// The maxed-variant marker rises with time, capped at the last entry,
 						// drawn at n2 + 6 - table value.
-						int[] iy = new int[]{0, 1, 2, 3, 4, 5, 6, 7, 8, 8};
-						int[] iy2 = new int[3];
+						int[] curve = new int[]{0, 1, 2, 3, 4, 5, 6, 7, 8, 8};
+						int[] heights = new int[3];
 						i = ObjecFukidasiTime[ObjecUpDown[x]][1];
-						if (i >= iy.Length - 1) {
-							i = iy.Length - 1;
+						if (i >= curve.Length - 1) {
+							i = curve.Length - 1;
 						}
-						iy2[0] = (sbyte)(iy[i] - 10);
-						g.DrawImage(imgMain, n - fn1 / 2 + 14, n2 - 4 - iy2[0], 0, 172, 15, 16);
+						heights[0] = (sbyte)(curve[i] - 10);
+						g.DrawImage(imgMain, n - bubbleWidth / 2 + 14, n2 - 4 - heights[0], 0, 172, 15, 16);
 					}
 				}
 				// The money bubble frame is a fixed 44 px wide, drawn as two halves of the sheet
-				// meeting at x 72. The text width is k2 = 14 + 10 + 8 per character; for example,
-				// -150 gives 56. A zero amount shows only the icon, with k2 = 14.
-				if (ObjecFukidasiTime[ObjecUpDown[x]][2] > 0 && en4 == 0) {
-					en4 = 1;
+				// meeting at x 72. The text width is textWidth = 14 + 10 + 8 per character; for example,
+				// -150 gives 56. A zero amount shows only the icon, with textWidth = 14.
+				if (ObjecFukidasiTime[ObjecUpDown[x]][2] > 0 && bubbleShown == 0) {
+					bubbleShown = 1;
 					n = -CameraX + (ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2);
 					n2 = -CameraY + ObjecY[ObjecUpDown[x]] - 21;
-					int fn3 = 30;
-					g.DrawImage(imgMain, n - (fn3 + 14) / 2, n2, 0, 195, (fn3 + 14) / 2 + 1, 18);
+					int amountWidth = 30;
+					g.DrawImage(imgMain, n - (amountWidth + 14) / 2, n2, 0, 195, (amountWidth + 14) / 2 + 1, 18);
 					// The right half starts at 72 - 22 = 50 on the sheet, so the halves meet; the
 					// left half is 1 px wider and overlaps.
-					g.DrawImage(imgMain, n - (fn3 + 14) / 2 + (fn3 + 14) - (fn3 + 14) / 2, n2, 72 - (fn3 + 14) / 2, 195, (fn3 + 14) / 2, 18);
+					g.DrawImage(imgMain, n - (amountWidth + 14) / 2 + (amountWidth + 14) - (amountWidth + 14) / 2, n2, 72 - (amountWidth + 14) / 2, 195, (amountWidth + 14) / 2, 18);
 					g.DrawImage(imgMain, n - 2, n2 + 16, 72, 195, 5, 5);
 
-					int k2 = 14;
+					int textWidth = 14;
 					if (ObjecFukidasiPlus[ObjecUpDown[x]][2] >= 1 || ObjecFukidasiPlus[ObjecUpDown[x]][2] < 0) {
-						k2 = k2 + 10;
-						str = java.lang.JInteger.ToString(ObjecFukidasiPlus[ObjecUpDown[x]][2]);
-						k2 = k2 + java.lang.StringEx.Length(str) * 8;
+						textWidth = textWidth + 10;
+						amountText = java.lang.JInteger.ToString(ObjecFukidasiPlus[ObjecUpDown[x]][2]);
+						textWidth = textWidth + java.lang.StringEx.Length(amountText) * 8;
 						if (ObjecFukidasiPlus[ObjecUpDown[x]][2] >= 0) {
-							g.DrawImage(imgMain, n + 15 - k2 / 2, n2 + 5, 223, 66, 8, 9);
+							g.DrawImage(imgMain, n + 15 - textWidth / 2, n2 + 5, 223, 66, 8, 9);
 						} else {
-							g.DrawImage(imgMain, n + 15 - k2 / 2, n2 + 5, 223, 75, 8, 9);
+							g.DrawImage(imgMain, n + 15 - textWidth / 2, n2 + 5, 223, 75, 8, 9);
 						}
-						DrawYen(g, n + 15 + 9 - k2 / 2, n2 + 4, ObjecFukidasiPlus[ObjecUpDown[x]][2], 0, 0);
+						DrawYen(g, n + 15 + 9 - textWidth / 2, n2 + 4, ObjecFukidasiPlus[ObjecUpDown[x]][2], 0, 0);
 					}
 
-					g.DrawImage(imgDataIcon, n - k2 / 2 - 2, n2, 0 + 16 * ObjecFukidasiIndex[ObjecUpDown[x]][2], 16, 16, 16);
+					g.DrawImage(imgDataIcon, n - textWidth / 2 - 2, n2, 0 + 16 * ObjecFukidasiIndex[ObjecUpDown[x]][2], 16, 16, 16);
 				}
 				// Jump curve: it rises to 10 px by tick 5, falls back to 0 by tick 16, then holds.
 				// The drawn height uses the previous tick's entry (time - 1), and only index 1
 				// draws a sprite.
 				if (ObjecFukidasiTime[ObjecUpDown[x]][3] > 0) {
-					en4 = 1;
-					int[] iy = new[]{0, 2, 4, 6, 8, 10, 10, 9, 8, 7, 6, 5, 4, 3, 2, 1, 0, 0, 0, 0, 0};
-					int[] iy2 = new int[3];
+					bubbleShown = 1;
+					int[] curve = new[]{0, 2, 4, 6, 8, 10, 10, 9, 8, 7, 6, 5, 4, 3, 2, 1, 0, 0, 0, 0, 0};
+					int[] heights = new int[3];
 					i = ObjecFukidasiTime[ObjecUpDown[x]][3];
-					if (i >= iy.Length - 1) {
-						i = iy.Length - 1;
+					if (i >= curve.Length - 1) {
+						i = curve.Length - 1;
 					}
-					iy2[0] = (sbyte)iy[i];
+					heights[0] = (sbyte)curve[i];
 
 					n = -CameraX + (ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2);
 					n2 = -CameraY + ObjecY[ObjecUpDown[x]] - 14;
-					int fn4 = 40;
+					int spriteWidth = 40;
 					i = ObjecFukidasiTime[ObjecUpDown[x]][3] - 1;
-					if (i >= iy.Length - 1) {
-						i = iy.Length - 1;
+					if (i >= curve.Length - 1) {
+						i = curve.Length - 1;
 					}
 					if (i >= 0) {
-						iy2[1] = (sbyte)iy[i];
+						heights[1] = (sbyte)curve[i];
 						if (ObjecFukidasiIndex[ObjecUpDown[x]][3] == 1) {
-							g.DrawImage(imgMain, n + 3 - fn4 / 2, n2 - iy2[1], 19, 213, 40, 15);
+							g.DrawImage(imgMain, n + 3 - spriteWidth / 2, n2 - heights[1], 19, 213, 40, 15);
 						}
 					}
 				}
 				// Floating amount curve. Times of 16 or more hold the last entry, 3 px.
 				if (ObjecFukidasiTime[ObjecUpDown[x]][4] > 0) {
-					en4 = 1;
-					int[] iy = new[]{2, 4, 6, 8, 9, 10, 10, 9, 8, 7, 6, 5, 4, 3, 3, 3};
+					bubbleShown = 1;
+					int[] curve = new[]{2, 4, 6, 8, 9, 10, 10, 9, 8, 7, 6, 5, 4, 3, 3, 3};
 					i = ObjecFukidasiTime[ObjecUpDown[x]][4];
-					if (i >= iy.Length) {
-						i = iy.Length - 1;
+					if (i >= curve.Length) {
+						i = curve.Length - 1;
 					}
-					int k3 = iy[i];
-					DrawYen(g, -CameraX + ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2, -CameraY + ObjecY[ObjecUpDown[x]] - 10 - k3, ObjecFukidasiPlus[ObjecUpDown[x]][4], 1, -1);
+					int lift = curve[i];
+					DrawYen(g, -CameraX + ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2, -CameraY + ObjecY[ObjecUpDown[x]] - 10 - lift, ObjecFukidasiPlus[ObjecUpDown[x]][4], 1, -1);
 				}
 
 				// Zero or positive amounts show the icon plus the amount, centred on 42 px.
@@ -439,36 +439,36 @@ try {
 				// The rise uses table value - 10 with the time capped at 9, so the bubble moves up
 				// 7 px over its first ticks.
 				if (ObjecFukidasiTime[ObjecUpDown[x]][5] > 0) {
-					en4 = 1;
-					int rn = ObjecFukidasiIndex[ObjecUpDown[x]][5];
+					bubbleShown = 1;
+					int iconIndex = ObjecFukidasiIndex[ObjecUpDown[x]][5];
 			 		n = -CameraX + (ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2);
 			 		n2 = -CameraY + ObjecY[ObjecUpDown[x]] - 19;
-					int[] rn1 = new[]{0, 1, 2, 3, 4, 5, 6, 7, 8, 8};
-					int[] rn2 = new int[3];
+					int[] curve = new[]{0, 1, 2, 3, 4, 5, 6, 7, 8, 8};
+					int[] heights = new int[3];
 					i = ObjecFukidasiTime[ObjecUpDown[x]][5];
-					if (i >= rn1.Length - 1) {
-						i = rn1.Length - 1;
+					if (i >= curve.Length - 1) {
+						i = curve.Length - 1;
 					}
-					rn2[0] = (sbyte)(rn1[i] - 10);
+					heights[0] = (sbyte)(curve[i] - 10);
 					i = ObjecFukidasiTime[ObjecUpDown[x]][5] - 1;
-					if (i >= rn1.Length - 1) {
-						i = rn1.Length - 1;
+					if (i >= curve.Length - 1) {
+						i = curve.Length - 1;
 					}
 					if (i >= 0) {
-						rn2[1] = (sbyte)(rn1[i] - 10);
+						heights[1] = (sbyte)(curve[i] - 10);
 					}
-					int rn3 = 58;
+					int layoutWidth = 58;
 					if (ObjecFukidasiPlus[ObjecUpDown[x]][5] >= 0) {
-						rn3 = 42;
-						g.DrawImage(imgDataIcon, n - rn3 / 2 + 2, n2 + 1 - rn2[0], 0 + 23 * ObjecFukidasiIndex[ObjecUpDown[x]][5], 32, 23, 13);
-						DrawYen(g, n - rn3 / 2 + 23 + 2, n2 - rn2[0] + 3, ObjecFukidasiPlus[ObjecUpDown[x]][5], 2, 0, 1);
+						layoutWidth = 42;
+						g.DrawImage(imgDataIcon, n - layoutWidth / 2 + 2, n2 + 1 - heights[0], 0 + 23 * ObjecFukidasiIndex[ObjecUpDown[x]][5], 32, 23, 13);
+						DrawYen(g, n - layoutWidth / 2 + 23 + 2, n2 - heights[0] + 3, ObjecFukidasiPlus[ObjecUpDown[x]][5], 2, 0, 1);
 					} else {
-						rn3 = 58;
-						g.DrawImage(imgDataIcon, n - rn3 / 2 + 4 + 7, n2 + 1 - rn2[0], 0 + 23 * ObjecFukidasiIndex[ObjecUpDown[x]][5], 32, 23, 13);
-						g.DrawImage(imgMain, n - rn3 / 2 + 29 + 4, n2 - 2 - rn2[1], 15, 172, 27, 16);
+						layoutWidth = 58;
+						g.DrawImage(imgDataIcon, n - layoutWidth / 2 + 4 + 7, n2 + 1 - heights[0], 0 + 23 * ObjecFukidasiIndex[ObjecUpDown[x]][5], 32, 23, 13);
+						g.DrawImage(imgMain, n - layoutWidth / 2 + 29 + 4, n2 - 2 - heights[1], 15, 172, 27, 16);
 					}
 				}
-				if (en4 == 1) {
+				if (bubbleShown == 1) {
 					ObjecFukiNow++;
 				}
 			}
@@ -510,24 +510,24 @@ try {
 			   // (60*scale - 60)/2 to stay centred; for example, 1.36 gives 10.8 px. Linear
 			   // filtering is forced on only for this draw and then restored.
 			   if (PointerIndex == 2) {
-				   int n1 = 0;
-				   int n3 = 0;
+				   int levelY = 0;
+				   int offMap = 0;
 				   // Outside the margin the tile height is taken as 0 and a "no" cursor is added.
 				   // MapTakasa is read only inside the margin.
 				   if (PointX >= 2 && PointY >= 2 && PointX < MapMaxX - 2 && PointY < MapMaxY - 2) {
-					   n1 = -(15 * (MapTakasa[PointX][PointY] / 20));
+					   levelY = -(15 * (MapTakasa[PointX][PointY] / 20));
 				   } else {
-					   n3 = 1;
+					   offMap = 1;
 				   }
-				   g.DrawImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30, -CameraY + PointX * 15 + PointY * 15 + n1, 0, 0, 60, 29);
+				   g.DrawImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30, -CameraY + PointX * 15 + PointY * 15 + levelY, 0, 0, 60, 29);
 				   i = KeyAnimeT % 13;
 				   k = 0;
 				   if (i <= 2) {
-					   g.DrawImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30 + 20 + 17, -CameraY + PointX * 15 + PointY * 15 + n1 + 1 - 2, 158, 74, 18, 18);
+					   g.DrawImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30 + 20 + 17, -CameraY + PointX * 15 + PointY * 15 + levelY + 1 - 2, 158, 74, 18, 18);
 				   } else if (i <= 5) {
-					   g.DrawImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30 + 20 + 6, -CameraY + PointX * 15 + PointY * 15 + n1 + 2 - 2, 140, 74, 18, 18);
+					   g.DrawImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30 + 20 + 6, -CameraY + PointX * 15 + PointY * 15 + levelY + 2 - 2, 140, 74, 18, 18);
 				   } else {
-					   g.DrawImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30 + 20 + 2, -CameraY + PointX * 15 + PointY * 15 + n1 + 5 - 2, 122, 74, 18, 18);
+					   g.DrawImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30 + 20 + 2, -CameraY + PointX * 15 + PointY * 15 + levelY + 5 - 2, 122, 74, 18, 18);
 				   }
 				   j = 225 - i * 20;
 				   if (j >= 255) {
@@ -536,64 +536,64 @@ try {
 				   if (j <= 30) {
 					   j = 30;
 				   }
-				   float n6 = 0;
+				   float scale = 0;
 				   if (i == 0) {
-					   n6 = 1;
+					   scale = 1;
 				   }
 				   if (i == 1) {
-					   n6 = 1.03f;
+					   scale = 1.03f;
 				   }
 				   if (i == 2) {
-					   n6 = 1.06f;
+					   scale = 1.06f;
 				   }
 				   if (i == 3) {
-					   n6 = 1.09f;
+					   scale = 1.09f;
 				   }
 				   if (i == 4) {
-					   n6 = 1.12f;
+					   scale = 1.12f;
 				   }
 				   if (i == 5) {
-					   n6 = 1.15f;
+					   scale = 1.15f;
 				   }
 				   if (i == 6) {
-					   n6 = 1.18f;
+					   scale = 1.18f;
 				   }
 				   if (i == 7) {
-					   n6 = 1.21f;
+					   scale = 1.21f;
 				   }
 				   if (i == 8) {
-					   n6 = 1.24f;
+					   scale = 1.24f;
 				   }
 				   if (i == 9) {
-					   n6 = 1.27f;
+					   scale = 1.27f;
 				   }
 				   if (i == 10) {
-					   n6 = 1.3f;
+					   scale = 1.3f;
 				   }
 				   if (i == 11) {
-					   n6 = 1.33f;
+					   scale = 1.33f;
 				   }
 				   if (i == 12) {
-					   n6 = 1.36f;
+					   scale = 1.36f;
 				   }
-				   bool bn = g.IsLinearFilter();
+				   bool wasLinear = g.IsLinearFilter();
 				   g.LinearFilter(true);
 				   g.SetRenderMode(1, j, 255 - j);
-				   g.DrawScaledImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30 - (60 * n6 - 60) / 2, -CameraY + PointX * 15 + PointY * 15 + n1 - (30 * n6 - 30) / 2, 60 * n6, 30 * n6, 0, 0, 60, 30);
+				   g.DrawScaledImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30 - (60 * scale - 60) / 2, -CameraY + PointX * 15 + PointY * 15 + levelY - (30 * scale - 30) / 2, 60 * scale, 30 * scale, 0, 0, 60, 30);
 				   g.SetRenderMode(0, 255, 0);
-				   g.LinearFilter(bn);
-				   if ((n3 == 1)) {
-					   g.DrawImage(imgCursorNo, -CameraX + PointX * 30 - PointY * 30 + 30 - 11, -CameraY + PointX * 15 + PointY * 15 + 15 - 11 - 1 + n1, 0, 0, 22, 22);
+				   g.LinearFilter(wasLinear);
+				   if ((offMap == 1)) {
+					   g.DrawImage(imgCursorNo, -CameraX + PointX * 30 - PointY * 30 + 30 - 11, -CameraY + PointX * 15 + PointY * 15 + 15 - 11 - 1 + levelY, 0, 0, 22, 22);
 				   }
 			   } else {
-				   int n1 = 0;
-				   int n3 = 0;
+				   int levelY = 0;
+				   int offMap = 0;
 				   if (PointX >= 2 && PointY >= 2 && PointX < MapMaxX - 2 && PointY < MapMaxY - 2) {
-					   n1 = -(15 * (MapTakasa[PointX][PointY] / 20));
+					   levelY = -(15 * (MapTakasa[PointX][PointY] / 20));
 				   } else {
-					   n3 = 1;
+					   offMap = 1;
 				   }
-				   g.DrawImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30, -CameraY + PointX * 15 + PointY * 15 + n1 - 1, 60, 0, 60, 29);
+				   g.DrawImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30, -CameraY + PointX * 15 + PointY * 15 + levelY - 1, 60, 0, 60, 29);
 				   i = KeyAnimeT % 13;
 				   j = 255 - i * 20;
 				   if (j >= 255) {
@@ -602,54 +602,54 @@ try {
 				   if (j <= 30) {
 					   j = 30;
 				   }
-				   float n6 = 0;
+				   float scale = 0;
 				   if (i == 0) {
-					   n6 = 1;
+					   scale = 1;
 				   }
 				   if (i == 1) {
-					   n6 = 1.03f;
+					   scale = 1.03f;
 				   }
 				   if (i == 2) {
-					   n6 = 1.06f;
+					   scale = 1.06f;
 				   }
 				   if (i == 3) {
-					   n6 = 1.09f;
+					   scale = 1.09f;
 				   }
 				   if (i == 4) {
-					   n6 = 1.12f;
+					   scale = 1.12f;
 				   }
 				   if (i == 5) {
-					   n6 = 1.15f;
+					   scale = 1.15f;
 				   }
 				   if (i == 6) {
-					   n6 = 1.18f;
+					   scale = 1.18f;
 				   }
 				   if (i == 7) {
-					   n6 = 1.21f;
+					   scale = 1.21f;
 				   }
 				   if (i == 8) {
-					   n6 = 1.24f;
+					   scale = 1.24f;
 				   }
 				   if (i == 9) {
-					   n6 = 1.27f;
+					   scale = 1.27f;
 				   }
 				   if (i == 10) {
-					   n6 = 1.3f;
+					   scale = 1.3f;
 				   }
 				   if (i == 11) {
-					   n6 = 1.33f;
+					   scale = 1.33f;
 				   }
 				   if (i == 12) {
-					   n6 = 1.36f;
+					   scale = 1.36f;
 				   }
-				   bool bn2 = g.IsLinearFilter();
+				   bool wasLinear = g.IsLinearFilter();
 				   g.LinearFilter(true);
 				   g.SetRenderMode(1, j, 255 - j);
-				   g.DrawScaledImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30 - (60 * n6 - 60) / 2, -CameraY + PointX * 15 + PointY * 15 + n1 - (30 * n6 - 30) / 2 - 1, 60 * n6, 30 * n6, 60, 0, 60, 30);
+				   g.DrawScaledImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30 - (60 * scale - 60) / 2, -CameraY + PointX * 15 + PointY * 15 + levelY - (30 * scale - 30) / 2 - 1, 60 * scale, 30 * scale, 60, 0, 60, 30);
 				   g.SetRenderMode(0, 255, 0);
-				   g.LinearFilter(bn2);
-				   if ((n3 == 1)) {
-					   g.DrawImage(imgCursorNo, -CameraX + PointX * 30 - PointY * 30 + 30 - 11, -CameraY + PointX * 15 + PointY * 15 + 15 - 11 - 1 + n1, 0, 0, 22, 22);
+				   g.LinearFilter(wasLinear);
+				   if ((offMap == 1)) {
+					   g.DrawImage(imgCursorNo, -CameraX + PointX * 30 - PointY * 30 + 30 - 11, -CameraY + PointX * 15 + PointY * 15 + 15 - 11 - 1 + levelY, 0, 0, 22, 22);
 				   }
 				   // Preview of the building about to be placed. It blinks, shown for 12 ticks and
 				   // hidden for 12. py lifts it so its 29 px base lines up with the tile. px2
@@ -689,129 +689,129 @@ try {
 			   // overrides that guess when the pointer tile shares a row or column with the start.
 			   if (KentikuStep == 1) {
 				   g.SetColor(255, 0, 0);
-				   int rn4 = 0;
+				   int direction = 0;
 				   if (KentikuX * 30 - KentikuY * 30 + 30 <= PointerX && KentikuX * 15 + KentikuY * 15 + 15 >= PointerY) {
-					   rn4 = 1;
+					   direction = 1;
 				   } else if (((KentikuX * 30 - KentikuY * 30 + 30 <= PointerX) && (KentikuX * 15 + KentikuY * 15 + 15 <= PointerY))) {
-					   rn4 = 2;
+					   direction = 2;
 				   } else if (((KentikuX * 30 - KentikuY * 30 + 30 >= PointerX) && (KentikuX * 15 + KentikuY * 15 + 15 <= PointerY))) {
-					   rn4 = 3;
+					   direction = 3;
 				   } else if (((KentikuX * 30 - KentikuY * 30 + 30 >= PointerX) && (KentikuX * 15 + KentikuY * 15 + 15 >= PointerY))) {
-					   rn4 = 4;
+					   direction = 4;
 				   }
 				   if ((KentikuX == PointX && KentikuY > PointY)) {
-					   rn4 = 1;
+					   direction = 1;
 				   } else if ((KentikuX < PointX && KentikuY == PointY)) {
-					   rn4 = 2;
+					   direction = 2;
 				   } else if ((KentikuX == PointX && KentikuY < PointY)) {
-					   rn4 = 3;
+					   direction = 3;
 				   } else if ((KentikuX > PointX && KentikuY == PointY)) {
-					   rn4 = 4;
+					   direction = 4;
 				   }
 				   // The end point keeps the start's other coordinate, so the highlighted path is
 				   // always straight along one axis and includes both end tiles. Direction 1 walks
 				   // toward smaller Y, 2 toward larger X, 3 toward larger Y and 4 toward smaller
 				   // X. If the pointer tile lies on the other side of the chosen direction, the
 				   // loop count is negative and no tile is drawn.
-				   if (rn4 == 1) {
+				   if (direction == 1) {
 					   KentikuX2 = KentikuX;
 					   KentikuY2 = PointY;
 					   for (i = 0; i <= KentikuY - KentikuY2; i++) {
 						   if (KentikuX >= 2 && KentikuY - i >= 2 && KentikuX < MapMaxX - 2 && KentikuY - i < MapMaxY - 2) {
-							   int rn6 = KentikuX;
-							   int rn7 = KentikuY - i;
+							   int tileX = KentikuX;
+							   int tileY = KentikuY - i;
 							   // MapTakasa holds the height level as value / 20 and the slope
 							   // shape as value % 20. For example, 47 is level 2, drawn 30 px
 							   // higher, with shape 7. Only shapes 0 to 4 have a drag highlight;
 							   // other shapes are left blank.
-							   if (MapTakasa[rn6][rn7] % 20 == 0) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn6 * 30 - rn7 * 30, -CameraY + rn6 * 15 + rn7 * 15 - 15 * (MapTakasa[rn6][rn7] / 20), 180, 29, 60, 29);
-							   } else if (MapTakasa[rn6][rn7] % 20 == 1) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn6 * 30 - rn7 * 30, -CameraY + rn6 * 15 + rn7 * 15 - 15 * (MapTakasa[rn6][rn7] / 20) - 12, 0, 60, 60, 40);
-							   } else if (MapTakasa[rn6][rn7] % 20 == 2) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn6 * 30 - rn7 * 30, -CameraY + rn6 * 15 + rn7 * 15 - 15 * (MapTakasa[rn6][rn7] / 20) - 12, 60, 60, 60, 40);
-							   } else if (MapTakasa[rn6][rn7] % 20 == 3) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn6 * 30 - rn7 * 30, -CameraY + rn6 * 15 + rn7 * 15 - 15 * (MapTakasa[rn6][rn7] / 20) - 1, 120, 58, 60, 14);
-							   } else if (MapTakasa[rn6][rn7] % 20 == 4) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn6 * 30 - rn7 * 30, -CameraY + rn6 * 15 + rn7 * 15 - 15 * (MapTakasa[rn6][rn7] / 20), 180, 58, 60, 14);
+							   if (MapTakasa[tileX][tileY] % 20 == 0) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20), 180, 29, 60, 29);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 1) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 12, 0, 60, 60, 40);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 2) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 12, 60, 60, 60, 40);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 3) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 1, 120, 58, 60, 14);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 4) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20), 180, 58, 60, 14);
 							   }
 						   }
 					   }
-				   } else if (rn4 == 2) {
+				   } else if (direction == 2) {
 					   KentikuX2 = PointX;
 					   KentikuY2 = KentikuY;
 					   for (i = 0; i <= KentikuX2 - KentikuX; i++) {
 						   if (KentikuX + i >= 2 && KentikuY >= 2 && KentikuX + i < MapMaxX - 2 && KentikuY < MapMaxY - 2) {
-							   int rn8 = KentikuX + i;
-							   int rn9 = KentikuY;
-							   if (MapTakasa[rn8][rn9] % 20 == 0) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn8 * 30 - rn9 * 30, -CameraY + rn8 * 15 + rn9 * 15 - 15 * (MapTakasa[rn8][rn9] / 20), 180, 29, 60, 29);
-							   } else if (MapTakasa[rn8][rn9] % 20 == 1) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn8 * 30 - rn9 * 30, -CameraY + rn8 * 15 + rn9 * 15 - 15 * (MapTakasa[rn8][rn9] / 20) - 12, 0, 60, 60, 40);
-							   } else if (MapTakasa[rn8][rn9] % 20 == 2) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn8 * 30 - rn9 * 30, -CameraY + rn8 * 15 + rn9 * 15 - 15 * (MapTakasa[rn8][rn9] / 20) - 12, 60, 60, 60, 40);
-							   } else if (MapTakasa[rn8][rn9] % 20 == 3) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn8 * 30 - rn9 * 30, -CameraY + rn8 * 15 + rn9 * 15 - 15 * (MapTakasa[rn8][rn9] / 20) - 1, 120, 58, 60, 14);
-							   } else if (MapTakasa[rn8][rn9] % 20 == 4) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn8 * 30 - rn9 * 30, -CameraY + rn8 * 15 + rn9 * 15 - 15 * (MapTakasa[rn8][rn9] / 20), 180, 58, 60, 14);
+							   int tileX = KentikuX + i;
+							   int tileY = KentikuY;
+							   if (MapTakasa[tileX][tileY] % 20 == 0) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20), 180, 29, 60, 29);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 1) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 12, 0, 60, 60, 40);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 2) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 12, 60, 60, 60, 40);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 3) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 1, 120, 58, 60, 14);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 4) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20), 180, 58, 60, 14);
 							   }
 						   }
 					   }
-				   } else if (rn4 == 3) {
+				   } else if (direction == 3) {
 					   KentikuX2 = KentikuX;
 					   KentikuY2 = PointY;
 					   for (i = 0; i <= KentikuY2 - KentikuY; i++) {
 						   if (KentikuX >= 2 && KentikuY + i >= 2 && KentikuX < MapMaxX - 2 && KentikuY + i < MapMaxY - 2) {
-							   int rn10 = KentikuX;
-							   int rn11 = KentikuY + i;
-							   if (MapTakasa[rn10][rn11] % 20 == 0) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn10 * 30 - rn11 * 30, -CameraY + rn10 * 15 + rn11 * 15 - 15 * (MapTakasa[rn10][rn11] / 20), 180, 29, 60, 29);
-							   } else if (MapTakasa[rn10][rn11] % 20 == 1) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn10 * 30 - rn11 * 30, -CameraY + rn10 * 15 + rn11 * 15 - 15 * (MapTakasa[rn10][rn11] / 20) - 12, 0, 60, 60, 40);
-							   } else if (MapTakasa[rn10][rn11] % 20 == 2) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn10 * 30 - rn11 * 30, -CameraY + rn10 * 15 + rn11 * 15 - 15 * (MapTakasa[rn10][rn11] / 20) - 12, 60, 60, 60, 40);
-							   } else if (MapTakasa[rn10][rn11] % 20 == 3) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn10 * 30 - rn11 * 30, -CameraY + rn10 * 15 + rn11 * 15 - 15 * (MapTakasa[rn10][rn11] / 20) - 1, 120, 58, 60, 14);
-							   } else if (MapTakasa[rn10][rn11] % 20 == 4) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn10 * 30 - rn11 * 30, -CameraY + rn10 * 15 + rn11 * 15 - 15 * (MapTakasa[rn10][rn11] / 20), 180, 58, 60, 14);
+							   int tileX = KentikuX;
+							   int tileY = KentikuY + i;
+							   if (MapTakasa[tileX][tileY] % 20 == 0) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20), 180, 29, 60, 29);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 1) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 12, 0, 60, 60, 40);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 2) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 12, 60, 60, 60, 40);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 3) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 1, 120, 58, 60, 14);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 4) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20), 180, 58, 60, 14);
 							   }
 						   }
 					   }
-				   } else if (rn4 == 4) {
+				   } else if (direction == 4) {
 					   KentikuX2 = PointX;
 					   KentikuY2 = KentikuY;
 					   for (i = 0; i <= KentikuX - KentikuX2; i++) {
 						   if (KentikuX - i >= 2 && KentikuY >= 2 && KentikuX - i < MapMaxX - 2 && KentikuY < MapMaxY - 2) {
-							   int rn12 = KentikuX - i;
-							   int rn13 = KentikuY;
-							   if (MapTakasa[rn12][rn13] % 20 == 0) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn12 * 30 - rn13 * 30, -CameraY + rn12 * 15 + rn13 * 15 - 15 * (MapTakasa[rn12][rn13] / 20), 180, 29, 60, 29);
-							   } else if (MapTakasa[rn12][rn13] % 20 == 1) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn12 * 30 - rn13 * 30, -CameraY + rn12 * 15 + rn13 * 15 - 15 * (MapTakasa[rn12][rn13] / 20) - 12, 0, 60, 60, 40);
-							   } else if (MapTakasa[rn12][rn13] % 20 == 2) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn12 * 30 - rn13 * 30, -CameraY + rn12 * 15 + rn13 * 15 - 15 * (MapTakasa[rn12][rn13] / 20) - 12, 60, 60, 60, 40);
-							   } else if (MapTakasa[rn12][rn13] % 20 == 3) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn12 * 30 - rn13 * 30, -CameraY + rn12 * 15 + rn13 * 15 - 15 * (MapTakasa[rn12][rn13] / 20) - 1, 120, 58, 60, 14);
-							   } else if (MapTakasa[rn12][rn13] % 20 == 4) {
-								   g.DrawImage(imgComTouch_, -CameraX + rn12 * 30 - rn13 * 30, -CameraY + rn12 * 15 + rn13 * 15 - 15 * (MapTakasa[rn12][rn13] / 20), 180, 58, 60, 14);
+							   int tileX = KentikuX - i;
+							   int tileY = KentikuY;
+							   if (MapTakasa[tileX][tileY] % 20 == 0) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20), 180, 29, 60, 29);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 1) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 12, 0, 60, 60, 40);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 2) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 12, 60, 60, 60, 40);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 3) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 1, 120, 58, 60, 14);
+							   } else if (MapTakasa[tileX][tileY] % 20 == 4) {
+								   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20), 180, 58, 60, 14);
 							   }
 						   }
 					   }
 				   } else {
 					   KentikuX2 = PointX;
 					   KentikuY2 = PointY;
-					   int rn14 = KentikuX;
-					   int rn15 = KentikuY;
-					   if (MapTakasa[rn14][rn15] % 20 == 0) {
-						   g.DrawImage(imgComTouch_, -CameraX + rn14 * 30 - rn15 * 30, -CameraY + rn14 * 15 + rn15 * 15 - 15 * (MapTakasa[rn14][rn15] / 20), 180, 29, 60, 29);
-					   } else if (MapTakasa[rn14][rn15] % 20 == 1) {
-						   g.DrawImage(imgComTouch_, -CameraX + rn14 * 30 - rn15 * 30, -CameraY + rn14 * 15 + rn15 * 15 - 15 * (MapTakasa[rn14][rn15] / 20) - 12, 0, 60, 60, 40);
-					   } else if (MapTakasa[rn14][rn15] % 20 == 2) {
-						   g.DrawImage(imgComTouch_, -CameraX + rn14 * 30 - rn15 * 30, -CameraY + rn14 * 15 + rn15 * 15 - 15 * (MapTakasa[rn14][rn15] / 20) - 12, 60, 60, 60, 40);
-					   } else if (MapTakasa[rn14][rn15] % 20 == 3) {
-						   g.DrawImage(imgComTouch_, -CameraX + rn14 * 30 - rn15 * 30, -CameraY + rn14 * 15 + rn15 * 15 - 15 * (MapTakasa[rn14][rn15] / 20) - 1, 120, 58, 60, 14);
-					   } else if (MapTakasa[rn14][rn15] % 20 == 4) {
-						   g.DrawImage(imgComTouch_, -CameraX + rn14 * 30 - rn15 * 30, -CameraY + rn14 * 15 + rn15 * 15 - 15 * (MapTakasa[rn14][rn15] / 20), 180, 58, 60, 14);
+					   int tileX = KentikuX;
+					   int tileY = KentikuY;
+					   if (MapTakasa[tileX][tileY] % 20 == 0) {
+						   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20), 180, 29, 60, 29);
+					   } else if (MapTakasa[tileX][tileY] % 20 == 1) {
+						   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 12, 0, 60, 60, 40);
+					   } else if (MapTakasa[tileX][tileY] % 20 == 2) {
+						   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 12, 60, 60, 60, 40);
+					   } else if (MapTakasa[tileX][tileY] % 20 == 3) {
+						   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20) - 1, 120, 58, 60, 14);
+					   } else if (MapTakasa[tileX][tileY] % 20 == 4) {
+						   g.DrawImage(imgComTouch_, -CameraX + tileX * 30 - tileY * 30, -CameraY + tileX * 15 + tileY * 15 - 15 * (MapTakasa[tileX][tileY] / 20), 180, 58, 60, 14);
 					   }
 				   }
 			   }
@@ -881,18 +881,18 @@ try {
 			   if (PointX >= 2 && PointY >= 2 && PointX < MapMaxX - 2 && PointY < MapMaxY - 2) {
 				   errorFunc_ = 10360;
 				   touchBuildDragFrame_++;
-				   int rn16 = 255;
+				   int alpha = 255;
 				   if (touchBuildDragFrame_ > 20) {
-					   rn16 = kairo.unity.graph.Graph.Easing(255, 0, 20, touchBuildDragFrame_ - 20, 0);
+					   alpha = kairo.unity.graph.Graph.Easing(255, 0, 20, touchBuildDragFrame_ - 20, 0);
 				   }
-				   if (rn16 > 0) {
-					   g.SetRenderMode(1, rn16);
-					   int rn17 = 0 + (-CameraX + PointX * 30 - PointY * 30 + 30);
-					   int rn18 = 0 + (-CameraY + PointX * 15 + PointY * 15 - 15 * (MapTakasa[PointX][PointY] / 20) + 15);
-					   apdat_.resComTouch_.DrawSeb(g, rn17 + 60, rn18 - 30, 2, 0);
-					   apdat_.resComTouch_.DrawSeb(g, rn17 + 60, rn18 + 30, 2, 1);
-					   apdat_.resComTouch_.DrawSeb(g, rn17 - 60, rn18 + 30, 2, 2);
-					   apdat_.resComTouch_.DrawSeb(g, rn17 - 60 - 2, rn18 - 30 - 7, 2, 3);
+				   if (alpha > 0) {
+					   g.SetRenderMode(1, alpha);
+					   int centerX = 0 + (-CameraX + PointX * 30 - PointY * 30 + 30);
+					   int centerY = 0 + (-CameraY + PointX * 15 + PointY * 15 - 15 * (MapTakasa[PointX][PointY] / 20) + 15);
+					   apdat_.resComTouch_.DrawSeb(g, centerX + 60, centerY - 30, 2, 0);
+					   apdat_.resComTouch_.DrawSeb(g, centerX + 60, centerY + 30, 2, 1);
+					   apdat_.resComTouch_.DrawSeb(g, centerX - 60, centerY + 30, 2, 2);
+					   apdat_.resComTouch_.DrawSeb(g, centerX - 60 - 2, centerY - 30 - 7, 2, 3);
 					   g.SetRenderMode();
 				   }
 			   }
