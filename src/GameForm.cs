@@ -289,19 +289,16 @@ try {
 						n = -CameraX + (ObjecX[ObjecUpDown[x]] + ObjecWX[ObjecUpDown[x]] / 2);
 						n2 = -CameraY + ObjecY[ObjecUpDown[x]] - 12;
 						if (ObjecSyurui[ObjecUpDown[x]] == 0) {
-							n = n;
 							n2 = n2 - 9;
 						} else if (ObjecSyurui[ObjecUpDown[x]] == 1) {
 							if (KentikuKatati[BillKentiku[ObjecBill[ObjecUpDown[x]]]] == 1 || KentikuKatati[BillKentiku[ObjecBill[ObjecUpDown[x]]]] == 2) {
 								n = n + 16;
 								n2 = n2 - 14;
 							} else {
-								n = n;
 								n2 = n2 - 14;
 							}
 							n2 = n2 - ((KeyAnimeT / 6) % 2);
 						} else {
-							n = n;
 							n2 = n2 - ((KeyAnimeT / 6) % 2);
 						}
 						DrawFuki(g, n, n2, bubbleIndex);
