@@ -28,7 +28,7 @@ public partial class GameForm : MyFormBase {
 		/// whenever it completes.
 		/// </summary>
 		public bool RenderGameScreen(kairo.unity.ui.Graphics g, kairo.unity.graphics.Offscreen offscreen) {
-		  int x, i, j, k, n, n2;
+		  int x, i, j, n, n2;
       string amountText;
       kairo.unity.ui.Font originalFont = g.GetFont();
       DebugObjecDraw = 0;
@@ -37,8 +37,6 @@ public partial class GameForm : MyFormBase {
 			// Saved so the finally block restores them even if drawing throws.
 			int originalVW = VIEW_W;
 			int originalVH = VIEW_H;
-			int ox = 0-CameraX;
-      int oy = 0-CameraY;
       
 			// The static layer is shifted by the camera, and re-rendered only when resetOffscreen_
 			// is set.
@@ -53,8 +51,6 @@ public partial class GameForm : MyFormBase {
 		// The fill starts at -960 so the sky colour covers beyond the screen edges; the same
 		// colour is used later for the uncovered strips.
 		g.FillRect(-960, -960, 2000, 2100);
-		int mapx = 0;
-    int mapy = 0;
 try {
 		// First frame only. Setting the previous camera to -500,-500 forces the camera-moved path
 		// below. The statics re-render it requests takes effect on the next frame, because the
@@ -68,42 +64,31 @@ try {
 
 		int stripWidth = 0;
     int stripHeight = 0;
-    int en2 = 0;
-    int en3 = 0;
 
 		if (CameraZenkaiY - CameraY > 0) {
 			stripHeight = CameraZenkaiY - CameraY;
-			en3 = 0;
 		} else if (CameraZenkaiY - CameraY < 0) {
 			stripHeight = -(CameraZenkaiY - CameraY);
-			en3 = (DisplayX - stripHeight) / 30;
 		} else {
 			stripHeight = DisplayY;
-			en3 = 0;
 		}
 
 		if (CameraZenkaiX - CameraX > 0) {
 			stripWidth = CameraZenkaiX - CameraX;
-			en2 = 0;
 		} else if (CameraZenkaiX - CameraX < 0) {
 			stripWidth = -(CameraZenkaiX - CameraX);
-			en2 = (DisplayX - stripWidth) / 60;
 		} else {
 			stripWidth = DisplayX;
-			en2 = 0;
 		}
 
 		if (((CameraZenkaiX - CameraX > 0) && (CameraZenkaiY - CameraY > 0)) || ((CameraZenkaiX - CameraX < 0) && (CameraZenkaiY - CameraY > 0))
 			|| ((CameraZenkaiY - CameraY < 0) && (CameraZenkaiX - CameraX > 0)) || ((CameraZenkaiY - CameraY < 0) && (CameraZenkaiX - CameraX < 0))) {
 			stripHeight = DisplayY;
-			en3 = 0;
 			stripWidth = DisplayX;
-			en2 = 0;
 		}
 
 		DebugDrawFlag = 1;
 
-		int en5 = 0;
 		// When the camera has moved since the last frame, the strips it uncovered are filled with
 		// the current colour. For example, if CameraY grew by 10, a strip 10 px high at y =
 		// DisplayY - 10 is filled.
@@ -518,7 +503,6 @@ try {
 				   }
 				   g.DrawImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30, -CameraY + PointX * 15 + PointY * 15 + levelY, 0, 0, 60, 29);
 				   i = KeyAnimeT % 13;
-				   k = 0;
 				   if (i <= 2) {
 					   g.DrawImage(imgComTouch_, -CameraX + PointX * 30 - PointY * 30 + 20 + 17, -CameraY + PointX * 15 + PointY * 15 + levelY + 1 - 2, 158, 74, 18, 18);
 				   } else if (i <= 5) {
