@@ -52,35 +52,35 @@ namespace form
 					// chatting and the teacher state is below 2.
 					if ( HumanTime[t] >= 25 && HumanTime[t] % 25 == 0 && HumanZatudanMode[t] == 0 && BillDayTeacher[HumanBill[t]] < 2 )
 					{
-						int n1 = 0;
-						// If t is not found in the seat list, n1 stays 0 and seat 1 is used as the
+						int seat = 0;
+						// If t is not found in the seat list, seat stays 0 and seat 1 is used as the
 						// partner.
 						for ( i = 0; i < BillInMax[HumanBill[t]]; i++ )
 						{
 							if ( BillHuman[HumanBill[t]][i] == t )
 							{
-								n1 = i;
+								seat = i;
 								break;
 							}
 						}
 
-						int n2 = -1;
+						int partner = -1;
 						n = 0;
 						// Seats pair as 0 with 1 and 2 with 3. Any other seat falls back to seat
 						// 0.
-						if ( n1 == 0 )
+						if ( seat == 0 )
 						{
 							n = 1;
 						}
-						else if ( n1 == 1 )
+						else if ( seat == 1 )
 						{
 							n = 0;
 						}
-						else if (n1 == 2)
+						else if (seat == 2)
 						{
 							n = 3;
 						}
-						else if ( n1 == 3 )
+						else if ( seat == 3 )
 						{
 							n = 2;
 						}
@@ -88,22 +88,22 @@ namespace form
 						// building.
 						if ( BillHuman[HumanBill[t]][n] >= 0 && HumanEnabled[BillHuman[HumanBill[t]][n]] > 0 && HumanMode[BillHuman[HumanBill[t]][n]] == 2 && HumanBill[BillHuman[HumanBill[t]][n]] == HumanBill[t] )
 						{
-							n2 = BillHuman[HumanBill[t]][n];
+							partner = BillHuman[HumanBill[t]][n];
 						}
-						if ( n2 >= 0 )
+						if ( partner >= 0 )
 						{
-							if ( ( HumanFriend[t][n2] == 1 && Rndm( 5 ) <= 0 ) || ( HumanFriend[t][n2] > 1 && Rndm( 6 ) <= 3 ) )
+							if ( ( HumanFriend[t][partner] == 1 && Rndm( 5 ) <= 0 ) || ( HumanFriend[t][partner] > 1 && Rndm( 6 ) <= 3 ) )
 							{
 								// Mode 1 is the starter, 2 the listener and 3 ending. Only the
 								// starter's timer is reset, because only mode 1 advances
 								// HumanZatudanTime below.
 								HumanZatudanMode[t] = 1;
-								HumanZatudanMode[n2] = 2;
-								HumanZatudanHuman[t] = (short)n2;
-								HumanZatudanHuman[n2] = (short)t;
+								HumanZatudanMode[partner] = 2;
+								HumanZatudanHuman[t] = (short)partner;
+								HumanZatudanHuman[partner] = (short)t;
 								HumanZatudanTime[t] = 0;
 
-								Print( ZyuminName[HumanZyumin[t]] + "から" + ZyuminName[HumanZyumin[n2]] + " 雑談開始" );
+								Print( ZyuminName[HumanZyumin[t]] + "から" + ZyuminName[HumanZyumin[partner]] + " 雑談開始" );
 							}
 						}
 					}
@@ -131,8 +131,8 @@ namespace form
 							else
 							{
 								n = Rndm( 100 );
-								int n3 = ZyuminSeikakuLevel[HumanZyumin[t]][3];
-								if ( n3 <= 1 )
+								int seikakuLevel = ZyuminSeikakuLevel[HumanZyumin[t]][3];
+								if ( seikakuLevel <= 1 )
 								{
 									if ( n < 50 )
 									{
@@ -143,7 +143,7 @@ namespace form
 										CallFuki( 0, 111, 0, 30, HumanObjec[t] );
 									}
 								}
-								else if ( n3 >= 4 )
+								else if ( seikakuLevel >= 4 )
 								{
 									if ( n < 50 )
 									{
@@ -197,30 +197,30 @@ namespace form
 						}
 						// timeDashi counts completed 35-tick periods, so ending checks run at 35,
 						// 70, 105 and 140. Tick 70 gives timeDashi 2.
-						int n4 = 35;
-						int timeDashi = HumanZatudanTime[t] / n4;
-						if ( HumanZatudanTime[t] >= n4 && HumanZatudanTime[t] % n4 == 0 )
+						int period = 35;
+						int timeDashi = HumanZatudanTime[t] / period;
+						if ( HumanZatudanTime[t] >= period && HumanZatudanTime[t] % period == 0 )
 						{
 							// With GakuenMonth[0] at 0, each check gives 1 research point in a
-							// random field to one of the pair, and n1 is preset so the chat always
+							// random field to one of the pair, and endChat is preset so the chat always
 							// ends.
 							if ( GakuenMonth[0] == 0 )
 							{
-								int n3 = HumanZatudanHuman[t];
+								int speaker = HumanZatudanHuman[t];
 								if ( Rndm( 2 ) == 0 )
 								{
-									n3 = t;
+									speaker = t;
 								}
-								int n2 = Rndm( 3 );
+								int field = Rndm( 3 );
 								int up = 1;
-								KenkyuPoint[n2] += up;
-								CallFuki( 2, n2, up, 40, HumanObjec[n3] );
-								DebugPrint( "教室雑談 " + KenkyuString[n2] + " " + up );
+								KenkyuPoint[field] += up;
+								CallFuki( 2, field, up, 40, HumanObjec[speaker] );
+								DebugPrint( "教室雑談 " + KenkyuString[field] + " " + up );
 							}
-							int n1 = 0;
+							int endChat = 0;
 							if ( GakuenMonth[0] == 0 )
 							{
-								n1 = 1;
+								endChat = 1;
 							}
 
 							//十分長い間遊んでいた場合は、数値に関わらず帰る
@@ -231,29 +231,29 @@ namespace form
 								// the chat.
 								if ( ( HumanFriend[t][HumanZatudanHuman[t]] <= 3 && Rndm( 3 ) <= 1 ) || Rndm( 9 ) == 0 )
 								{
-									n1 = 1;
+									endChat = 1;
 								}
 							}
 							else if ( timeDashi == 2 )
 							{
 								if ( ( HumanFriend[t][HumanZatudanHuman[t]] <= 5 && Rndm( 3 ) <= 1 ) || Rndm( 7 ) == 0 )
 								{
-									n1 = 1;
+									endChat = 1;
 								}
 							}
 							else if ( timeDashi == 3 )
 							{
 								if ( ( HumanFriend[t][HumanZatudanHuman[t]] <= 8 && Rndm( 3 ) <= 1 ) || Rndm( 5 ) == 0 )
 								{
-									n1 = 1;
+									endChat = 1;
 								}
 							}
 							else
 							{
-								n1 = 1;
+								endChat = 1;
 							}
 
-							if ( n1 == 1 )
+							if ( endChat == 1 )
 							{
 								// Both sides end together. Each gets stop 33, mode 3 and a reset
 								// timer, so neither keeps chatting alone.
@@ -336,40 +336,40 @@ namespace form
 								}
 
 								//自習
-								int A = Rndm( 5 );
+								int kamoku = Rndm( 5 );
 								// Lower grades gain more (extra at 20 or less and at 45 or less),
 								// with a chance of +3. The gain is cut so the grade stops at 100.
-								// Grade 98 with B 4 gives B 2.
-								int B = Rndm( 3 ) + 1;
-								if ( ZyuminKamokuNow[HumanZyumin[t]][A] <= 20 )
+								// Grade 98 with gain 4 gives gain 2.
+								int gain = Rndm( 3 ) + 1;
+								if ( ZyuminKamokuNow[HumanZyumin[t]][kamoku] <= 20 )
 								{
-									B += Rndm( 2 );
+									gain += Rndm( 2 );
 								}
-								else if ( ZyuminKamokuNow[HumanZyumin[t]][A] <= 45 )
+								else if ( ZyuminKamokuNow[HumanZyumin[t]][kamoku] <= 45 )
 								{
-									B += 1 + Rndm( 2 );
+									gain += 1 + Rndm( 2 );
 								}
 								if ( Rndm( 5 ) == 0 )
 								{
-									B += 3;
+									gain += 3;
 								}
-								if ( ZyuminKamokuNow[HumanZyumin[t]][A] + B > 100 )
+								if ( ZyuminKamokuNow[HumanZyumin[t]][kamoku] + gain > 100 )
 								{
-									B = 100 - ZyuminKamokuNow[HumanZyumin[t]][A];
+									gain = 100 - ZyuminKamokuNow[HumanZyumin[t]][kamoku];
 								}
-								ZyuminKamokuNow[HumanZyumin[t]][A] += (short)B;
+								ZyuminKamokuNow[HumanZyumin[t]][kamoku] += (short)gain;
 
 								if ( PointerMode == 2 && PointerHuman == t )
 								{
-									AddTargetBox( MyFormBase.LT("<0> の学力ｱｯﾌﾟ!!",MyFormBase.LT(KamokuName[A])) );
+									AddTargetBox( MyFormBase.LT("<0> の学力ｱｯﾌﾟ!!",MyFormBase.LT(KamokuName[kamoku])) );
 								}
 
-								DebugPrint( "自習中 " + MyFormBase.LT(KamokuName[A]) + " " + B + " " + ZyuminName[HumanZyumin[t]] );
+								DebugPrint( "自習中 " + MyFormBase.LT(KamokuName[kamoku]) + " " + gain + " " + ZyuminName[HumanZyumin[t]] );
 
 								//学力ｱｯﾌﾟ吹き出し
-								if ( kamokuNowBackup[A] < CallKamokuNow( HumanZyumin[t], A ) )
+								if ( kamokuNowBackup[kamoku] < CallKamokuNow( HumanZyumin[t], kamoku ) )
 								{
-									CallFuki( 5, A, B, 30, HumanObjec[t] );
+									CallFuki( 5, kamoku, gain, 30, HumanObjec[t] );
 								}
 							}
 							HumanDayAction[t][2]++;
@@ -720,55 +720,55 @@ namespace form
 				{
 					if ( HumanSyurui[t] == 0 )
 					{
-						int n1 = 0;
+						int frame = 0;
 						if ( HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 15 )
 						{
-							n1 = 6;
+							frame = 6;
 						}
 						else if ( HumanFireNow[t] > 0 )
 						{
 							if ( HumanTime[t] / 3 % 4 == 0 )
 							{
-								n1 = 6;
+								frame = 6;
 							}
 							else if ( HumanTime[t] / 3 % 4 == 1 )
 							{
-								n1 = 30;
+								frame = 30;
 							}
 							else if ( HumanTime[t] / 3 % 4 == 2 )
 							{
-								n1 = 6;
+								frame = 6;
 							}
 							else if ( HumanTime[t] / 3 % 4 == 3 )
 							{
-								n1 = 31;
+								frame = 31;
 							}
 						}
 						else if ( HumanTime[t] / 5 % 4 == 0 )
 						{
-							n1 = 6;
+							frame = 6;
 						}
 						else if ( HumanTime[t] / 5 % 4 == 1 )
 						{
-							n1 = 30;
+							frame = 30;
 						}
 						else if ( HumanTime[t] / 5 % 4 == 2 )
 						{
-							n1 = 6;
+							frame = 6;
 						}
 						else if ( HumanTime[t] / 5 % 4 == 3 )
 						{
-							n1 = 31;
+							frame = 31;
 						}
-						HumanAnime[t] = (sbyte)n1;
+						HumanAnime[t] = (sbyte)frame;
 						if ( HumanTime[t] == 30 )
 						{
-							int n2 = Rndm( 100 );
-							if ( n2 <= 20 )
+							int roll = Rndm( 100 );
+							if ( roll <= 20 )
 							{
 								CallFuki( 0, 103, 0, 36, HumanObjec[t] );
 							}
-							else if ( n2 <= 40 )
+							else if ( roll <= 40 )
 							{
 								CallFuki( 0, 104, 0, 36, HumanObjec[t] );
 							}
@@ -794,47 +794,47 @@ namespace form
 				{
 					if ( HumanSyurui[t] == 0 )
 					{
-						int n1 = 0;
+						int frame = 0;
 						if ( HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 15 )
 						{
-							n1 = 3;
+							frame = 3;
 						}
 						else if ( HumanFireNow[t] > 0 )
 						{
 							if ( HumanTime[t] / 3 % 4 == 0 )
 							{
-								n1 = 3;
+								frame = 3;
 							}
 							else if ( HumanTime[t] / 3 % 4 == 1 )
 							{
-								n1 = 28;
+								frame = 28;
 							}
 							else if ( HumanTime[t] / 3 % 4 == 2 )
 							{
-								n1 = 3;
+								frame = 3;
 							}
 							else if ( HumanTime[t] / 3 % 4 == 3 )
 							{
-								n1 = 29;
+								frame = 29;
 							}
 						}
 						else if ( HumanTime[t] / 5 % 4 == 0 )
 						{
-							n1 = 3;
+							frame = 3;
 						}
 						else if ( HumanTime[t] / 5 % 4 == 1 )
 						{
-							n1 = 28;
+							frame = 28;
 						}
 						else if ( HumanTime[t] / 5 % 4 == 2 )
 						{
-							n1 = 3;
+							frame = 3;
 						}
 						else if ( HumanTime[t] / 5 % 4 == 3 )
 						{
-							n1 = 29;
+							frame = 29;
 						}
-						HumanAnime[t] = (sbyte)n1;
+						HumanAnime[t] = (sbyte)frame;
 					}
 					else
 					{
@@ -896,31 +896,31 @@ namespace form
 			{	//教室
 				if ( HumanSyurui[t] == 0 )
 				{
-					int n1 = 0;
+					int bob = 0;
 					//浮かび跳ねるアニメ
 					if ( HumanTime[t] / 5 % 6 == 0 )
 					{
-						n1 = 0;
+						bob = 0;
 					}
 					else if ( HumanTime[t] / 5 % 6 == 1 )
 					{
-						n1 = 1;
+						bob = 1;
 					}
 					else if ( HumanTime[t] / 5 % 6 == 2 )
 					{
-						n1 = 2;
+						bob = 2;
 					}
 					else if ( HumanTime[t] / 5 % 6 == 3 )
 					{
-						n1 = 2;
+						bob = 2;
 					}
 					else if ( HumanTime[t] / 5 % 6 == 4 )
 					{
-						n1 = 1;
+						bob = 1;
 					}
 					else if ( HumanTime[t] / 5 % 6 == 5 )
 					{
-						n1 = 0;
+						bob = 0;
 					}
 					//サイズ大きい石は少し横側へ移動
 					if ( HumanBillMax[t] == 1 )
@@ -929,12 +929,12 @@ namespace form
 						// + bob + height. Any HumanBillMax other than 1 is moved 20 right and 10
 						// up.
 						HumanZX[t] = (short)( BillPointX[HumanBill[t]] * 30 - BillPointY[HumanBill[t]] * 30 + 24 - 8 );
-						HumanZY[t] = (short)( BillPointX[HumanBill[t]] * 15 + BillPointY[HumanBill[t]] * 15 - 20 + n1 + TakasaY( t ) );
+						HumanZY[t] = (short)( BillPointX[HumanBill[t]] * 15 + BillPointY[HumanBill[t]] * 15 - 20 + bob + TakasaY( t ) );
 					}
 					else
 					{
 						HumanZX[t] = (short)( BillPointX[HumanBill[t]] * 30 - BillPointY[HumanBill[t]] * 30 + 24 - 8 + 20 );
-						HumanZY[t] = (short)( BillPointX[HumanBill[t]] * 15 + BillPointY[HumanBill[t]] * 15 - 20 + n1 - 10 + TakasaY( t ) );
+						HumanZY[t] = (short)( BillPointX[HumanBill[t]] * 15 + BillPointY[HumanBill[t]] * 15 - 20 + bob - 10 + TakasaY( t ) );
 					}
 					//不可視
 					if ( HumanTime[t] <= 10 || HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 10 )
@@ -1051,32 +1051,32 @@ namespace form
 				{
 					if ( HumanSyurui[t] == 0 )
 					{
-						int s = 0;
+						int frame = 0;
 						if ( HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 15 )
 						{
-							s = 6;
+							frame = 6;
 						}
 						else
 						{
 							HumanUndoTime[t] = HumanTime[t];
 							if ( HumanTime[t] / 5 % 4 == 0 )
 							{
-								s = 6;
+								frame = 6;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 1 )
 							{
-								s = 30;
+								frame = 30;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 2 )
 							{
-								s = 6;
+								frame = 6;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 3 )
 							{
-								s = 31;
+								frame = 31;
 							}
 						}
-						HumanAnime[t] = (sbyte)s;
+						HumanAnime[t] = (sbyte)frame;
 					}
 					else
 					{
@@ -1098,32 +1098,32 @@ namespace form
 				{
 					if ( HumanSyurui[t] == 0 )
 					{
-						int s = 0;
+						int frame = 0;
 						if ( HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 15 )
 						{
-							s = 3;
+							frame = 3;
 						}
 						else
 						{
 							HumanUndoTime[t] = HumanTime[t];
 							if ( HumanTime[t] / 5 % 4 == 0 )
 							{
-								s = 3;
+								frame = 3;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 1 )
 							{
-								s = 28;
+								frame = 28;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 2 )
 							{
-								s = 3;
+								frame = 3;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 3 )
 							{
-								s = 29;
+								frame = 29;
 							}
 						}
-						HumanAnime[t] = (sbyte)s;
+						HumanAnime[t] = (sbyte)frame;
 					}
 					else
 					{
@@ -1152,32 +1152,32 @@ namespace form
 				{
 					if ( HumanSyurui[t] == 0 )
 					{
-						int s = 0;
+						int frame = 0;
 						if ( HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 15 )
 						{
-							s = 6;
+							frame = 6;
 						}
 						else
 						{
 							HumanUndoTime[t] = HumanTime[t];
 							if ( HumanTime[t] / 5 % 4 == 0 )
 							{
-								s = 6;
+								frame = 6;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 1 )
 							{
-								s = 30;
+								frame = 30;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 2 )
 							{
-								s = 6;
+								frame = 6;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 3 )
 							{
-								s = 31;
+								frame = 31;
 							}
 						}
-						HumanAnime[t] = (sbyte)s;
+						HumanAnime[t] = (sbyte)frame;
 					}
 					else
 					{
@@ -1199,32 +1199,32 @@ namespace form
 				{
 					if ( HumanSyurui[t] == 0 )
 					{
-						int s = 0;
+						int frame = 0;
 						if ( HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 15 )
 						{
-							s = 3;
+							frame = 3;
 						}
 						else
 						{
 							HumanUndoTime[t] = HumanTime[t];
 							if ( HumanTime[t] / 5 % 4 == 0 )
 							{
-								s = 3;
+								frame = 3;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 1 )
 							{
-								s = 28;
+								frame = 28;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 2 )
 							{
-								s = 3;
+								frame = 3;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 3 )
 							{
-								s = 29;
+								frame = 29;
 							}
 						}
-						HumanAnime[t] = (sbyte)s;
+						HumanAnime[t] = (sbyte)frame;
 					}
 					else
 					{
@@ -1425,16 +1425,16 @@ namespace form
 						BillPlantStep[HumanBill[t]] = 0;
 						BillSeichoNow[HumanBill[t]] = 0;
 
-						// The bonus A adds weighted counts of finished buildings (BillKouzi 0) on
+						// The bonus adds weighted counts of finished buildings (BillKouzi 0) on
 						// the 25 surrounding cells, and subtracts 5000 for each kind 50.
-						int A = 0;
+						int bonus = 0;
 						int[] shumiNum = new int[ SenmonMax ];	//各趣味の敷地数を数える用
 						int[] kentikuKindNum = new int[ KentikuEnabled.Length ];
-						for ( int i1 = 0; i1 < 25; i1++ )
+						for ( int cell = 0; cell < 25; cell++ )
 						{
-							if ( MapIndex[BillPointX[HumanBill[t]] + AroundX[i1]][BillPointY[HumanBill[t]] + AroundY[i1]] == 3 )
+							if ( MapIndex[BillPointX[HumanBill[t]] + AroundX[cell]][BillPointY[HumanBill[t]] + AroundY[cell]] == 3 )
 							{
-								int j = MapData[BillPointX[HumanBill[t]] + AroundX[i1]][BillPointY[HumanBill[t]] + AroundY[i1]];
+								int j = MapData[BillPointX[HumanBill[t]] + AroundX[cell]][BillPointY[HumanBill[t]] + AroundY[cell]];
 								if ( BillKouzi[j] == 0 )
 								{
 									for ( i = 0; i < SenmonMax; i++ )
@@ -1449,32 +1449,32 @@ namespace form
 								}
 							}
 						}
-						A += kentikuKindNum[22] * 2000;
-						A += kentikuKindNum[8] * 12000;
-						A += kentikuKindNum[6] * 2000;
-						A += kentikuKindNum[7] * 4000;
-						A += kentikuKindNum[9] * 6000;
-						A += kentikuKindNum[43] * 8000;
-						A += kentikuKindNum[30] * 4000;
-						A += kentikuKindNum[32] * 12000;
-						A += kentikuKindNum[75] * 30000;
-						A += kentikuKindNum[76] * 40000;
-						A += kentikuKindNum[77] * 60000;
-						A -= kentikuKindNum[50] * 5000;
+						bonus += kentikuKindNum[22] * 2000;
+						bonus += kentikuKindNum[8] * 12000;
+						bonus += kentikuKindNum[6] * 2000;
+						bonus += kentikuKindNum[7] * 4000;
+						bonus += kentikuKindNum[9] * 6000;
+						bonus += kentikuKindNum[43] * 8000;
+						bonus += kentikuKindNum[30] * 4000;
+						bonus += kentikuKindNum[32] * 12000;
+						bonus += kentikuKindNum[75] * 30000;
+						bonus += kentikuKindNum[76] * 40000;
+						bonus += kentikuKindNum[77] * 60000;
+						bonus -= kentikuKindNum[50] * 5000;
 
-						// A is capped at ten times the sale price. Two kind 8 and one kind 50 give
+						// The bonus is capped at ten times the sale price. Two kind 8 and one kind 50 give
 						// 24000 - 5000 = 19000, and a price of 1500 caps that at 15000.
-						if ( A > CallKentikuHanbai( BillKentiku[HumanBill[t]] ) * 10 )
+						if ( bonus > CallKentikuHanbai( BillKentiku[HumanBill[t]] ) * 10 )
 						{
-							A = CallKentikuHanbai( BillKentiku[HumanBill[t]] ) * 10;
+							bonus = CallKentikuHanbai( BillKentiku[HumanBill[t]] ) * 10;
 						}
 
 						int sagaku = CallKentikuHanbai( BillKentiku[HumanBill[t]] );
-						if ( A > 0 )
+						if ( bonus > 0 )
 						{
 							// The random bonus is rounded down to whole thousands. A zero or
-							// negative A adds nothing.
-							sagaku = sagaku + Rndm( A ) / 1000 * 1000;
+							// negative bonus adds nothing.
+							sagaku = sagaku + Rndm( bonus ) / 1000 * 1000;
 						}
 						DebugPrint( KentikuName[BillKentiku[HumanBill[t]]] + "飼育 " + KentikuSyukaku[BillKentiku[HumanBill[t]]] + "回目 金額" + sagaku );
 						Calcu( sagaku, 1 );
@@ -1655,32 +1655,32 @@ namespace form
 				{
 					if ( HumanSyurui[t] == 0 )
 					{
-						int s = 0;
+						int frame = 0;
 						if ( HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 15 )
 						{
-							s = 6;
+							frame = 6;
 						}
 						else
 						{
 							HumanUndoTime[t] = HumanTime[t];
 							if ( HumanTime[t] / 5 % 4 == 0 )
 							{
-								s = 6;
+								frame = 6;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 1 )
 							{
-								s = 30;
+								frame = 30;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 2 )
 							{
-								s = 6;
+								frame = 6;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 3 )
 							{
-								s = 31;
+								frame = 31;
 							}
 						}
-						HumanAnime[t] = (sbyte)s;
+						HumanAnime[t] = (sbyte)frame;
 					}
 					else
 					{
@@ -1702,32 +1702,32 @@ namespace form
 				{
 					if ( HumanSyurui[t] == 0 )
 					{
-						int s = 0;
+						int frame = 0;
 						if ( HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 15 )
 						{
-							s = 3;
+							frame = 3;
 						}
 						else
 						{
 							HumanUndoTime[t] = HumanTime[t];
 							if ( HumanTime[t] / 5 % 4 == 0 )
 							{
-								s = 3;
+								frame = 3;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 1 )
 							{
-								s = 28;
+								frame = 28;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 2 )
 							{
-								s = 3;
+								frame = 3;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 3 )
 							{
-								s = 29;
+								frame = 29;
 							}
 						}
-						HumanAnime[t] = (sbyte)s;
+						HumanAnime[t] = (sbyte)frame;
 					}
 					else
 					{
@@ -1756,32 +1756,32 @@ namespace form
 				{
 					if ( HumanSyurui[t] == 0 )
 					{
-						int s = 0;
+						int frame = 0;
 						if ( HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 15 )
 						{
-							s = 6;
+							frame = 6;
 						}
 						else
 						{
 							HumanUndoTime[t] = HumanTime[t];
 							if ( HumanTime[t] / 5 % 4 == 0 )
 							{
-								s = 6;
+								frame = 6;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 1 )
 							{
-								s = 30;
+								frame = 30;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 2 )
 							{
-								s = 6;
+								frame = 6;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 3 )
 							{
-								s = 31;
+								frame = 31;
 							}
 						}
-						HumanAnime[t] = (sbyte)s;
+						HumanAnime[t] = (sbyte)frame;
 					}
 					else
 					{
@@ -1803,32 +1803,32 @@ namespace form
 				{
 					if ( HumanSyurui[t] == 0 )
 					{
-						int s = 0;
+						int frame = 0;
 						if ( HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 15 )
 						{
-							s = 3;
+							frame = 3;
 						}
 						else
 						{
 							HumanUndoTime[t] = HumanTime[t];
 							if ( HumanTime[t] / 5 % 4 == 0 )
 							{
-								s = 3;
+								frame = 3;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 1 )
 							{
-								s = 28;
+								frame = 28;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 2 )
 							{
-								s = 3;
+								frame = 3;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 3 )
 							{
-								s = 29;
+								frame = 29;
 							}
 						}
-						HumanAnime[t] = (sbyte)s;
+						HumanAnime[t] = (sbyte)frame;
 					}
 					else
 					{
@@ -1992,32 +1992,32 @@ namespace form
 				{
 					if ( HumanSyurui[t] == 0 )
 					{
-						int s = 0;
+						int frame = 0;
 						if ( HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 15 )
 						{
-							s = 6;
+							frame = 6;
 						}
 						else
 						{
 							HumanUndoTime[t] = HumanTime[t];
 							if ( HumanTime[t] / 5 % 4 == 0 )
 							{
-								s = 6;
+								frame = 6;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 1 )
 							{
-								s = 30;
+								frame = 30;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 2 )
 							{
-								s = 6;
+								frame = 6;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 3 )
 							{
-								s = 31;
+								frame = 31;
 							}
 						}
-						HumanAnime[t] = (sbyte)s;
+						HumanAnime[t] = (sbyte)frame;
 					}
 					else
 					{
@@ -2039,32 +2039,32 @@ namespace form
 				{
 					if ( HumanSyurui[t] == 0 )
 					{
-						int s = 0;
+						int frame = 0;
 						if ( HumanTime[t] >= KentikuActionMax[BillKentiku[HumanBill[t]]] - 15 )
 						{
-							s = 3;
+							frame = 3;
 						}
 						else
 						{
 							HumanUndoTime[t] = HumanTime[t];
 							if ( HumanTime[t] / 5 % 4 == 0 )
 							{
-								s = 3;
+								frame = 3;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 1 )
 							{
-								s = 28;
+								frame = 28;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 2 )
 							{
-								s = 3;
+								frame = 3;
 							}
 							else if ( HumanTime[t] / 5 % 4 == 3 )
 							{
-								s = 29;
+								frame = 29;
 							}
 						}
-						HumanAnime[t] = (sbyte)s;
+						HumanAnime[t] = (sbyte)frame;
 					}
 					else
 					{
@@ -2301,95 +2301,95 @@ namespace form
 					DebugCode = 3071;
 					TListMax = 0;
 					int[] tika = new int[4];
-					int n6 = 0;
+					int gained = 0;
 					for ( i = 0; i < 3; i++ )
 					{
 						if ( SubKentikuKenkyu( 0, HumanBill[t], i ) > 0 )
 						{
-							// The gain n1 is forced to the field value when it exceeds it or when
+							// The gain is forced to the field value when it exceeds it or when
 							// Rndm(4) returns 0.
-							int n1 = Rndm(SubKentikuKenkyu(0, HumanBill[t], i) + 1) + 1;
+							int gain = Rndm(SubKentikuKenkyu(0, HumanBill[t], i) + 1) + 1;
 
-							int n2 = 0;
+							int hit = 0;
 
-							if ( n1 > SubKentikuKenkyu( 0, HumanBill[t], i ) || Rndm( 4 ) == 0 )
+							if ( gain > SubKentikuKenkyu( 0, HumanBill[t], i ) || Rndm( 4 ) == 0 )
 							{
-								n1 = SubKentikuKenkyu( 0, HumanBill[t], i );
+								gain = SubKentikuKenkyu( 0, HumanBill[t], i );
 							}
 							// A fired-up visitor always gains. Otherwise the chance falls as
 							// KenkyuPoint passes 50, 110, 200, 300 and 500.
 							if ( HumanFireNow[t] > 0 )
 							{
-								n2 = 1;
+								hit = 1;
 							}
 							else if ( KenkyuPoint[i] < 50 )
 							{
 								if ( Rndm( 100 ) < 100 )
 								{
-									n2 = 1;
+									hit = 1;
 								}
 							}
 							else if ( KenkyuPoint[i] < 110 )
 							{
 								if ( Rndm( 100 ) < 80 )
 								{
-									n2 = 1;
+									hit = 1;
 								}
 							}
 							else if ( KenkyuPoint[i] < 200 )
 							{
 								if ( Rndm( 100 ) < 65 )
 								{
-									n2 = 1;
+									hit = 1;
 								}
 							}
 							else if ( KenkyuPoint[i] < 300 )
 							{
 								if ( Rndm( 100 ) < 35 )
 								{
-									n2 = 1;
+									hit = 1;
 								}
 							}
 							else if ( KenkyuPoint[i] < 500 )
 							{
 								if ( Rndm( 100 ) < 20 )
 								{
-									n2 = 1;
+									hit = 1;
 								}
 							}
 							else if ( Rndm( 100 ) < 15 )
 							{
-								n2 = 1;
+								hit = 1;
 							}
-							if ( n2 == 1 && n1 > 0 )
+							if ( hit == 1 && gain > 0 )
 							{
 								if ( HumanFireNow[t] > 0 )
 								{
 									// Fired-up gains double, with a minimum of 5, so 3 becomes 6.
 									// Points cap at 999.
-									n1 = n1 * 200 / 100;
-									if ( n1 < 5 )
+									gain = gain * 200 / 100;
+									if ( gain < 5 )
 									{
-										n1 = 5;
+										gain = 5;
 									}
 								}
-								DebugPrint( KentikuName[BillKentiku[HumanBill[t]]] + " " + KenkyuString[i] + " " + n1 + " " + ZyuminName[HumanZyumin[t]] );
+								DebugPrint( KentikuName[BillKentiku[HumanBill[t]]] + " " + KenkyuString[i] + " " + gain + " " + ZyuminName[HumanZyumin[t]] );
 								TList[TListMax++] = i;
-								tika[i] = (sbyte)n1;
-								KenkyuPoint[i] += n1;
+								tika[i] = (sbyte)gain;
+								KenkyuPoint[i] += gain;
 								if ( KenkyuPoint[i] > 999 )
 								{
 									KenkyuPoint[i] = 999;
 								}
 
-								n6 = 1;
+								gained = 1;
 							}
 						}
 					}
 					DebugCode = 3072;
-					if ( n6 > 0 )
+					if ( gained > 0 )
 					{
-						// TListMax is at least 1 here, because n6 is set only after an entry is
+						// TListMax is at least 1 here, because gained is set only after an entry is
 						// added.
 						i = TList[ java.lang.JMath.Abs( Rnd.NextInt() % TListMax ) ];
 						CallFuki( 2, i, tika[i], 36, HumanObjec[t] );
@@ -2426,68 +2426,68 @@ namespace form
 							}
 						}
 						DebugCode = 3076;
-						int A = -1;
+						int seikaku = -1;
 						if ( TListMax > 0 )
 						{
-							A = TList[Rndm( TListMax )];
+							seikaku = TList[Rndm( TListMax )];
 						}
 						DebugCode = 3077;
-						if ( A >= 0 )
+						if ( seikaku >= 0 )
 						{
 							DebugCode = 3078;
-							int C = SubKentikuSeikaku(0, HumanBill[t], A);
-							if ( C >= 0 )
+							int gain = SubKentikuSeikaku(0, HumanBill[t], seikaku);
+							if ( gain >= 0 )
 							{
                                 if ( HumanFireNow[t] > 0 )
                                 {
-                                    C *= 2;
+                                    gain *= 2;
                                     CallHumanFireUse( t, 3 );
                                 }
-								// Lower personality levels scale the gain up. With C 5 fired up,
+								// Lower personality levels scale the gain up. With gain 5 fired up,
 								// level 1 gives 10*180/100 = 18.
-								if ( ZyuminSeikakuLevel[HumanZyumin[t]][A] == 1 )
+								if ( ZyuminSeikakuLevel[HumanZyumin[t]][seikaku] == 1 )
 								{
-									C = C * 180 / 100;
+									gain = gain * 180 / 100;
 								}
-								else if ( ZyuminSeikakuLevel[HumanZyumin[t]][A] == 2 )
+								else if ( ZyuminSeikakuLevel[HumanZyumin[t]][seikaku] == 2 )
 								{
-									C = C * 135 / 100;
+									gain = gain * 135 / 100;
 								}
-								else if ( ZyuminSeikakuLevel[HumanZyumin[t]][A] == 3 )
+								else if ( ZyuminSeikakuLevel[HumanZyumin[t]][seikaku] == 3 )
 								{
-									C = C * 100 / 100;
+									gain = gain * 100 / 100;
 								}
-								else if ( ZyuminSeikakuLevel[HumanZyumin[t]][A] == 4 )
+								else if ( ZyuminSeikakuLevel[HumanZyumin[t]][seikaku] == 4 )
 								{
-									C = C * 90 / 100;
+									gain = gain * 90 / 100;
 								}
-								else if ( ZyuminSeikakuLevel[HumanZyumin[t]][A] == 5 )
+								else if ( ZyuminSeikakuLevel[HumanZyumin[t]][seikaku] == 5 )
 								{
-									C = C * 80 / 100;
+									gain = gain * 80 / 100;
 								}
 
 								// The gain is cut at CallSeikakuMax, so a value already at the
-								// maximum yields C 0.
-								if ( ZyuminSeikakuNow[HumanZyumin[t]][A] + C > CallSeikakuMax( HumanZyumin[t], A ) )
+								// maximum yields gain 0.
+								if ( ZyuminSeikakuNow[HumanZyumin[t]][seikaku] + gain > CallSeikakuMax( HumanZyumin[t], seikaku ) )
 								{
-									C = CallSeikakuMax( HumanZyumin[t], A ) - ZyuminSeikakuNow[HumanZyumin[t]][A];
+									gain = CallSeikakuMax( HumanZyumin[t], seikaku ) - ZyuminSeikakuNow[HumanZyumin[t]][seikaku];
 								}
-								ZyuminSeikakuNow[HumanZyumin[t]][A] += (short)C;
+								ZyuminSeikakuNow[HumanZyumin[t]][seikaku] += (short)gain;
 							}
 							else
 							{
-								if ( ZyuminSeikakuNow[HumanZyumin[t]][A] + C < 1 )
+								if ( ZyuminSeikakuNow[HumanZyumin[t]][seikaku] + gain < 1 )
 								{
-									C = 1 - ZyuminSeikakuNow[HumanZyumin[t]][A];
+									gain = 1 - ZyuminSeikakuNow[HumanZyumin[t]][seikaku];
 								}
-								ZyuminSeikakuNow[HumanZyumin[t]][A] += (short)C;
+								ZyuminSeikakuNow[HumanZyumin[t]][seikaku] += (short)gain;
 							}
 							DebugCode = 3079;
 							// No bubble is shown when clamping left nothing to add.
-							if ( C != 0 )
+							if ( gain != 0 )
 							{
-								DebugPrint( ZyuminName[HumanZyumin[t]] + " " + SeikakuName[A] + " +" + C );
-								CallFuki( 1, A, C, 40, HumanObjec[t] );
+								DebugPrint( ZyuminName[HumanZyumin[t]] + " " + SeikakuName[seikaku] + " +" + gain );
+								CallFuki( 1, seikaku, gain, 40, HumanObjec[t] );
 							}
 							DebugCode = 3080;
 						}
