@@ -16,133 +16,133 @@ namespace form {
             // Builds the info text for a facility and passes it to AddKaiwa. TMode 1 describes the
             // placed building at BillIndex and first loads its type into KentikuIndex. TMode 0
             // describes the type already in KentikuIndex. The pieces go through LT one by one and
-            // are appended to M, so the order of appends is the order of the sentence.
-            string M = string.Empty;
+            // are appended to info, so the order of appends is the order of the sentence.
+            string info = string.Empty;
             if ((TMode == 1)) {
                 // This overwrites the shared KentikuIndex. After a TMode 1 call it holds the type
                 // of the building at BillIndex, and BillIndex must be a valid building slot.
                 KentikuIndex = BillKentiku[BillIndex];
             }
-            int tX;
-            int tNum = 0;
+            int i;
+            int kenkyuCount = 0;
             // The count is read by the type's KentikuPoint, not by KentikuIndex. Types that share
             // a KentikuPoint therefore show the same count. Both placeholder values go into one
             // tab-joined string, <0> first.
-            M = MyFormBase.LT("<0>は校内に <1>個あり、", KentikuName[KentikuIndex] + "\t" + KaishaPListMax[KentikuPoint[KentikuIndex]]);
+            info = MyFormBase.LT("<0>は校内に <1>個あり、", KentikuName[KentikuIndex] + "\t" + KaishaPListMax[KentikuPoint[KentikuIndex]]);
 
             // A first growth limit of 1 or more marks a harvesting facility. It gets only the
             // harvest sentence and skips the research, ability, aura and popular-spot parts.
             // KentikuPoint 10 is the one that yields plants.
             if ((KentikuSeichoMax[KentikuIndex][0] >= 1)) {
                 if ((KentikuPoint[KentikuIndex] == 10)) {
-                    M = (M + MyFormBase.LT("周囲の環境によって植物が収穫できるようです。"));
+                    info = (info + MyFormBase.LT("周囲の環境によって植物が収穫できるようです。"));
                 }
                 else {
-                    M = (M + MyFormBase.LT("周囲の環境によって収穫される商品の価格が変わるようです。"));
+                    info = (info + MyFormBase.LT("周囲の環境によって収穫される商品の価格が変わるようです。"));
                 }
             }
             else {
-                M = (M + MyFormBase.LT("教員が"));
-                // Three research kinds, indices 0 to 2, matching KenkyuString. tNum counts the
+                info = (info + MyFormBase.LT("教員が"));
+                // Three research kinds, indices 0 to 2, matching KenkyuString. kenkyuCount counts the
                 // hits so that と goes only between names.
-                for (tX = 0; (tX <= (3 - 1)); tX++) {
-                    if ((((TMode == 0) ? GameForm.SubKentikuKenkyu(1, KentikuIndex, tX) : GameForm.SubKentikuKenkyu(0, BillIndex, tX)) != 0)) {
-                        if ((tNum > 0)) {
-                            M = (M + MyFormBase.LT("と"));
+                for (i = 0; (i <= (3 - 1)); i++) {
+                    if ((((TMode == 0) ? GameForm.SubKentikuKenkyu(1, KentikuIndex, i) : GameForm.SubKentikuKenkyu(0, BillIndex, i)) != 0)) {
+                        if ((kenkyuCount > 0)) {
+                            info = (info + MyFormBase.LT("と"));
                         }
-                        M = (M + MyFormBase.LT(GameForm.KenkyuString[tX]));
-                        tNum++;
+                        info = (info + MyFormBase.LT(GameForm.KenkyuString[i]));
+                        kenkyuCount++;
                     }
                 }
                 // If no research kind matches, the sentence ends with the "none found" text
                 // instead of the closing phrase.
-                if ((tNum == 0)) {
-                    M = (M + MyFormBase.LT("発見する研究ﾎﾟｲﾝﾄは無いようです…"));
+                if ((kenkyuCount == 0)) {
+                    info = (info + MyFormBase.LT("発見する研究ﾎﾟｲﾝﾄは無いようです…"));
                 }
                 else {
-                    M = (M + MyFormBase.LT("の研究ﾎﾟｲﾝﾄを発見する場合があります。"));
+                    info = (info + MyFormBase.LT("の研究ﾎﾟｲﾝﾄを発見する場合があります。"));
                 }
-                M = (M + MyFormBase.LT("/生徒の能力は、|"));
-                int tForOne = 0;
+                info = (info + MyFormBase.LT("/生徒の能力は、|"));
+                int riseCount = 0;
                 // This pass lists the stats the facility raises, meaning power above 0, out of
                 // four stats indexed like SeikakuName. A power of exactly 0 is in neither list.
-                for (tX = 0; (tX <= (4 - 1)); tX++) {
-                    int tSy = 0;
+                for (i = 0; (i <= (4 - 1)); i++) {
+                    int power = 0;
                     // Flag 1 goes with a type index and flag 0 with a building index.
                     // CallBillFirePer below uses the same pairing, so both lookups must switch on
                     // TMode together.
                     if ((TMode == 0)) {
-                        tSy = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(1, KentikuIndex, tX));
+                        power = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(1, KentikuIndex, i));
                     }
                     else {
-                        tSy = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(0, BillIndex, tX));
+                        power = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(0, BillIndex, i));
                     }
-                    if ((tSy > 0)) {
-                        if ((tForOne > 0)) {
-                            M = (M + MyFormBase.LT("と"));
+                    if ((power > 0)) {
+                        if ((riseCount > 0)) {
+                            info = (info + MyFormBase.LT("と"));
                         }
-                        M = (M + MyFormBase.LT(SeikakuName[tX]));
-                        tForOne++;
+                        info = (info + MyFormBase.LT(SeikakuName[i]));
+                        riseCount++;
                     }
                 }
-                int tTrue = 0;
+                int fallCount = 0;
                 // Second pass over the same four stats, picking those the facility lowers. Both
                 // passes read the same lookups, so no stat can appear in both lists.
-                for (tX = 0; (tX <= (4 - 1)); tX++) {
-                    int tSy = 0;
+                for (i = 0; (i <= (4 - 1)); i++) {
+                    int power = 0;
                     if ((TMode == 0)) {
-                        tSy = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(1, KentikuIndex, tX));
+                        power = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(1, KentikuIndex, i));
                     }
                     else {
-                        tSy = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(0, BillIndex, tX));
+                        power = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(0, BillIndex, i));
                     }
-                    if ((tSy < 0)) {
-                        if ((tTrue == 0 && tForOne > 0)) {
+                    if ((power < 0)) {
+                        if ((fallCount == 0 && riseCount > 0)) {
                             // The rise ending is written when the first lowered stat appears after
                             // a raised one, so it sits between the two lists. The result reads as
                             // "A and B rise, C and D fall".
-                            M = (M + MyFormBase.LT("が高くなる傾向があり、"));
+                            info = (info + MyFormBase.LT("が高くなる傾向があり、"));
                         }
-                        if ((tTrue > 0)) {
-                            M = (M + MyFormBase.LT("と"));
+                        if ((fallCount > 0)) {
+                            info = (info + MyFormBase.LT("と"));
                         }
-                        M = (M + MyFormBase.LT(SeikakuName[tX]));
-                        tTrue++;
+                        info = (info + MyFormBase.LT(SeikakuName[i]));
+                        fallCount++;
                     }
                 }
-                if ((tTrue > 0)) {
-                    M = (M + MyFormBase.LT("が下がってしまう傾向があるようです。"));
+                if ((fallCount > 0)) {
+                    info = (info + MyFormBase.LT("が下がってしまう傾向があるようです。"));
                 }
                 // With the check above, exactly one ending is written. Anything falling gives the
                 // fall ending. Only rises give the rise ending. Neither gives the "no change" text
                 // below.
-                if (((tForOne > 0) 
-                            && (tTrue == 0))) {
-                    M = (M + MyFormBase.LT("が高くなる傾向があります。"));
+                if (((riseCount > 0) 
+                            && (fallCount == 0))) {
+                    info = (info + MyFormBase.LT("が高くなる傾向があります。"));
                 }
-                if (((tForOne == 0) 
-                            && (tTrue == 0))) {
-                    M = (M + MyFormBase.LT("特に変化が無いようです…"));
+                if (((riseCount == 0) 
+                            && (fallCount == 0))) {
+                    info = (info + MyFormBase.LT("特に変化が無いようです…"));
                 }
-                int tYosoMax = 0;
+                int aura = 0;
                 if ((TMode == 1)) {
-                    tYosoMax = GameForm.CallBillFirePer(0, BillIndex);
+                    aura = GameForm.CallBillFirePer(0, BillIndex);
                 }
                 else {
-                    tYosoMax = GameForm.CallBillFirePer(1, KentikuIndex);
+                    aura = GameForm.CallBillFirePer(1, KentikuIndex);
                 }
                 // Aura tiers are 45 and up, 25 to 44, and 10 to 24; a value of 30 gives the middle
                 // sentence. Below 10, no aura sentence is added.
-                if ((tYosoMax >= 45)) {
-                    M = (M + MyFormBase.LT("/そしてオーラが非常に発生しやすいようです。"));
+                if ((aura >= 45)) {
+                    info = (info + MyFormBase.LT("/そしてオーラが非常に発生しやすいようです。"));
                 }
                 else {
-                    if ((tYosoMax >= 25)) {
-                        M = (M + MyFormBase.LT("/そしてオーラが発生しやすいようです。"));
+                    if ((aura >= 25)) {
+                        info = (info + MyFormBase.LT("/そしてオーラが発生しやすいようです。"));
                     }
                     else {
-                        if ((tYosoMax >= 10)) {
-                            M = (M + MyFormBase.LT("/そしてオーラが発生することもあるようです。"));
+                        if ((aura >= 10)) {
+                            info = (info + MyFormBase.LT("/そしてオーラが発生することもあるようです。"));
                         }
                     }
                 }
@@ -152,9 +152,9 @@ namespace form {
                     // stored in ascending order. SenmonList must have room for SenmonMax entries.
                     // A TMode 0 call leaves the list as it was.
                     GameForm.SenmonListMax = 0;
-                    for (tX = 0; (tX <= (GameForm.SenmonMax - 1)); tX++) {
-                        if ((GameForm.BillSenmon[BillIndex][tX] > 0)) {
-                            GameForm.SenmonList[GameForm.SenmonListMax] = tX;
+                    for (i = 0; (i <= (GameForm.SenmonMax - 1)); i++) {
+                        if ((GameForm.BillSenmon[BillIndex][i] > 0)) {
+                            GameForm.SenmonList[GameForm.SenmonListMax] = i;
                             GameForm.SenmonListMax++;
                         }
                     }
@@ -162,11 +162,11 @@ namespace form {
                     if ((GameForm.SenmonListMax > 0)) {
                         // The number of designations fills <1>. Nothing is added when there are
                         // none.
-                        M = (M + MyFormBase.LT("/またこの<0>は <1>個の人気スポットの指定を受けており他の場所より効果が高くなっています。", KentikuName[KentikuIndex] + "\t" + GameForm.SenmonListMax));
+                        info = (info + MyFormBase.LT("/またこの<0>は <1>個の人気スポットの指定を受けており他の場所より効果が高くなっています。", KentikuName[KentikuIndex] + "\t" + GameForm.SenmonListMax));
                     }
                 }
             }
-            MyFormBase.AddKaiwa(M, GameForm.ModeForm);
+            MyFormBase.AddKaiwa(info, GameForm.ModeForm);
         }
         
         /// <summary>
@@ -176,11 +176,11 @@ namespace form {
         /// group 0 gives 97 to 144 and group 2 gives 1 to 48.
         /// </summary>
         internal static int CallSotugyoTime(int t) {
-            int Z = 0;
-            Z = (144 
+            int left = 0;
+            left = (144 
                         - ((GameForm.HumanClass[t] / 10) * 48) 
                         - ((GameForm.TimeDay - 11) % 48));
-            return Z;
+            return left;
         }
         
         internal static void CallSaveGamen() {
@@ -192,8 +192,8 @@ namespace form {
         }
         
         public static void HiScoreSave() {
-            // AB records whether slot 1 changed, so system data is saved only on a new record.
-            int AB = 0;
+            // newRecord records whether slot 1 changed, so system data is saved only on a new record.
+            int newRecord = 0;
             // The comparison is strictly greater, so an equal total does not replace the stored
             // name or reset KirokuTouroku. Only record slot 1 is touched, and only while GameClear
             // is 0.
@@ -203,9 +203,9 @@ namespace form {
                 GameForm.KirokuSuzi[1] = GameForm.Shikin;
                 // A new entry always starts with KirokuTouroku 0, whatever the old entry had.
                 GameForm.KirokuTouroku[1] = 0;
-                AB = 1;
+                newRecord = 1;
             }
-            if ((AB == 1)) {
+            if ((newRecord == 1)) {
                 // A failed save is caught and logged only when Config.PRINT is set. The in-memory
                 // record keeps the new values even if writing fails.
                 try {
@@ -225,41 +225,41 @@ namespace form {
         /// enabled humans with HumanSyurui 0.
         /// </summary>
         internal static int[] CallSchoolHumanList(int TMode) {
-            int Ai = 0;
-            // K and D are both sized by List.Length, so the qualifying buildings and the listed
-            // humans must each fit in it. J is indexed by human index and marks who is already
+            int count = 0;
+            // humans and bills are both sized by List.Length, so the qualifying buildings and the listed
+            // humans must each fit in it. listed is indexed by human index and marks who is already
             // listed.
-            int[] K = new int[GameForm.List.Length];
-            int[] J = new int[GameForm.HumanEnabled.Length];
-            int Ay;
-            int AW;
-            int AL;
-            int AK = 0;
-            int[] D = new int[GameForm.List.Length];
+            int[] humans = new int[GameForm.List.Length];
+            int[] listed = new int[GameForm.HumanEnabled.Length];
+            int i;
+            int j;
+            int seat;
+            int billCount = 0;
+            int[] bills = new int[GameForm.List.Length];
 
-            // D collects the qualifying building indices once, so the thirty passes below do not
+            // bills collects the qualifying building indices once, so the thirty passes below do not
             // recheck BillEnabled and KentikuMode.
-            for (Ay = 0; (Ay <= (GameForm.BillMax - 1)); Ay++) {
-                if (((GameForm.BillEnabled[Ay] > 0) 
-                            && (GameForm.KentikuMode[GameForm.BillKentiku[Ay]] == 1))) {
-                    D[AK] = Ay;
-                    AK++;
+            for (i = 0; (i <= (GameForm.BillMax - 1)); i++) {
+                if (((GameForm.BillEnabled[i] > 0) 
+                            && (GameForm.KentikuMode[GameForm.BillKentiku[i]] == 1))) {
+                    bills[billCount] = i;
+                    billCount++;
                 }
             }
             // Thirty passes, one per class code, in the order 20-29, then 10-19, then 0-9.
-            for (Ay = 0; (Ay <= (30 - 1)); Ay++) {
-                for (AW = 0; (AW <= (AK - 1)); AW++) {
-                    // Turns the pass number into a class code with the tens digit reversed. Ay 0
-                    // gives 20, Ay 9 gives 29, Ay 10 gives 10 and Ay 25 gives 5. A building whose
+            for (i = 0; (i <= (30 - 1)); i++) {
+                for (j = 0; (j <= (billCount - 1)); j++) {
+                    // Turns the pass number into a class code with the tens digit reversed. i 0
+                    // gives 20, i 9 gives 29, i 10 gives 10 and i 25 gives 5. A building whose
                     // BillClass is outside 0-29 is never matched here.
-                    if ((GameForm.BillClass[D[AW]] == (((2 - (Ay / 10)) * 10) + (Ay % 10)))) {
-                        for (AL = 0; (AL <= (GameForm.BillInMax[D[AW]] - 1)); AL++) {
+                    if ((GameForm.BillClass[bills[j]] == (((2 - (i / 10)) * 10) + (i % 10)))) {
+                        for (seat = 0; (seat <= (GameForm.BillInMax[bills[j]] - 1)); seat++) {
                             // A negative seat entry is empty and is skipped. Occupants are taken
                             // in seat order.
-                            if ((GameForm.BillHuman[D[AW]][AL] >= 0)) {
-                                K[Ai] = GameForm.BillHuman[D[AW]][AL];
-                                Ai++;
-                                J[GameForm.BillHuman[D[AW]][AL]] = 1;
+                            if ((GameForm.BillHuman[bills[j]][seat] >= 0)) {
+                                humans[count] = GameForm.BillHuman[bills[j]][seat];
+                                count++;
+                                listed[GameForm.BillHuman[bills[j]][seat]] = 1;
                             }
                         }
                     }
@@ -267,19 +267,19 @@ namespace form {
             }
             // Appends, in index order, enabled HumanSyurui 0 humans not already listed. Students
             // outside a matched building therefore still appear, after all classes.
-            for (Ay = 0; (Ay <= (GameForm.HumanMax - 1)); Ay++) {
-                if (((GameForm.HumanEnabled[Ay] > 0) 
-                            && ((GameForm.HumanSyurui[Ay] == 0) 
-                            && (J[Ay] == 0)))) {
-                    K[Ai] = Ay;
-                    Ai++;
-                    J[Ay] = 1;
+            for (i = 0; (i <= (GameForm.HumanMax - 1)); i++) {
+                if (((GameForm.HumanEnabled[i] > 0) 
+                            && ((GameForm.HumanSyurui[i] == 0) 
+                            && (listed[i] == 0)))) {
+                    humans[count] = i;
+                    count++;
+                    listed[i] = 1;
                 }
             }
             // Only the first CallListMax entries of the returned array mean anything. Later slots
             // hold 0, which is also a valid human index, so callers must stop at the count.
-            GameForm.CallListMax = Ai;
-            return K;
+            GameForm.CallListMax = count;
+            return humans;
         }
         
         //----------------------------------------------
@@ -291,7 +291,7 @@ namespace form {
             // BillPointX * 600 + 300 is the middle of the building's cell. BillPointX 3 gives
             // 2100, and the offsets below start from there. When no case matches, the waypoint
             // keeps its old value.
-            int tNum;
+            int slot;
             if ((GameForm.HumanSyurui[t] == 2)) {
                 // HumanSyurui 2 is not placed by building; it goes to the current position of
                 // EventTargetHuman.
@@ -319,9 +319,9 @@ namespace form {
                             }
                             // The seat is t's position in this building's BillHuman list. If t is
                             // not in the list, no waypoint is written.
-                            for (tNum = 0; tNum <= GameForm.BillInMax[GameForm.HumanBill[t]] - 1; tNum++) {
-                                if (((GameForm.BillHuman[GameForm.HumanBill[t]][tNum] == t))) {
-                                    if ((tNum == 0)) {
+                            for (slot = 0; slot <= GameForm.BillInMax[GameForm.HumanBill[t]] - 1; slot++) {
+                                if (((GameForm.BillHuman[GameForm.HumanBill[t]][slot] == t))) {
+                                    if ((slot == 0)) {
                                         // Seats map to four fixed offsets from the cell middle: 0
                                         // at (-400, -580), 1 at (-400, +20), 2 at (+80, -580), 3
                                         // at (+80, +20). Seat 0 in a building at cell (3, 2) lands
@@ -329,11 +329,11 @@ namespace form {
                                         GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
                                         GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
                                     }
-                                    else if ((tNum == 1)) {
+                                    else if ((slot == 1)) {
                                         GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
                                         GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
                                     }
-                                    else if ((tNum == 2)) {
+                                    else if ((slot == 2)) {
                                         GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
                                         GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
                                     }
@@ -399,13 +399,13 @@ namespace form {
                                             // apart, starting at Y +100. Slot 5 is at +100 and
                                             // slot 6 at -50. The cap makes slot 10 and every slot
                                             // above it share -650. A HumanBillMax below 1 also
-                                            // lands here with a negative tNum: 0 gives Y +850.
-                                            tNum = (GameForm.HumanBillMax[t] - 5);
-                                            if ((tNum > 5)) {
-                                                tNum = 5;
+                                            // lands here with a negative slot: 0 gives Y +850.
+                                            slot = (GameForm.HumanBillMax[t] - 5);
+                                            if ((slot > 5)) {
+                                                slot = 5;
                                             }
                                             GameForm.HumanPX[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 150;
-                                            GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + (100 - (tNum * 150));
+                                            GameForm.HumanPY[t][(GameForm.HumanPMax[t] - 1)] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + (100 - (slot * 150));
                                         }
                                     }
                                 }

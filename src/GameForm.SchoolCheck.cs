@@ -155,20 +155,20 @@ namespace form
 
 		internal static String Seibetu(int TZyuminIndex, String name)
 			{
-			String buff = string.Empty;
+			String label = string.Empty;
 			if (ZyuminSyurui[TZyuminIndex] == 1)
 				{
-				buff = LT (" 用務員 <0> ", name);
+				label = LT (" 用務員 <0> ", name);
 				}
 			else if (ZyuminSeibetu[TZyuminIndex] == 0)
 				{
-				buff = LT (" 少女 <0> ", name);
+				label = LT (" 少女 <0> ", name);
 				}
 			else
 				{
-				buff = LT (" <0> 君 ", name);
+				label = LT (" <0> 君 ", name);
 				}
-			return buff;
+			return label;
 			}
 		internal static int CallKentikuHanbai(int TKentikuIndex)
 			{
@@ -491,29 +491,29 @@ namespace form
 		
 		public static String Unit(long value, bool cs)
 			{
-			bool m = (value < 0);
-			String p;
-			String r = JString.ValueOf(JMath.Abs(value));
+			bool negative = (value < 0);
+			String digits;
+			String result = JString.ValueOf(JMath.Abs(value));
 			if (cs)
 				{
-				p = r;
-				r = string.Empty;
+				digits = result;
+				result = string.Empty;
 				int j = 0;
-				for (int i = p.Length - 1; i >= 0; i--)
+				for (int i = digits.Length - 1; i >= 0; i--)
 					{
 					if (j > 0 && j % 3 == 0)
 						{
-						r = ',' + r;
+						result = ',' + result;
 						}
-					r = StringEx.CharAt(p, i) + r;
+					result = StringEx.CharAt(digits, i) + result;
 					j++;
 					}
 				}
-			if (m)
+			if (negative)
 				{
-				r = '-' + r;
+				result = '-' + result;
 				}
-			return r;
+			return result;
 			}
 		internal static void CommonClass()
 			{
@@ -537,9 +537,9 @@ namespace form
 					{
 					if (BillClass[TClassList[n]] < BillClass[TClassList[n - 1]])
 						{
-						int buff = TClassList[n - 1];
+						int swap = TClassList[n - 1];
 						TClassList[n - 1] = TClassList[n];
-						TClassList[n] = buff;
+						TClassList[n] = swap;
 						}
 					else
 						{
@@ -569,10 +569,10 @@ namespace form
 			//合計点計算
 			int n;
 			int p;
-			int q;
-			String buff = string.Empty;
-			int[] qq = new int[HumanMax];
-			int[][] qqq = JTool.MakeArray<int[][]>(new int[2] { HumanMax, 6 });
+			int swap;
+			String message = string.Empty;
+			int[] ranks = new int[HumanMax];
+			int[][] scores = JTool.MakeArray<int[][]>(new int[2] { HumanMax, 6 });
 			for (int t = 0; t < 6; t++)
 				{
 				ListMax = 0;
@@ -582,8 +582,8 @@ namespace form
 						{
 						for (p = 0; p < 5; p++)
 							{
-							qqq[n][0] += ZyuminTestTen[HumanZyumin[n]][p];
-							qqq[n][p + 1] += ZyuminTestTen[HumanZyumin[n]][p];
+							scores[n][0] += ZyuminTestTen[HumanZyumin[n]][p];
+							scores[n][p + 1] += ZyuminTestTen[HumanZyumin[n]][p];
 							}
 						List[ListMax++] = n;
 						}
@@ -592,11 +592,11 @@ namespace form
 					{
 					for (p = n; p > 0; p--)
 						{
-						if (qqq[List[p]][t] > qqq[List[p - 1]][t])
+						if (scores[List[p]][t] > scores[List[p - 1]][t])
 							{
-							q = List[p - 1];
+							swap = List[p - 1];
 							List[p - 1] = List[p];
-							List[p] = q;
+							List[p] = swap;
 							}
 						else
 							{
@@ -606,56 +606,56 @@ namespace form
 					}
 				for (n = 1; n < ListMax; n++)
 					{
-					if (qqq[List[n]][t] == qqq[List[n - 1]][t])
+					if (scores[List[n]][t] == scores[List[n - 1]][t])
 						{
-						qq[n] = qq[n - 1];
+						ranks[n] = ranks[n - 1];
 						}
 					else
 						{
-						qq[n] = n;
+						ranks[n] = n;
 						}
 					}
 				for (n = 0; n < ListMax; n++)
 					{
-					ZyuminZenkaiZyuni[HumanZyumin[List[n]]][t] = (sbyte)(qq[n] + 1);
+					ZyuminZenkaiZyuni[HumanZyumin[List[n]]][t] = (sbyte)(ranks[n] + 1);
 					}
 				}
 			//文章言ういろいろ
 			if (SchoolSeiseki[0] > 0)
 				{
-				buff = LT(
+				message = LT(
 					("校内の合計平均点は <0>点でした。"), SchoolSeiseki[0]);
 				if (SchoolSeiseki[1] == 0)
 					{
-					buff += LT(
+					message += LT(
 						"全国での成績順位は…/");
 					}
 				else
 					{
 					if (SchoolSeiseki[0] - SchoolSeiseki[1] == 0)
 						{
-						buff += LT(
+						message += LT(
 							"前回とちょうど同じ点数で、わが校の全国順位は…/");
 						}
 					else if (SchoolSeiseki[0] - SchoolSeiseki[1] > 0)
 						{
-						buff += LT(
+						message += LT(
 							"前回から <0>点増えて、わが校の全国順位は…/",
                             SchoolSeiseki[0] - SchoolSeiseki[1]);
 						}
 					else
 						{
-						buff += LT(
+						message += LT(
 							"前回から <0>点減ってしまい、わが校の全国順位は…/",
                             SchoolSeiseki[1] - SchoolSeiseki[0]);
 						}
 					}
-				buff += LT(
+				message += LT(
 					"<0>位だったようです!!", SchoolRank[0]);
 				StatusX = 0;
 				StatusY = 0;
 				ModeFormBack = 0;
-				AddKaiwa(buff, 41);
+				AddKaiwa(message, 41);
 				}
 			else
 				{
@@ -672,8 +672,8 @@ namespace form
 			}
 		internal static void CallHumanNarabuUp(int THumanIndex)
 			{
-			int tmpn;
-			int m = THumanIndex;
+			int other;
+			int t = THumanIndex;
 			if (HumanBill[THumanIndex] >= 0)
 				{
 				HumanBillWaitCount[THumanIndex] = 0;
@@ -698,17 +698,17 @@ namespace form
 
 			if (HumanBill[THumanIndex] >= 0)
 				{
-				for (tmpn = 0; tmpn < HumanMax; tmpn++)
+				for (other = 0; other < HumanMax; other++)
 					{
-					if (HumanEnabled[tmpn] == 1 && tmpn != THumanIndex && 
-						HumanNarabuLock[tmpn] == 1 && HumanBill[tmpn] == HumanBill[THumanIndex] && HumanNarabuIndex[tmpn] > 0)
+					if (HumanEnabled[other] == 1 && other != THumanIndex && 
+						HumanNarabuLock[other] == 1 && HumanBill[other] == HumanBill[THumanIndex] && HumanNarabuIndex[other] > 0)
 						{
-						HumanNarabuIndex[tmpn]--;
+						HumanNarabuIndex[other]--;
 						}
 					}
 				}
-			HumanZX[m] = 0;
-			HumanZY[m] = 0;
+			HumanZX[t] = 0;
+			HumanZY[t] = 0;
 			}
 		internal static int SchoolGessya()
 			{
@@ -731,11 +731,11 @@ namespace form
 			{
 			int n;
 			int result = 0;
-			int i = 0;
+			int kentiku = 0;
 			int billIndex = -1;
 			if (TMode == 0)
 				{
-				i = BillKentiku[TIndex];
+				kentiku = BillKentiku[TIndex];
 				billIndex = TIndex;
 				//専門リストのパラメータ
 				for (n = 0; n < SenmonMax; n++)
@@ -748,10 +748,10 @@ namespace form
 				}
 			else//TMode==1
 				{
-				i = TIndex;
+				kentiku = TIndex;
 				}
 			//建築物のパラメータ
-			result += KentikuKenkyu[i][TKenkyuIndex][KentikuLevel[i] - 1];
+			result += KentikuKenkyu[kentiku][TKenkyuIndex][KentikuLevel[kentiku] - 1];
 			if (result > 15)
 				{
 				result = 15;
@@ -762,16 +762,16 @@ namespace form
 			{
 			int n;
 			int result = 0;
-			int i = 0;
-			int j = -1;
+			int kentiku = 0;
+			int billIndex = -1;
 			if (TMode == 0)
 				{
-				i = BillKentiku[TIndex];
-				j = TIndex;
+				kentiku = BillKentiku[TIndex];
+				billIndex = TIndex;
 				//専門リストのパラメータ
 				for (n = 0; n < SenmonMax; n++)
 					{
-					if (BillSenmon[j][n] > 0)
+					if (BillSenmon[billIndex][n] > 0)
 						{
 						result += SenmonUpSeikaku[n][TSeikakuIndex];
 						}
@@ -779,42 +779,42 @@ namespace form
 				}
 			else//TMode==1
 				{
-				i = TIndex;
+				kentiku = TIndex;
 				}
 			//建築物のパラメータ
-			result += KentikuSeikaku[i][TSeikakuIndex][KentikuLevel[i] - 1];
+			result += KentikuSeikaku[kentiku][TSeikakuIndex][KentikuLevel[kentiku] - 1];
 			return result;
 			}
 		//進路発見
 		public void SerchNewDream(int THumanIndex)
 			{
 			int n;
-			int p;
+			int met;
 			int bill = -1;
-			int x = -1;
+			int billIndex = -1;
 			if (THumanIndex >= 0)
 				{
 				if (MapIndex[HumanX[THumanIndex] / 600][HumanY[THumanIndex] / 600] == 3)
 					{
-					x = MapData[HumanX[THumanIndex] / 600][HumanY[THumanIndex] / 600];
+					billIndex = MapData[HumanX[THumanIndex] / 600][HumanY[THumanIndex] / 600];
 					bill = KentikuPoint[BillKentiku[MapData[HumanX[THumanIndex] / 600][HumanY[THumanIndex] / 600]]];
 					}
 				}
 			//建築物を取得
-			int[] flag = new int[DreamEnabled.Length];
+			int[] available = new int[DreamEnabled.Length];
 			int[] senmon = new int[SenmonMax];
 			int[] kentikuSetti = new int[KentikuEnabled.Length];
 			int[] billCount = new int[BillMax];
 			int countMin = 0;
 			int countPlus = 0;
 			int countArea = 0;
-			if (x >= 0)
+			if (billIndex >= 0)
 				{
 				for (int loopCount = 0; loopCount < 25; loopCount++)
 					{
-					if (MapIndex[BillPointX[x] + AroundX[loopCount]][BillPointY[x] + AroundY[loopCount]] == 3)
+					if (MapIndex[BillPointX[billIndex] + AroundX[loopCount]][BillPointY[billIndex] + AroundY[loopCount]] == 3)
 						{
-						int buffIndex = MapData[BillPointX[x] + AroundX[loopCount]][BillPointY[x] + AroundY[loopCount]];
+						int buffIndex = MapData[BillPointX[billIndex] + AroundX[loopCount]][BillPointY[billIndex] + AroundY[loopCount]];
 						if (BillKouzi[buffIndex] == 0)
 							{
 							for (n = 0; n < SenmonMax; n++)
@@ -825,14 +825,14 @@ namespace form
 									}
 								}
 							}
-						if (billCount[buffIndex] == 0 && buffIndex != x)
+						if (billCount[buffIndex] == 0 && buffIndex != billIndex)
 							{
 							billCount[buffIndex] = 1;
 							kentikuSetti[KentikuPoint[BillKentiku[buffIndex]]]++;
 							}
 						}
-					int bufX = (BillPointX[x] + AroundX[loopCount]);
-					int bufY = (BillPointY[x] + AroundY[loopCount]);
+					int bufX = (BillPointX[billIndex] + AroundX[loopCount]);
+					int bufY = (BillPointY[billIndex] + AroundY[loopCount]);
 					if (bufX >= 2 && bufY >= 2 && bufX < MapMaxX - 2 && bufY < MapMaxY - 2)
 						{
 						if (MapTakasa[bufX][bufY] % 20 != 0)
@@ -854,96 +854,96 @@ namespace form
 				{
 				if (DreamEnabled[n] > 0 && DreamSyurui[n] <= 1)
 					{
-					p = 0;
+					met = 0;
 					if (DreamPoint[n] == 22)//言語
 						{
 						if (bill == 53 && ZyugyoKaisai[ZyugyoPointIndex[53]] > 0)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 13)//農学
 						{
 						if (bill == 43 && ZyugyoKaisai[ZyugyoPointIndex[46]] > 0)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 15)//薬学
 						{
 						if (bill == 21)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 16)//工学
 						{
 						if (bill == 47)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 18)//医療技術
 						{
 						if (bill == 47 && senmon[5] > 0 && ZyugyoKaisai[ZyugyoPointIndex[57]] > 0)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 20)//生物工学
 						{
 						if (bill == 45 && ZyugyoKaisai[ZyugyoPointIndex[55]] > 0)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 28)//生物工学専攻科
 						{
 						if (bill == 45)//国家試験入り
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 21)//経営工学
 						{
 						if (bill == 33)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 29)//経営工学専攻科
 						{
 						if (bill == 33)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 24)//経済・社会
 						{
 						if (bill == 48 && ZyugyoKaisai[ZyugyoPointIndex[53]] > 0)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 27)//経済・社会専攻科
 						{
 						if (bill == 48)//国家試験入り
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 36)//医学
 						{
 						if (bill == 49 && ZyugyoKaisai[ZyugyoPointIndex[42]] > 0)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 37)//歯学
 						{
 						if (bill == 29 && ZyugyoKaisai[ZyugyoPointIndex[42]] > 0)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 42)//司法
@@ -951,7 +951,7 @@ namespace form
 						if (bill == 41 && senmon[5] > 0)
 							{
 							//国家試験
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 45)//福祉
@@ -959,14 +959,14 @@ namespace form
 						if (bill == 76 && senmon[9] > 0)
 							{
 							//国家試験
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 41)//文化
 						{
 						if (bill == 75)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 46)//こども
@@ -974,44 +974,44 @@ namespace form
 						if (bill == 77 && senmon[9] > 0)
 							{
 							//国家試験
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 17)//栄養学
 						{
 						if (bill == 20 && ZyugyoKaisai[ZyugyoPointIndex[44]] > 0)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 14)//社会資源学
 						{
 						if (bill == 25)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 11)//生命学
 						{
 						if (bill == 31 && senmon[4] > 0 && ZyugyoKaisai[ZyugyoPointIndex[45]] > 0)
 							{
-							p++;
+							met++;
 							}
 						}
 					else if (DreamPoint[n] == 49)//国査短2
 						{
 						if (bill == 21)
 							{
-							p++;
+							met++;
 							}
 						}
 					else
 						{
-						p++;
+						met++;
 						}
-					if (p >= 1)
+					if (met >= 1)
 						{
-						flag[DreamPoint[n]] = 1;
+						available[DreamPoint[n]] = 1;
 						}
 					}
 				}
@@ -1027,7 +1027,7 @@ namespace form
 			TListMax = 0;
 			for (n = 1; n < DreamMax; n++)
 				{
-				if (DreamEnabled[n] > 0 && flag[DreamPoint[n]] == 1 && DreamRank[n] <= SchoolStar)
+				if (DreamEnabled[n] > 0 && available[DreamPoint[n]] == 1 && DreamRank[n] <= SchoolStar)
 					{
 					int rndKakuritu = 100;
 					if (DreamSyurui[n] == 1)
@@ -1061,12 +1061,12 @@ namespace form
 			int retryTarget = -1;
 			if (TListMax > 0)
 				{
-				int i = 0;
+				int canRetry = 0;
 				if (DreamPoint[HumanDream[THumanIndex]] <= 1 && HumanZenkaiDreamDay[THumanIndex] >= 8)
 					{
-					i = 1;
+					canRetry = 1;
 					}
-				if (i == 1 && Rndm(3) == 0)
+				if (canRetry == 1 && Rndm(3) == 0)
 					{
 					retryTarget = TList[Rndm(TListMax)];
 					}
