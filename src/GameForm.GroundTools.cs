@@ -17,9 +17,9 @@ namespace form
         public int SimMyRoad(int TX, int TY, int TIndex, int TMode)
         {
             int i = 0;
-            // Ws3 is the MapData value whose band of 20 identifies this road kind. MapSame
+            // bandKey is the MapData value whose band of 20 identifies this road kind. MapSame
             // compares only that band, so any shape code of the same kind matches it.
-            int Ws3 = 40 + TIndex * 20;
+            int bandKey = 40 + TIndex * 20;
             // Keeping TX and TY two tiles in from every edge means the neighbour loop below, which
             // reads up to two tiles away, stays inside the arrays.
             if (TX >= 2 && TY >= 2 && TX < MapMaxX - 2 && TY < MapMaxY - 2)
@@ -56,7 +56,7 @@ namespace form
                             // The band key and kind come from the removed tile, so the neighbours
                             // of that kind are the ones reshaped. TIndex comes back as data / 20 -
                             // 2, the inverse of the laying formula 40 + TIndex * 20.
-                            Ws3 = MapData[TX][TY];
+                            bandKey = MapData[TX][TY];
                             TIndex = MapData[TX][TY] / 20 - 2;
                             MapIndex[TX][TY] = 0;
                             MapData[TX][TY] = 1;
@@ -67,12 +67,12 @@ namespace form
                 // Mode 2 stops here, so a test never touches the neighbours.
                 if (TMode == 0 || TMode == 1)
                 {
-                    // Wy3 offsets X and Wx8 offsets Y, despite the names.
-                    for (int Wy3 = -1; Wy3 <= 1; Wy3++)
+                    // dx offsets X and dy offsets Y.
+                    for (int dx = -1; dx <= 1; dx++)
                     {
-                        for (int Wx8 = -1; Wx8 <= 1; Wx8++)
+                        for (int dy = -1; dy <= 1; dy++)
                         {
-                            if (TX + Wy3 >= 0 && TY + Wx8 >= 0 && TX + Wy3 < MapMaxX - 1 && TY + Wx8 < MapMaxY - 1 && MapSame(TX + Wy3, TY + Wx8, 1, Ws3) == 1)
+                            if (TX + dx >= 0 && TY + dy >= 0 && TX + dx < MapMaxX - 1 && TY + dy < MapMaxY - 1 && MapSame(TX + dx, TY + dy, 1, bandKey) == 1)
                             {
                                 try
                                 {
@@ -82,57 +82,57 @@ namespace form
                                     // corners, T-junctions, and last the four-way code 42. Example
                                     // with TIndex 0: left and right neighbours alone give 41.
                                     // Adding a neighbour at Y+1 makes it 48.
-                                    if (MapSame(TX + Wy3, TY + Wx8 + 1, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx, TY + dy + 1, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(40 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(40 + TIndex * 20);
                                     }
-                                    if (MapSame(TX + Wy3, TY + Wx8 - 1, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx, TY + dy - 1, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(40 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(40 + TIndex * 20);
                                     }
-                                    if (MapSame(TX + Wy3 + 1, TY + Wx8, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx + 1, TY + dy, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(41 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(41 + TIndex * 20);
                                     }
-                                    if (MapSame(TX + Wy3 - 1, TY + Wx8, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx - 1, TY + dy, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(41 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(41 + TIndex * 20);
                                     }
-                                    if (MapSame(TX + Wy3, TY + Wx8 - 1, 1, Ws3) == 1 && MapSame(TX + Wy3 + 1, TY + Wx8, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx, TY + dy - 1, 1, bandKey) == 1 && MapSame(TX + dx + 1, TY + dy, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(44 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(44 + TIndex * 20);
                                     }
-                                    if (MapSame(TX + Wy3, TY + Wx8 + 1, 1, Ws3) == 1 && MapSame(TX + Wy3 - 1, TY + Wx8, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx, TY + dy + 1, 1, bandKey) == 1 && MapSame(TX + dx - 1, TY + dy, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(45 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(45 + TIndex * 20);
                                     }
-                                    if (MapSame(TX + Wy3, TY + Wx8 + 1, 1, Ws3) == 1 && MapSame(TX + Wy3 + 1, TY + Wx8, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx, TY + dy + 1, 1, bandKey) == 1 && MapSame(TX + dx + 1, TY + dy, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(46 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(46 + TIndex * 20);
                                     }
-                                    if (MapSame(TX + Wy3, TY + Wx8 - 1, 1, Ws3) == 1 && MapSame(TX + Wy3 - 1, TY + Wx8, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx, TY + dy - 1, 1, bandKey) == 1 && MapSame(TX + dx - 1, TY + dy, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(52 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(52 + TIndex * 20);
                                     }
-                                    if (MapSame(TX + Wy3 - 1, TY + Wx8, 1, Ws3) == 1 && MapSame(TX + Wy3 + 1, TY + Wx8, 1, Ws3) == 1 && MapSame(TX + Wy3, TY + Wx8 + 1, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx - 1, TY + dy, 1, bandKey) == 1 && MapSame(TX + dx + 1, TY + dy, 1, bandKey) == 1 && MapSame(TX + dx, TY + dy + 1, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(48 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(48 + TIndex * 20);
                                     }
-                                    if (MapSame(TX + Wy3, TY + Wx8 - 1, 1, Ws3) == 1 && MapSame(TX + Wy3, TY + Wx8 + 1, 1, Ws3) == 1 && MapSame(TX + Wy3 + 1, TY + Wx8, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx, TY + dy - 1, 1, bandKey) == 1 && MapSame(TX + dx, TY + dy + 1, 1, bandKey) == 1 && MapSame(TX + dx + 1, TY + dy, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(49 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(49 + TIndex * 20);
                                     }
-                                    if (MapSame(TX + Wy3 - 1, TY + Wx8, 1, Ws3) == 1 && MapSame(TX + Wy3, TY + Wx8 + 1, 1, Ws3) == 1 && MapSame(TX + Wy3, TY + Wx8 - 1, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx - 1, TY + dy, 1, bandKey) == 1 && MapSame(TX + dx, TY + dy + 1, 1, bandKey) == 1 && MapSame(TX + dx, TY + dy - 1, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(50 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(50 + TIndex * 20);
                                     }
-                                    if (MapSame(TX + Wy3 - 1, TY + Wx8, 1, Ws3) == 1 && MapSame(TX + Wy3 + 1, TY + Wx8, 1, Ws3) == 1 && MapSame(TX + Wy3, TY + Wx8 - 1, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx - 1, TY + dy, 1, bandKey) == 1 && MapSame(TX + dx + 1, TY + dy, 1, bandKey) == 1 && MapSame(TX + dx, TY + dy - 1, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(53 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(53 + TIndex * 20);
                                     }
-                                    if (MapSame(TX + Wy3 + 1, TY + Wx8, 1, Ws3) == 1 && MapSame(TX + Wy3 - 1, TY + Wx8, 1, Ws3) == 1 && MapSame(TX + Wy3, TY + Wx8 - 1, 1, Ws3) == 1 && MapSame(TX + Wy3, TY + Wx8 + 1, 1, Ws3) == 1)
+                                    if (MapSame(TX + dx + 1, TY + dy, 1, bandKey) == 1 && MapSame(TX + dx - 1, TY + dy, 1, bandKey) == 1 && MapSame(TX + dx, TY + dy - 1, 1, bandKey) == 1 && MapSame(TX + dx, TY + dy + 1, 1, bandKey) == 1)
                                     {
-                                        MapData[TX + Wy3][TY + Wx8] = (short)(42 + TIndex * 20);
+                                        MapData[TX + dx][TY + dy] = (short)(42 + TIndex * 20);
                                     }
 
                                 }
@@ -341,15 +341,15 @@ namespace form
         {
             // Grass shares index 1 with roads and is told apart by the data band starting at 120.
             // Its shape is 120 plus a 1–15 code.
-            int Wp4 = 1;
-            int Wq3 = 120;
+            int grassIndex = 1;
+            int grassBase = 120;
             int Wr = 0;
             if (TMode == 0)
             {
                 if (MapIndex[TX][TY] == 0 && MapTakasa[TX][TY] % 20 == 0)
                 {
-                    MapIndex[TX][TY] = (sbyte)Wp4;
-                    MapData[TX][TY] = (short)Wq3;
+                    MapIndex[TX][TY] = (sbyte)grassIndex;
+                    MapData[TX][TY] = (short)grassBase;
                     Wr = 1;
                 }
             }
@@ -364,71 +364,71 @@ namespace form
                 for (int Wx = -1; Wx <= 1; Wx++)
                 {
                     // The index check repeats what MapSame already tests.
-                    if (TX + Wy >= 0 && TY + Wx >= 0 && TX + Wy < MapMaxX - 1 && TY + Wx < MapMaxY - 1 && MapIndex[TX + Wy][TY + Wx] == Wp4 && MapSame(TX + Wy, TY + Wx, Wp4, Wq3) == 1)
+                    if (TX + Wy >= 0 && TY + Wx >= 0 && TX + Wy < MapMaxX - 1 && TY + Wx < MapMaxY - 1 && MapIndex[TX + Wy][TY + Wx] == grassIndex && MapSame(TX + Wy, TY + Wx, grassIndex, grassBase) == 1)
                     {
                         Print("" + MapData[TX + Wy][TY + Wx]);
                         // Every case below fixes all four neighbours, so at most one applies.
                         // Grass on all four sides keeps the plain 120.
-                        MapData[TX + Wy][TY + Wx] = (short)Wq3;
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 0)
+                        MapData[TX + Wy][TY + Wx] = (short)grassBase;
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 0)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 1);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 1);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 1)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 1)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 2);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 2);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 0)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 0)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 3);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 3);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 0)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 0)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 4);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 4);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 0)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 0)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 5);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 5);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 1)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 1)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 6);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 6);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 0)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 0)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 7);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 7);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 1)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 1)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 8);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 8);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 0)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 0)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 9);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 9);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 1)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 1)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 10);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 10);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 0)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 0)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 11);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 11);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 1)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 1)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 12);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 12);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 1)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 1)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 13);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 13);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 0)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 0)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 14);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 14);
                         }
-                        if (MapSame(TX + Wy - 1, TY + Wx, Wp4, Wq3) == 1 && MapSame(TX + Wy + 1, TY + Wx, Wp4, Wq3) == 0 && MapSame(TX + Wy, TY + Wx - 1, Wp4, Wq3) == 1 && MapSame(TX + Wy, TY + Wx + 1, Wp4, Wq3) == 1)
+                        if (MapSame(TX + Wy - 1, TY + Wx, grassIndex, grassBase) == 1 && MapSame(TX + Wy + 1, TY + Wx, grassIndex, grassBase) == 0 && MapSame(TX + Wy, TY + Wx - 1, grassIndex, grassBase) == 1 && MapSame(TX + Wy, TY + Wx + 1, grassIndex, grassBase) == 1)
                         {
-                            MapData[TX + Wy][TY + Wx] = (short)(Wq3 + 15);
+                            MapData[TX + Wy][TY + Wx] = (short)(grassBase + 15);
                         }
                     }
                 }

@@ -980,8 +980,8 @@ namespace form
                                     {
                                         if (PointerHuman == index && HumanSyurui[PointerHuman] <= 1)
                                         {
-                                            string text = LT("<0>登校中", Seibetu(HumanZyumin[PointerHuman], ZyuminName[HumanZyumin[index]]));
-                                            AddTargetBox(text);
+                                            string commuteText = LT("<0>登校中", Seibetu(HumanZyumin[PointerHuman], ZyuminName[HumanZyumin[index]]));
+                                            AddTargetBox(commuteText);
                                         }
                                         BillKaburi[currentBill] = 6;
                                     }

@@ -25,7 +25,7 @@ namespace form
 
             int tx;
 
-            int temp = 0;
+            int angle = 0;
 
 
 
@@ -47,21 +47,21 @@ namespace form
 
             }
 
-            int JMPtemp = tx;
+            int absX = tx;
 
 
 
-            int JMPty = ty;
+            int absY = ty;
 
-            if (JMPtemp < 0) {
+            if (absX < 0) {
 
-                JMPtemp = (-JMPtemp);
+                absX = (-absX);
 
             }
 
-            if (JMPty < 0) {
+            if (absY < 0) {
 
-                JMPty = (-JMPty);
+                absY = (-absY);
 
             }
 
@@ -70,17 +70,17 @@ namespace form
             // The offset is scaled so its larger component becomes ±15, which keeps both table
             // indexes within 0..15. For example, (30, -10) becomes (15, -5); C# integer division
             // truncates toward zero.
-            if (JMPtemp >= JMPty) {
+            if (absX >= absY) {
 
-                tx = tx * 15 / JMPtemp;
+                tx = tx * 15 / absX;
 
-                ty = ty * 15 / JMPtemp;
+                ty = ty * 15 / absX;
 
             } else {
 
-                tx = tx * 15 / JMPty;
+                tx = tx * 15 / absY;
 
-                ty = ty * 15 / JMPty;
+                ty = ty * 15 / absY;
 
             }
 
@@ -90,7 +90,7 @@ namespace form
 
                 // Multiplying by 360/4096 converts table units to degrees. For example, a table
                 // value of 1024 gives 90.
-                temp = atantbl[ty][tx] * 360 / 4096;
+                angle = atantbl[ty][tx] * 360 / 4096;
 
             } else {
 
@@ -100,7 +100,7 @@ namespace form
 
                 if (tx < 0 && ty >= 0) {
 
-                    temp = -atantbl[ty][-tx] * 360 / 4096 + 180;
+                    angle = -atantbl[ty][-tx] * 360 / 4096 + 180;
 
                 } else {
 
@@ -110,7 +110,7 @@ namespace form
 
                     if (tx < 0 && ty < 0) {
 
-                        temp = atantbl[-ty][-tx] * 360 / 4096 + 180;
+                        angle = atantbl[-ty][-tx] * 360 / 4096 + 180;
 
                     } else {
 
@@ -120,7 +120,7 @@ namespace form
 
                         if (tx >= 0 && ty < 0) {
 
-                            temp = -atantbl[-ty][tx] * 360 / 4096 + 360;
+                            angle = -atantbl[-ty][tx] * 360 / 4096 + 360;
 
                         }
 
@@ -133,11 +133,11 @@ namespace form
 
 
             // Folds an angle of exactly 360, from the fourth-quadrant case, back to 0.
-            temp %= 360;
+            angle %= 360;
 
 
 
-            return temp;
+            return angle;
 
         }
 
@@ -276,27 +276,27 @@ namespace form
 
             }
 
-            int JMPtemp = tx;
+            int absX = tx;
 
 
 
-            int JMPty = ty;
+            int absY = ty;
 
-            if (JMPtemp < 0) {
+            if (absX < 0) {
 
-                JMPtemp = (-JMPtemp);
-
-            }
-
-            if (JMPty < 0) {
-
-                JMPty = (-JMPty);
+                absX = (-absX);
 
             }
 
+            if (absY < 0) {
+
+                absY = (-absY);
+
+            }
 
 
-            ret = JMPtemp + JMPty * wari / 100;
+
+            ret = absX + absY * wari / 100;
 
 
 
@@ -345,11 +345,11 @@ namespace form
 
                     BillInNow[HumanBill[THumanIndex]] = 0;
 
-                    kairo.unity.ui.Dialog o = new kairo.unity.ui.Dialog(1, LT("ｴﾗｰ"));
+                    kairo.unity.ui.Dialog dialog = new kairo.unity.ui.Dialog(1, LT("ｴﾗｰ"));
 
-                    o.SetText(LT("DelHumanｴﾗｰ <0>", ZyuminName[HumanZyumin[THumanIndex]]));
+                    dialog.SetText(LT("DelHumanｴﾗｰ <0>", ZyuminName[HumanZyumin[THumanIndex]]));
 
-                    o.Show();
+                    dialog.Show();
 
                     Print(LT("DelHumanｴﾗｰ <0>", ZyuminName[HumanZyumin[THumanIndex]]));
 
@@ -724,7 +724,7 @@ namespace form
 
             int ret = -1;
 
-            int j, k, temp = -1;
+            int j, k, seat = -1;
 
 
 
@@ -1037,13 +1037,13 @@ namespace form
                         // A teacher needs a valid THome, which is used directly as a classroom
                         // index. If no seat is free, a dialog is shown but the human is still
                         // created and returned.
-                        int tempbill = -1;
+                        int freeSeat = -1;
 
-                        for (temp = 0; temp < BillInMax[THome]; temp++) {
+                        for (seat = 0; seat < BillInMax[THome]; seat++) {
 
-                            if (BillHuman[THome][temp] == -1) {
+                            if (BillHuman[THome][seat] == -1) {
 
-                                tempbill = temp;
+                                freeSeat = seat;
 
                                 break;
 
@@ -1051,19 +1051,19 @@ namespace form
 
                         }
 
-                        if (tempbill >= 0) {
+                        if (freeSeat >= 0) {
 
-                            BillHuman[THome][tempbill] = (short)(HumanIndex);
+                            BillHuman[THome][freeSeat] = (short)(HumanIndex);
 
                             HumanHome[HumanIndex] = (short)(THome);
 
                         } else {
 
-                            kairo.unity.ui.Dialog of = new kairo.unity.ui.Dialog(0, LT("エラー"));
+                            kairo.unity.ui.Dialog dialog = new kairo.unity.ui.Dialog(0, LT("エラー"));
 
-                            of.SetText(LT("教員追加失敗"));
+                            dialog.SetText(LT("教員追加失敗"));
 
-                            of.Show();
+                            dialog.Show();
 
                         }
 
@@ -1410,13 +1410,13 @@ namespace form
                 // caller.
                 java.lang.JSystem.Gc();
 
-            } catch (System.Exception ex2) {
+            } catch (System.Exception e) {
 
                 Print("GChange T_Mode" + T_Mode);
 
                 if (kairo.common.cfg.Config.PRINT) {
 
-                    kairo.unity.util.Log.Info(ex2);
+                    kairo.unity.util.Log.Info(e);
 
                 }
 
