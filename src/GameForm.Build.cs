@@ -27,23 +27,23 @@ namespace form
 			{
 				Print("SimKentiku(" + TPoint + "," + TX + "," + TY + "," + TMode + ",1); //" + KentikuName[KentikuPointIndex[TPoint]]);
 			}
-			int num;
+			int i;
 			int j;
-			int num2 = 0;
-			int num3 = TX;
-			int num4 = TY;
-			int num5 = 0;
+			int result = 0;
+			int baseX = TX;
+			int baseY = TY;
+			int shape = 0;
 			try
 			{
 				if (TMode == 0 || TMode == 2)
 				{
-					// i is how many object slots the building needs: one for the main object, plus
+					// objectsNeeded is how many object slots the building needs: one for the main object, plus
 					// one per KenPlusPoint entry equal to TPoint.
-					int i = 1;
-					int num6 = 0;
-					// Reserved object indices, lowest first. array[0] becomes the main object and
-					// array[1..] the extra ones.
-					int[] array = new int[13]
+					int objectsNeeded = 1;
+					int objectsReserved = 0;
+					// Reserved object indices, lowest first. objects[0] becomes the main object and
+					// objects[1..] the extra ones.
+					int[] objects = new int[13]
 					{
 					-1,
 					-1,
@@ -59,95 +59,95 @@ namespace form
 					-1,
 					-1
 					};
-					int num7 = 1;
-					for (num = 0; num < KenPlusMax; num++)
+					int baseCount = 1;
+					for (i = 0; i < KenPlusMax; i++)
 					{
-						if (TPoint == KenPlusPoint[num])
+						if (TPoint == KenPlusPoint[i])
 						{
-							num7++;
+							baseCount++;
 						}
 					}
-					i = num7;
+					objectsNeeded = baseCount;
 					// Shapes 1 and 2 cover two tiles and need one more object, with at least 2 in
 					// total. Shape 3 covers four tiles and needs at least 4. Example: TPoint
 					// listed twice in KenPlusPoint gives 3, and shape 1 raises it to 4.
 					if (KentikuKatati[KentikuPointIndex[TPoint]] == 1 || KentikuKatati[KentikuPointIndex[TPoint]] == 2)
 					{
-						i++;
-						if (i < 2)
+						objectsNeeded++;
+						if (objectsNeeded < 2)
 						{
-							i = 2;
+							objectsNeeded = 2;
 						}
 					}
-					else if (KentikuKatati[KentikuPointIndex[TPoint]] == 3 && i < 4)
+					else if (KentikuKatati[KentikuPointIndex[TPoint]] == 3 && objectsNeeded < 4)
 					{
-						i = 4;
+						objectsNeeded = 4;
 					}
 					BillIndex = -1;
-					for (num = 0; num < BillEnabled.Length; num++)
+					for (i = 0; i < BillEnabled.Length; i++)
 					{
-						if (BillEnabled[num] == 0)
+						if (BillEnabled[i] == 0)
 						{
-							BillIndex = num;
+							BillIndex = i;
 							break;
 						}
 					}
 					// Reservation works on a copy, so a failed or test (TMode 2) call leaves
 					// ObjecEnabled untouched.
-					int[] array2 = new int[ObjecEnabled.Length];
-					for (num = 0; num < ObjecEnabled.Length; num++)
+					int[] enabledCopy = new int[ObjecEnabled.Length];
+					for (i = 0; i < ObjecEnabled.Length; i++)
 					{
-						array2[num] = ObjecEnabled[num];
+						enabledCopy[i] = ObjecEnabled[i];
 					}
-					for (j = 0; j < i; j++)
+					for (j = 0; j < objectsNeeded; j++)
 					{
-						for (num = 0; num < ObjecEnabled.Length; num++)
+						for (i = 0; i < ObjecEnabled.Length; i++)
 						{
-							if (array2[num] == 0)
+							if (enabledCopy[i] == 0)
 							{
-								array2[num] = 1;
-								array[num6] = num;
-								num6++;
+								enabledCopy[i] = 1;
+								objects[objectsReserved] = i;
+								objectsReserved++;
 								break;
 							}
 						}
 					}
-					int num8 = 0;
-					int num9 = 0;
-					int k = 0;
+					int classState = 0;
+					int classNumber = 0;
+					int classTaken = 0;
 					// Mode 1 buildings need a class number not held by another mode 1 building.
 					// The base is 0, 10 or 20 for KentikuPoint 70, 71 or 72, and base+1 to base+4
-					// are tried in order. num8 ends as 0 for failure, 1 for buildings that need no
+					// are tried in order. classState ends as 0 for failure, 1 for buildings that need no
 					// class, or 2 when a class was found.
 					if (KentikuMode[KentikuPointIndex[TPoint]] == 1)
 					{
 						if (BillIndex >= 0)
 						{
-							int num10 = 0;
-							num10 = (KentikuPoint[KentikuPointIndex[TPoint]] != 70) ? ((KentikuPoint[KentikuPointIndex[TPoint]] != 71) ? ((KentikuPoint[KentikuPointIndex[TPoint]] == 72) ? 20 : 0) : 10) : 0;
-							for (num = 1; num < 5; num++)
+							int classBase = 0;
+							classBase = (KentikuPoint[KentikuPointIndex[TPoint]] != 70) ? ((KentikuPoint[KentikuPointIndex[TPoint]] != 71) ? ((KentikuPoint[KentikuPointIndex[TPoint]] == 72) ? 20 : 0) : 10) : 0;
+							for (i = 1; i < 5; i++)
 							{
-								k = 0;
-								num9 = num10 + num;
+								classTaken = 0;
+								classNumber = classBase + i;
 								for (j = 0; j < BillMax; j++)
 								{
-									if (BillEnabled[j] > 0 && KentikuMode[BillKentiku[j]] == 1 && j != BillIndex && BillClass[j] == num9)
+									if (BillEnabled[j] > 0 && KentikuMode[BillKentiku[j]] == 1 && j != BillIndex && BillClass[j] == classNumber)
 									{
-										k = 1;
+										classTaken = 1;
 										break;
 									}
 								}
-								if (k == 0)
+								if (classTaken == 0)
 								{
 									break;
 								}
 							}
-							// k still 0 means num9 is free. If all four numbers are taken, k stays
+							// classTaken still 0 means classNumber is free. If all four numbers are taken, classTaken stays
 							// 1 and the build fails.
-							if (k == 0)
+							if (classTaken == 0)
 							{
-								Print("教室追加成功 " + num9);
-								num8 = 2;
+								Print("教室追加成功 " + classNumber);
+								classState = 2;
 							}
 							else
 							{
@@ -157,28 +157,28 @@ namespace form
 					}
 					else
 					{
-						num8 = 1;
+						classState = 1;
 					}
 					kairo.unity.util.Log.Info("Bill" + BillIndex, null);
-					kairo.unity.util.Log.Info("TObjec" + num6, null);
-					kairo.unity.util.Log.Info("TGraph" + i, null);
-					// array[0] is -1 when no object is free. It is only used as an index on the
-					// commit path, where num6 >= i >= 1.
-					ObjecIndex = array[0];
+					kairo.unity.util.Log.Info("TObjec" + objectsReserved, null);
+					kairo.unity.util.Log.Info("TGraph" + objectsNeeded, null);
+					// objects[0] is -1 when no object is free. It is only used as an index on the
+					// commit path, where objectsReserved >= objectsNeeded >= 1.
+					ObjecIndex = objects[0];
 					// Commits only when a building slot, enough objects and, for mode 1, a class
 					// are all available, and only for TMode 0.
-					if (BillIndex >= 0 && num6 >= i && TMode == 0 && num8 > 0)
+					if (BillIndex >= 0 && objectsReserved >= objectsNeeded && TMode == 0 && classState > 0)
 					{
 						BillEnabled[BillIndex] = 1;
 						BillPointX[BillIndex] = (sbyte)TX;
 						BillPointY[BillIndex] = (sbyte)TY;
 						// Read back from the sbyte fields so the wall and fence refresh below uses
 						// the same coordinates that were stored.
-						num3 = BillPointX[BillIndex];
-						num4 = BillPointY[BillIndex];
+						baseX = BillPointX[BillIndex];
+						baseY = BillPointY[BillIndex];
 						BillClass[BillIndex] = 0;
 						BillKentiku[BillIndex] = KentikuPointIndex[TPoint];
-						num5 = KentikuKatati[BillKentiku[BillIndex]];
+						shape = KentikuKatati[BillKentiku[BillIndex]];
 						// Modes 2, 3 and 4 use one word order and the rest another. The tab
 						// separates the two LT arguments, and the number is 1-based because
 						// KentikuNumber is incremented later.
@@ -193,10 +193,10 @@ namespace form
 						{
 							BillHuman[BillIndex][j] = -1;
 						}
-						if (num8 == 2)
+						if (classState == 2)
 						{
-							Print("追加終了 " + num9);
-							BillClass[BillIndex] = (short)num9;
+							Print("追加終了 " + classNumber);
+							BillClass[BillIndex] = (short)classNumber;
 							// Class buildings are named after their class, replacing the name set
 							// above.
 							BillName[BillIndex] = JClass(BillClass[BillIndex]);
@@ -210,12 +210,12 @@ namespace form
 									{
 										continue;
 									}
-									for (num = 0; num < HumanMax; num++)
+									for (i = 0; i < HumanMax; i++)
 									{
-										if (HumanEnabled[num] > 0 && HumanClass[num] == BillClass[BillIndex] && HumanHome[num] == -1 && HumanSyurui[num] == 0)
+										if (HumanEnabled[i] > 0 && HumanClass[i] == BillClass[BillIndex] && HumanHome[i] == -1 && HumanSyurui[i] == 0)
 										{
-											BillHuman[BillIndex][j] = (short)num;
-											HumanHome[num] = (short)BillIndex;
+											BillHuman[BillIndex][j] = (short)i;
+											HumanHome[i] = (short)BillIndex;
 											break;
 										}
 									}
@@ -230,12 +230,12 @@ namespace form
 							{
 								if (BillHuman[BillIndex][j] == -1)
 								{
-									for (num = 0; num < HumanMax; num++)
+									for (i = 0; i < HumanMax; i++)
 									{
-										if (HumanEnabled[num] > 0 && HumanHome[num] == -1 && HumanSyurui[num] == 1)
+										if (HumanEnabled[i] > 0 && HumanHome[i] == -1 && HumanSyurui[i] == 1)
 										{
-											BillHuman[BillIndex][j] = (short)num;
-											HumanHome[num] = (short)BillIndex;
+											BillHuman[BillIndex][j] = (short)i;
+											HumanHome[i] = (short)BillIndex;
 											break;
 										}
 									}
@@ -311,115 +311,115 @@ namespace form
 							ObjecFukidasiIndex[ObjecIndex][j] = 0;
 							ObjecFukidasiPlus[ObjecIndex][j] = 0;
 						}
-						int num11;
+						int extra;
 						// Extra visible parts sit on the neighbouring tiles toward -X and/or -Y.
 						// All use the base tile's height. The index is BillPlusObjecMax+1 because
-						// array[0] is the main object.
+						// objects[0] is the main object.
 						if (KentikuKatati[KentikuPointIndex[TPoint]] == 1)
 						{
-							num11 = BillPlusObjecMax[BillIndex] + 1;
-							BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)array[num11];
+							extra = BillPlusObjecMax[BillIndex] + 1;
+							BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)objects[extra];
 							BillPlusObjecMax[BillIndex]++;
-							ObjecEnabled[array[num11]] = 1;
-							ObjecVisible[array[num11]] = 1;
-							ObjecKentiku[array[num11]] = KentikuPointIndex[TPoint];
-							ObjecSyurui[array[num11]] = 2;
-							ObjecX[array[num11]] = (short)((TX - 1) * 30 - TY * 30);
-							ObjecY[array[num11]] = (short)((TX - 1) * 15 + TY * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
-							ObjecCX[array[num11]] = 0;
-							ObjecCY[array[num11]] = 0;
-							ObjecTY[array[num11]] = 0;
-							ObjecWX[array[num11]] = 60;
-							ObjecWY[array[num11]] = 41;
-							ObjecSY[array[num11]] = 22;
-							ObjecBill[array[num11]] = (short)BillIndex;
+							ObjecEnabled[objects[extra]] = 1;
+							ObjecVisible[objects[extra]] = 1;
+							ObjecKentiku[objects[extra]] = KentikuPointIndex[TPoint];
+							ObjecSyurui[objects[extra]] = 2;
+							ObjecX[objects[extra]] = (short)((TX - 1) * 30 - TY * 30);
+							ObjecY[objects[extra]] = (short)((TX - 1) * 15 + TY * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
+							ObjecCX[objects[extra]] = 0;
+							ObjecCY[objects[extra]] = 0;
+							ObjecTY[objects[extra]] = 0;
+							ObjecWX[objects[extra]] = 60;
+							ObjecWY[objects[extra]] = 41;
+							ObjecSY[objects[extra]] = 22;
+							ObjecBill[objects[extra]] = (short)BillIndex;
 						}
 						if (KentikuKatati[KentikuPointIndex[TPoint]] == 2)
 						{
-							num11 = BillPlusObjecMax[BillIndex] + 1;
-							BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)array[num11];
+							extra = BillPlusObjecMax[BillIndex] + 1;
+							BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)objects[extra];
 							BillPlusObjecMax[BillIndex]++;
-							ObjecEnabled[array[num11]] = 1;
-							ObjecVisible[array[num11]] = 1;
-							ObjecKentiku[array[num11]] = KentikuPointIndex[TPoint];
-							ObjecSyurui[array[num11]] = 2;
-							ObjecX[array[num11]] = (short)(TX * 30 - (TY - 1) * 30);
-							ObjecY[array[num11]] = (short)(TX * 15 + (TY - 1) * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
-							ObjecCX[array[num11]] = 0;
-							ObjecCY[array[num11]] = 0;
-							ObjecTY[array[num11]] = 0;
-							ObjecWX[array[num11]] = 60;
-							ObjecWY[array[num11]] = 41;
-							ObjecSY[array[num11]] = 22;
-							ObjecBill[array[num11]] = (short)BillIndex;
+							ObjecEnabled[objects[extra]] = 1;
+							ObjecVisible[objects[extra]] = 1;
+							ObjecKentiku[objects[extra]] = KentikuPointIndex[TPoint];
+							ObjecSyurui[objects[extra]] = 2;
+							ObjecX[objects[extra]] = (short)(TX * 30 - (TY - 1) * 30);
+							ObjecY[objects[extra]] = (short)(TX * 15 + (TY - 1) * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
+							ObjecCX[objects[extra]] = 0;
+							ObjecCY[objects[extra]] = 0;
+							ObjecTY[objects[extra]] = 0;
+							ObjecWX[objects[extra]] = 60;
+							ObjecWY[objects[extra]] = 41;
+							ObjecSY[objects[extra]] = 22;
+							ObjecBill[objects[extra]] = (short)BillIndex;
 						}
 						if (KentikuKatati[KentikuPointIndex[TPoint]] == 3)
 						{
-							num11 = BillPlusObjecMax[BillIndex] + 1;
-							BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)array[num11];
+							extra = BillPlusObjecMax[BillIndex] + 1;
+							BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)objects[extra];
 							BillPlusObjecMax[BillIndex]++;
-							ObjecEnabled[array[num11]] = 1;
-							ObjecVisible[array[num11]] = 1;
-							ObjecKentiku[array[num11]] = KentikuPointIndex[TPoint];
-							ObjecSyurui[array[num11]] = 2;
-							ObjecX[array[num11]] = (short)((TX - 1) * 30 - TY * 30);
-							ObjecY[array[num11]] = (short)((TX - 1) * 15 + TY * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
-							ObjecCX[array[num11]] = 0;
-							ObjecCY[array[num11]] = 0;
-							ObjecTY[array[num11]] = 0;
-							ObjecWX[array[num11]] = 60;
-							ObjecWY[array[num11]] = 41;
-							ObjecSY[array[num11]] = 22;
-							ObjecBill[array[num11]] = (short)BillIndex;
-							num11 = BillPlusObjecMax[BillIndex] + 1;
-							BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)array[num11];
+							ObjecEnabled[objects[extra]] = 1;
+							ObjecVisible[objects[extra]] = 1;
+							ObjecKentiku[objects[extra]] = KentikuPointIndex[TPoint];
+							ObjecSyurui[objects[extra]] = 2;
+							ObjecX[objects[extra]] = (short)((TX - 1) * 30 - TY * 30);
+							ObjecY[objects[extra]] = (short)((TX - 1) * 15 + TY * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
+							ObjecCX[objects[extra]] = 0;
+							ObjecCY[objects[extra]] = 0;
+							ObjecTY[objects[extra]] = 0;
+							ObjecWX[objects[extra]] = 60;
+							ObjecWY[objects[extra]] = 41;
+							ObjecSY[objects[extra]] = 22;
+							ObjecBill[objects[extra]] = (short)BillIndex;
+							extra = BillPlusObjecMax[BillIndex] + 1;
+							BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)objects[extra];
 							BillPlusObjecMax[BillIndex]++;
-							ObjecEnabled[array[num11]] = 1;
-							ObjecVisible[array[num11]] = 1;
-							ObjecKentiku[array[num11]] = KentikuPointIndex[TPoint];
-							ObjecSyurui[array[num11]] = 2;
-							ObjecX[array[num11]] = (short)(TX * 30 - (TY - 1) * 30);
-							ObjecY[array[num11]] = (short)(TX * 15 + (TY - 1) * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
-							ObjecCX[array[num11]] = 0;
-							ObjecCY[array[num11]] = 0;
-							ObjecTY[array[num11]] = 0;
-							ObjecWX[array[num11]] = 60;
-							ObjecWY[array[num11]] = 41;
-							ObjecSY[array[num11]] = 22;
-							ObjecBill[array[num11]] = (short)BillIndex;
-							num11 = BillPlusObjecMax[BillIndex] + 1;
-							BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)array[num11];
+							ObjecEnabled[objects[extra]] = 1;
+							ObjecVisible[objects[extra]] = 1;
+							ObjecKentiku[objects[extra]] = KentikuPointIndex[TPoint];
+							ObjecSyurui[objects[extra]] = 2;
+							ObjecX[objects[extra]] = (short)(TX * 30 - (TY - 1) * 30);
+							ObjecY[objects[extra]] = (short)(TX * 15 + (TY - 1) * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
+							ObjecCX[objects[extra]] = 0;
+							ObjecCY[objects[extra]] = 0;
+							ObjecTY[objects[extra]] = 0;
+							ObjecWX[objects[extra]] = 60;
+							ObjecWY[objects[extra]] = 41;
+							ObjecSY[objects[extra]] = 22;
+							ObjecBill[objects[extra]] = (short)BillIndex;
+							extra = BillPlusObjecMax[BillIndex] + 1;
+							BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)objects[extra];
 							BillPlusObjecMax[BillIndex]++;
-							ObjecEnabled[array[num11]] = 1;
-							ObjecVisible[array[num11]] = 1;
-							ObjecKentiku[array[num11]] = KentikuPointIndex[TPoint];
-							ObjecSyurui[array[num11]] = 2;
-							ObjecX[array[num11]] = (short)((TX - 1) * 30 - (TY - 1) * 30);
-							ObjecY[array[num11]] = (short)((TX - 1) * 15 + (TY - 1) * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
-							ObjecCX[array[num11]] = 0;
-							ObjecCY[array[num11]] = 0;
-							ObjecTY[array[num11]] = 0;
-							ObjecWX[array[num11]] = 60;
-							ObjecWY[array[num11]] = 41;
-							ObjecSY[array[num11]] = 22;
-							ObjecBill[array[num11]] = (short)BillIndex;
+							ObjecEnabled[objects[extra]] = 1;
+							ObjecVisible[objects[extra]] = 1;
+							ObjecKentiku[objects[extra]] = KentikuPointIndex[TPoint];
+							ObjecSyurui[objects[extra]] = 2;
+							ObjecX[objects[extra]] = (short)((TX - 1) * 30 - (TY - 1) * 30);
+							ObjecY[objects[extra]] = (short)((TX - 1) * 15 + (TY - 1) * 15 - 12 - MapTakasa[TX][TY] / 20 * 15);
+							ObjecCX[objects[extra]] = 0;
+							ObjecCY[objects[extra]] = 0;
+							ObjecTY[objects[extra]] = 0;
+							ObjecWX[objects[extra]] = 60;
+							ObjecWY[objects[extra]] = 41;
+							ObjecSY[objects[extra]] = 22;
+							ObjecBill[objects[extra]] = (short)BillIndex;
 						}
 						// The remaining reserved objects become hidden (ObjecVisible 0,
-						// ObjecSyurui 1) until the building has i-1 extra objects. Example: i=4
+						// ObjecSyurui 1) until the building has objectsNeeded-1 extra objects. Example: objectsNeeded=4
 						// with shape 1 gives 1 visible part and 2 hidden ones.
-						if (i > 1)
+						if (objectsNeeded > 1)
 						{
-							num = BillPlusObjecMax[BillIndex];
-							for (j = num; j < i - 1; j++)
+							i = BillPlusObjecMax[BillIndex];
+							for (j = i; j < objectsNeeded - 1; j++)
 							{
-								num11 = BillPlusObjecMax[BillIndex] + 1;
-								BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)array[num11];
+								extra = BillPlusObjecMax[BillIndex] + 1;
+								BillPlusObjec[BillIndex][BillPlusObjecMax[BillIndex]] = (short)objects[extra];
 								BillPlusObjecMax[BillIndex]++;
-								ObjecKentiku[array[num11]] = KentikuPointIndex[TPoint];
-								ObjecSyurui[array[num11]] = 1;
-								ObjecEnabled[array[num11]] = 1;
-								ObjecVisible[array[num11]] = 0;
-								ObjecBill[array[num11]] = (short)BillIndex;
+								ObjecKentiku[objects[extra]] = KentikuPointIndex[TPoint];
+								ObjecSyurui[objects[extra]] = 1;
+								ObjecEnabled[objects[extra]] = 1;
+								ObjecVisible[objects[extra]] = 0;
+								ObjecBill[objects[extra]] = (short)BillIndex;
 							}
 						}
 						// ObjecMax is recomputed as the highest enabled index + 1 over the whole
@@ -466,11 +466,11 @@ namespace form
 						{
 							AddMessage(1, 0, LT("これ以上建物を追加できません"));
 						}
-						else if (num6 < i)
+						else if (objectsReserved < objectsNeeded)
 						{
 							AddMessage(1, 0, LT("ｵﾌﾞｼﾞｪｸﾄ数の限界です"));
 						}
-						else if (num8 <= 0 && KentikuMode[KentikuPointIndex[TPoint]] == 1)
+						else if (classState <= 0 && KentikuMode[KentikuPointIndex[TPoint]] == 1)
 						{
 							AddMessage(1, 0, LT("<0>の限界数です", KentikuName[KentikuPointIndex[TPoint]]));
 						}
@@ -478,12 +478,12 @@ namespace form
 						{
 							AddMessage(1, 0, LT("建築失敗"));
 						}
-						num2 = -1;
+						result = -1;
 						// A test build reports success if a slot and objects exist. It does not
-						// check the class availability tested by num8.
-						if (TMode == 2 && BillIndex >= 0 && num6 >= i)
+						// check the class availability tested by classState.
+						if (TMode == 2 && BillIndex >= 0 && objectsReserved >= objectsNeeded)
 						{
-							num2 = 0;
+							result = 0;
 						}
 					}
 					// Set on both success and failure.
@@ -493,43 +493,43 @@ namespace form
 				{
 					// Removal acts on PointerBill, not on TX/TY. The map tiles are not cleared
 					// here.
-					num3 = BillPointX[PointerBill];
-					num4 = BillPointY[PointerBill];
-					num5 = KentikuKatati[BillKentiku[PointerBill]];
+					baseX = BillPointX[PointerBill];
+					baseY = BillPointY[PointerBill];
+					shape = KentikuKatati[BillKentiku[PointerBill]];
 					// Mode 6: humans tied to this building that have a last position are sent
 					// home.
 					if (KentikuMode[BillKentiku[PointerBill]] == 6)
 					{
-						for (num = 0; num < HumanMax; num++)
+						for (i = 0; i < HumanMax; i++)
 						{
-							if (HumanEnabled[num] > 0 && HumanBill[num] == PointerBill && (HumanLastPX[num] != 0 || HumanLastPY[num] != 0))
+							if (HumanEnabled[i] > 0 && HumanBill[i] == PointerBill && (HumanLastPX[i] != 0 || HumanLastPY[i] != 0))
 							{
-								BackToHome(num);
+								BackToHome(i);
 							}
 						}
 					}
 					// Residents are sent home and lose their home so they can be assigned again.
 					if (KentikuMode[BillKentiku[PointerBill]] == 1 || KentikuPoint[BillKentiku[PointerBill]] == 11)
 					{
-						for (num = 0; num < BillInMax[PointerBill]; num++)
+						for (i = 0; i < BillInMax[PointerBill]; i++)
 						{
-							if (BillHuman[PointerBill][num] >= 0 && HumanEnabled[BillHuman[PointerBill][num]] > 0)
+							if (BillHuman[PointerBill][i] >= 0 && HumanEnabled[BillHuman[PointerBill][i]] > 0)
 							{
-								BackToHome(BillHuman[PointerBill][num]);
-								HumanHome[BillHuman[PointerBill][num]] = -1;
+								BackToHome(BillHuman[PointerBill][i]);
+								HumanHome[BillHuman[PointerBill][i]] = -1;
 							}
 						}
 					}
 					if (BillPlusObjecMax[PointerBill] > 0)
 					{
-						for (num = 0; num < BillPlusObjecMax[PointerBill]; num++)
+						for (i = 0; i < BillPlusObjecMax[PointerBill]; i++)
 						{
-							ObjecEnabled[BillPlusObjec[PointerBill][num]] = 0;
-							for (j = 0; j < ObjecFukidasiTime[BillPlusObjec[PointerBill][num]].Length; j++)
+							ObjecEnabled[BillPlusObjec[PointerBill][i]] = 0;
+							for (j = 0; j < ObjecFukidasiTime[BillPlusObjec[PointerBill][i]].Length; j++)
 							{
-								ObjecFukidasiTime[BillPlusObjec[PointerBill][num]][j] = 0;
-								ObjecFukidasiIndex[BillPlusObjec[PointerBill][num]][j] = 0;
-								ObjecFukidasiPlus[BillPlusObjec[PointerBill][num]][j] = 0;
+								ObjecFukidasiTime[BillPlusObjec[PointerBill][i]][j] = 0;
+								ObjecFukidasiIndex[BillPlusObjec[PointerBill][i]][j] = 0;
+								ObjecFukidasiPlus[BillPlusObjec[PointerBill][i]][j] = 0;
 							}
 						}
 					}
@@ -547,40 +547,40 @@ namespace form
 				// removal, but not for tests or finished builds.
 				if (TMode != 2 && TKansei == 0)
 				{
-					SimWall(num3, num4, 0, 0);
-					SimFence(num3, num4, 0, 0);
-					if (num5 == 1)
+					SimWall(baseX, baseY, 0, 0);
+					SimFence(baseX, baseY, 0, 0);
+					if (shape == 1)
 					{
-						SimWall(num3 - 1, num4, 0, 0);
-						SimFence(num3 - 1, num4, 0, 0);
+						SimWall(baseX - 1, baseY, 0, 0);
+						SimFence(baseX - 1, baseY, 0, 0);
 					}
-					else if (num5 == 2)
+					else if (shape == 2)
 					{
-						SimWall(num3, num4 - 1, 0, 0);
-						SimFence(num3, num4 - 1, 0, 0);
+						SimWall(baseX, baseY - 1, 0, 0);
+						SimFence(baseX, baseY - 1, 0, 0);
 					}
-					else if (num5 == 3)
+					else if (shape == 3)
 					{
-						SimWall(num3 - 1, num4, 0, 0);
-						SimWall(num3, num4 - 1, 0, 0);
-						SimWall(num3 - 1, num4 - 1, 0, 0);
-						SimFence(num3 - 1, num4, 0, 0);
-						SimFence(num3, num4 - 1, 0, 0);
-						SimFence(num3 - 1, num4 - 1, 0, 0);
+						SimWall(baseX - 1, baseY, 0, 0);
+						SimWall(baseX, baseY - 1, 0, 0);
+						SimWall(baseX - 1, baseY - 1, 0, 0);
+						SimFence(baseX - 1, baseY, 0, 0);
+						SimFence(baseX, baseY - 1, 0, 0);
+						SimFence(baseX - 1, baseY - 1, 0, 0);
 					}
 				}
 				// The per-KentikuPoint building lists are rebuilt from scratch on every call,
 				// including failures and tests.
-				for (num = 0; num < KaishaPListMax.Length; num++)
+				for (i = 0; i < KaishaPListMax.Length; i++)
 				{
-					KaishaPListMax[num] = 0;
+					KaishaPListMax[i] = 0;
 				}
-				for (num = 0; num < BillMax; num++)
+				for (i = 0; i < BillMax; i++)
 				{
-					if (BillEnabled[num] == 1)
+					if (BillEnabled[i] == 1)
 					{
-						KaishaPList[KentikuPoint[BillKentiku[num]]][KaishaPListMax[KentikuPoint[BillKentiku[num]]]] = (short)num;
-						KaishaPListMax[KentikuPoint[BillKentiku[num]]]++;
+						KaishaPList[KentikuPoint[BillKentiku[i]]][KaishaPListMax[KentikuPoint[BillKentiku[i]]]] = (short)i;
+						KaishaPListMax[KentikuPoint[BillKentiku[i]]]++;
 					}
 				}
 			}
@@ -590,7 +590,7 @@ namespace form
 				// branch had already set -1.
 				Print("SimKentｴﾗｰ" + ex.ToString());
 			}
-			return num2;
+			return result;
 		}
 		/// <summary>
 		/// 道路シミュレート(TX,TY,TMode)
@@ -602,7 +602,7 @@ namespace form
 		public int SimRoad(int TX, int TY, int TMode)
 		{
 			// Returns 0 for no change, 1 for buildable (built when TMode is 0), and 2 for removed.
-			int num = 0;
+			int result = 0;
 			// Only tiles at least 2 away from every map edge are handled.
 			if (TX >= 2 && TY >= 2 && TX < MapMaxX - 2 && TY < MapMaxY - 2)
 			{			
@@ -618,14 +618,14 @@ namespace form
 							MapIndex[TX][TY] = 1;
 							MapData[TX][TY] = 5;
 						}
-						num = 1;
+						result = 1;
 					}
 				}
 				else if (TMode == 1 && MapIndex[TX][TY] == 1 && (MapData[TX][TY] < 20 || MapData[TX][TY] >= 40))
 				{
 					MapIndex[TX][TY] = 0;
 					MapData[TX][TY] = 1;
-					num = 2;
+					result = 2;
 				}
 				// Neighbour shapes are recomputed for TMode 0 and 1 even if nothing changed, but
 				// never for TMode 2.
@@ -723,7 +723,7 @@ namespace form
 					}
 				}
 			}
-			return num;
+			return result;
 		}
 		/// <summary>
 		/// Returns 1 if TTimeDay (mod 48) is in [TStart, TEnd). When TStart &gt; TEnd the range
