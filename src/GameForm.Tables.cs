@@ -455,29 +455,29 @@ public partial class GameForm : MyFormBase {
 	/// </summary>
 	internal static int CallSeikakuMax(int TZyuminIndex,int TIndex)
 	{
-		int num = 0;
+		int max = 0;
 		
 		if (ZyuminSeikakuLevel[TZyuminIndex][TIndex] == 1) {
-			num = 35;
+			max = 35;
 		}
 		else if (ZyuminSeikakuLevel[TZyuminIndex][TIndex] == 2) {
-			num = 40;
+			max = 40;
 		}
 		else if (ZyuminSeikakuLevel[TZyuminIndex][TIndex] == 3) {
-			num = 45;
+			max = 45;
 		}
 		else if (ZyuminSeikakuLevel[TZyuminIndex][TIndex] == 4) {
-			num = 50;
+			max = 50;
 		}
 		else if (ZyuminSeikakuLevel[TZyuminIndex][TIndex] == 5) {
-			num = 50;
+			max = 50;
 		}
 		
-		if (num > 100) {
-			num = 100;
+		if (max > 100) {
+			max = 100;
 		}
 		
-		return num;
+		return max;
 	}
 	
 	/// <summary>
@@ -548,10 +548,10 @@ public partial class GameForm : MyFormBase {
 			int TouchX = (-CameraX + tx) * scale_ / 100;
 			int TouchY = (-CameraY + ty) * scale_ / 100;
 			
-			int num5 =  -CameraX + ((xi * 30) - (yi * 30));;
+			int originX =  -CameraX + ((xi * 30) - (yi * 30));;
 			// The cell origin is isometric: x moves 30 per step, y moves 15, and each 20 of height
 			// raises it by 15. At xi=4, yi=2, height 40 and camera 0, the origin is (60, 75).
-			int num6 =  -CameraY + ((xi * 15) + (yi * 15) - 15 * (MapTakasa[xi][yi] / 20) + 15);
+			int originY =  -CameraY + ((xi * 15) + (yi * 15) - 15 * (MapTakasa[xi][yi] / 20) + 15);
 			
 			int d = 0;
 			// A pointer building whose KentikuKatati is 3 widens the quad by d=3, which pads every
@@ -562,14 +562,14 @@ public partial class GameForm : MyFormBase {
 			
 			// The four corners are left, top, right and bottom of the cell diamond, pushed outward
 			// by fixed pixel margins so touches near an edge still hit.
-			TDownPo[0][0] = num5 * scale_ / 100 - 16 - d * 2;
-			TDownPo[1][0] = num6 * scale_ / 100 - 3 - d;
-			TDownPo[0][1] = (num5 + 30) * scale_ / 100;
-			TDownPo[1][1] = ((num6 - 15) * scale_ / 100) - 5 - 6 - d * 2;
-			TDownPo[0][2] = ((num5 + 60) * scale_ / 100) + 10 + 6 + d * 2;
-			TDownPo[1][2] = num6 * scale_ / 100 - 3 - d;
-			TDownPo[0][3] = (num5 + 30) * scale_ / 100;
-			TDownPo[1][3] = ((num6 + 15) * scale_ / 100) + 5;
+			TDownPo[0][0] = originX * scale_ / 100 - 16 - d * 2;
+			TDownPo[1][0] = originY * scale_ / 100 - 3 - d;
+			TDownPo[0][1] = (originX + 30) * scale_ / 100;
+			TDownPo[1][1] = ((originY - 15) * scale_ / 100) - 5 - 6 - d * 2;
+			TDownPo[0][2] = ((originX + 60) * scale_ / 100) + 10 + 6 + d * 2;
+			TDownPo[1][2] = originY * scale_ / 100 - 3 - d;
+			TDownPo[0][3] = (originX + 30) * scale_ / 100;
+			TDownPo[1][3] = ((originY + 15) * scale_ / 100) + 5;
 			
 			kairo.unity.m3d4.util3d.Vector3D[] rect = new kairo.unity.m3d4.util3d.Vector3D[4];
 			for(int i = 0; i < rect.Length; i++) {

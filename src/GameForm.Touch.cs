@@ -16,14 +16,14 @@ namespace form
 		public void OnTouchCamera(int type, int v, TouchEvent e)
 		{
 			TouchComponent component = e.component;
-			int[] array = null;
+			int[] delta = null;
 			// Touch position in map units. scale_ is a percentage, so at 200, e.x = 50 adds 25 to
 			// CameraX. Integer division truncates.
-			int num = GameForm.CameraX + e.x * 100 / GameForm.scale_;
-			int num2 = GameForm.CameraY + e.y * 100 / GameForm.scale_;
+			int touchX = GameForm.CameraX + e.x * 100 / GameForm.scale_;
+			int touchY = GameForm.CameraY + e.y * 100 / GameForm.scale_;
 			// Divided as integers before the float cast, so sub-unit drag deltas are lost.
-			float num3 = e.dx * 100 / GameForm.scale_;
-			float num4 = e.dy * 100 / GameForm.scale_;
+			float dx = e.dx * 100 / GameForm.scale_;
+			float dy = e.dy * 100 / GameForm.scale_;
 			switch (type)
 			{
 			case 0:
@@ -48,8 +48,8 @@ namespace form
 					}
 					if (GameForm.PointerMode == 0)
 					{
-						GameForm.PointerX = num;
-						GameForm.PointerY = num2;
+						GameForm.PointerX = touchX;
+						GameForm.PointerY = touchY;
 						// Keeps the cursor inside the map. With MapMaxX = MapMaxY = 10, X stays in
 						// [-210, 268] and Y in [0, 267]. The same bounds are repeated in the drag
 						// and tap branches and must match.
@@ -70,7 +70,7 @@ namespace form
 							GameForm.PointerY = 0;
 						}
 						GameForm.PointerTime = 40;
-						int num5 = -1;
+						int hitHuman = -1;
 						// There is no break, so where resident hit boxes overlap, the highest
 						// index wins. The box spans 16 by 29 units from the object's origin, edges
 						// included.
@@ -78,12 +78,12 @@ namespace form
 						{
 							if (GameForm.HumanEnabled[i] > 0 && GameForm.ObjecVisible[GameForm.HumanObjec[i]] == 1 && GameForm.PointerX >= GameForm.ObjecX[GameForm.HumanObjec[i]] && GameForm.PointerX <= GameForm.ObjecX[GameForm.HumanObjec[i]] + 16 && GameForm.PointerY >= GameForm.ObjecY[GameForm.HumanObjec[i]] && GameForm.PointerY <= GameForm.ObjecY[GameForm.HumanObjec[i]] + 29)
 							{
-								num5 = i;
+								hitHuman = i;
 							}
 						}
-						if (num5 >= 0)
+						if (hitHuman >= 0)
 						{
-							GameForm.PointerHuman = num5;
+							GameForm.PointerHuman = hitHuman;
 							GameForm.PointerBill = -1;
 							TouchEffect touchEffect = base.view_.AddEffect(2, -GameForm.CameraX + GameForm.ObjecX[GameForm.HumanObjec[GameForm.PointerHuman]], -GameForm.CameraY + GameForm.ObjecY[GameForm.HumanObjec[GameForm.PointerHuman]], -1, null);
 							touchEffect.arg_ = new int[]
@@ -101,7 +101,7 @@ namespace form
 					else if (GameForm.PointerMode == 1)
 					{
 						this.touchBuildDrag_ = false;
-						if (this.CheckTouchCell(GameForm.PointX, GameForm.PointY, num, num2))
+						if (this.CheckTouchCell(GameForm.PointX, GameForm.PointY, touchX, touchY))
 						{
 							this.touchBuildDrag_ = true;
 							this.touchDragCamera_ = false;
@@ -138,12 +138,12 @@ namespace form
 				{
 					// 625 is 25 squared, so a single step longer than 25 map units sets
 					// touchSkip_.
-					if (num3 * num3 + num4 * num4 > 625f)
+					if (dx * dx + dy * dy > 625f)
 					{
 						this.touchSkip_ = true;
 					}
 					this.TDragStart = 1;
-					if (this.TDragStart == 1 && GameForm.ModeMenu == 0 && GameForm.ModeForm == 0 && (num3 != 0f || num4 != 0f))
+					if (this.TDragStart == 1 && GameForm.ModeMenu == 0 && GameForm.ModeForm == 0 && (dx != 0f || dy != 0f))
 					{
 						this.TDragOn = 1;
 						// Re-centres the pointer on the screen before applying the delta. The
@@ -156,8 +156,8 @@ namespace form
 						{
 							GameForm.PointerY = GameForm.CameraY + GameForm.GameHeight / 2;
 						}
-						GameForm.PointerX -= (int)num3;
-						GameForm.PointerY -= (int)num4;
+						GameForm.PointerX -= (int)dx;
+						GameForm.PointerY -= (int)dy;
 						if (GameForm.PointerX < -((GameForm.MapMaxY - 2) * 30 - 30))
 						{
 							GameForm.PointerX = -((GameForm.MapMaxY - 2) * 30 - 30);
@@ -180,28 +180,28 @@ namespace form
 				}
 				if (this.touchBuildDrag_)
 				{
-					GameForm.PointerX = num;
-					GameForm.PointerY = num2;
+					GameForm.PointerX = touchX;
+					GameForm.PointerY = touchY;
 				}
-				array = null;
+				delta = null;
 				// Holds at most 5 recent deltas, newest at index 0. When full, the oldest array is
 				// reused.
 				if (this.touchCameraPoint_.Size() < 5)
 				{
-					array = new int[]
+					delta = new int[]
 					{
-						(int)num3,
-						(int)num4
+						(int)dx,
+						(int)dy
 					};
 				}
 				else
 				{
-					array = (int[])this.touchCameraPoint_.LastElement();
-					array[0] = (int)num3;
-					array[1] = (int)num4;
+					delta = (int[])this.touchCameraPoint_.LastElement();
+					delta[0] = (int)dx;
+					delta[1] = (int)dy;
 					this.touchCameraPoint_.RemoveElementAt(this.touchCameraPoint_.Size() - 1);
 				}
-				this.touchCameraPoint_.InsertElementAt(array, 0);
+				this.touchCameraPoint_.InsertElementAt(delta, 0);
 				break;
 			}
 			case 5:
@@ -221,13 +221,13 @@ namespace form
 						GameForm.HosokuTime = 1;
 						GameForm.HosokuSX = GameForm.PointerX;
 						GameForm.HosokuSY = GameForm.PointerY;
-						GameForm.HosokuGX = num;
-						GameForm.HosokuGY = num2;
+						GameForm.HosokuGX = touchX;
+						GameForm.HosokuGY = touchY;
 					}
 					else
 					{
-						GameForm.PointerX = num;
-						GameForm.PointerY = num2;
+						GameForm.PointerX = touchX;
+						GameForm.PointerY = touchY;
 						if (GameForm.PointerX < -((GameForm.MapMaxY - 2) * 30 - 30))
 						{
 							GameForm.PointerX = -((GameForm.MapMaxY - 2) * 30 - 30);
@@ -254,10 +254,10 @@ namespace form
 				if (this.touchCameraPoint_.Size() > 0 && this.touchDragCamera_ && this.TDragStart == 1)
 				{
 					// FirstElement is the newest stored delta. Only X and Z of the speed are set.
-					int[] array2 = (int[])this.touchCameraPoint_.FirstElement();
+					int[] newest = (int[])this.touchCameraPoint_.FirstElement();
 					if (this.TDragStart == 1)
 					{
-						this.touchCameraSpeed_.Set((int)num3 - array2[0], 0f, (int)num4 - array2[1]);
+						this.touchCameraSpeed_.Set((int)dx - newest[0], 0f, (int)dy - newest[1]);
 						this.touchCameraDecimal_.Set(0f, 0f, 0f);
 					}
 				}
@@ -271,12 +271,12 @@ namespace form
 				// 100 (a stop at 100%). Examples: 130 gives 100, 160 gives 120, and max + 40 gives
 				// max.
 				this.pinchScaleValue_ = AppData.Clamp(this.pinchScaleValue_ + e.pinch, this.GetScaleMin(), this.GetScaleMax() + 40);
-				int num6 = this.pinchScaleValue_;
-				if (num6 > 100)
+				int scale = this.pinchScaleValue_;
+				if (scale > 100)
 				{
-					num6 = AppData.ClampMin(num6 - 40, 100);
+					scale = AppData.ClampMin(scale - 40, 100);
 				}
-				this.SetScale(num6);
+				this.SetScale(scale);
 				this.touchDragCamera_ = false;
 				break;
 			}
@@ -286,8 +286,7 @@ namespace form
 		{
 			// Only the upper 16 bits select the value, so 0x20005 is treated as 0x20000 (131072).
 			type &= -65536;
-			int num = type;
-			if (num == 131072)
+			if (type == 131072)
 			{
 				return this.select_;
 			}
@@ -297,8 +296,7 @@ namespace form
 		public override void SetTouchValue(int type, int value)
 		{
 			type &= -65536;
-			int num = type;
-			if (num != 131072)
+			if (type != 131072)
 			{
 				base.SetTouchValue(type, value);
 			}
