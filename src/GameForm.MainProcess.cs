@@ -215,19 +215,19 @@ public partial class GameForm : MyFormBase
 							{
 								senshiBill = MapData[PointX][PointY];
 							}
-							int num = 0;
+							int hitHuman = 0;
 							for (int a = 0;a<HumanMax;a++)
 							{
 								if (HumanEnabled[a] > 0 && ObjecVisible[HumanObjec[a]] == 1 && PointerX >= ObjecX[HumanObjec[a]] && PointerX <= ObjecX[HumanObjec[a]] + 16 && PointerY >= ObjecY[HumanObjec[a]] && PointerY <= ObjecY[HumanObjec[a]] + 29)
 								{
-									num = a;
+									hitHuman = a;
 									senshiHantei = 1;
 								}
 							}
 							if (senshiHantei == 1 && HosokuTime == 0)
 							{
 								PointerTimeHuman = 0;
-								PointerHuman = num;
+								PointerHuman = hitHuman;
 								PointerBill = -1;
 							}
 							else
@@ -617,22 +617,22 @@ public partial class GameForm : MyFormBase
 
 							if (GakuenMode == 3)
 							{
-								int num = 0;
+								int leavingCount = 0;
 								for (int a = 0;a<HumanMax;a++)
 								{
 									if (HumanEnabled[a] > 0 && HumanStatus[a] > 0 && HumanStatus[a] < 60)
 									{
-										num++;
+										leavingCount++;
 									}
 								}
 
 								if (GakuenDayTimeNow >= GakuenDayTimeMax * 210 / 240)
 								{
 									TimeBarTime = 80;
-									TimeBarString = LT("がっこうを出る<0>人", num);
+									TimeBarString = LT("がっこうを出る<0>人", leavingCount);
 								}
 
-								if (num == 0)
+								if (leavingCount == 0)
 								{
 									TimeBarTime = 0;
 									GakuenTeacherMode = 4;
@@ -667,7 +667,7 @@ public partial class GameForm : MyFormBase
 								}
 								else
 								{
-									if (num == 0)
+									if (leavingCount == 0)
 									{
 										setWaitTime = 20;
 									}
@@ -1548,15 +1548,15 @@ public partial class GameForm : MyFormBase
 								{
 									if (HumanEnabled[a] > 0 && HumanSyurui[a] == 0)
 									{
-										int iii = 0;
+										int testTotal = 0;
 										for (int b = 0; b < 5; b++)
 										{
-											iii += ZyuminTestTen[HumanZyumin[a]][b];
+											testTotal += ZyuminTestTen[HumanZyumin[a]][b];
 										}
 
-										if (kokVal < iii)
+										if (kokVal < testTotal)
 										{
-											kokVal = iii;
+											kokVal = testTotal;
 											kokHuman = a;
 										}
 									}
@@ -2262,7 +2262,7 @@ public partial class GameForm : MyFormBase
 										{
 											DebugCode = 721;
 											int challendji = 0;
-											int ropf = 0;
+											int hasZyugyoHuman = 0;
 
 											TListMax = 0;
 											for (int b = 0; b < MeetHumanMax[a]; b++)
@@ -2276,7 +2276,7 @@ public partial class GameForm : MyFormBase
 													}
 													if (ZyugyoZikkoIndex >= 0 && ZyugyoZikkoHuman == MeetHumanMaxList[a][b])
 													{
-														ropf = 1;
+														hasZyugyoHuman = 1;
 													}
 												}
 											}
@@ -2293,7 +2293,7 @@ public partial class GameForm : MyFormBase
 
 											if (MeetTime[a] / meettimeMax == 1)
 											{
-												if (ropf == 1)
+												if (hasZyugyoHuman == 1)
 												{
 													normalOff = 1;
 												}
@@ -2415,12 +2415,12 @@ public partial class GameForm : MyFormBase
 															fireval = 1;
 														}
 
-														int defgp = 0;
+														int challengeFire = 0;
 														if (challendji == 1)
 														{
 															if (Rndm(6) == 0 && HumanFireNow[plus] == 0)
 															{
-																defgp = 1;
+																challengeFire = 1;
 															}
 															if (NewsTalk[6] == 0)
 															{
@@ -2434,7 +2434,7 @@ public partial class GameForm : MyFormBase
 															CallHumanFireOn(plus, onp, 1);
 															CallFuki(0, 136, 0, 36, HumanObjec[plus]);
 														}
-														else if (defgp == 1)
+														else if (challengeFire == 1)
 														{
 															CallHumanFireOn(plus, onp, 1);
 															CallFuki(0, 66, 0, 36, HumanObjec[plus]);
@@ -2562,7 +2562,7 @@ public partial class GameForm : MyFormBase
 									{
 										if (KentikuMode[BillKentiku[a]] == 1 || KentikuMode[BillKentiku[a]] == 2 || KentikuMode[BillKentiku[a]] == 3 || KentikuMode[BillKentiku[a]] == 4)
 										{
-											int ijij = 0;
+											int noRoad = 0;
 											if (KentikuKatati[BillKentiku[a]] == 0)
 											{
 												if (MapIndex[BillPointX[a]][BillPointY[a] - 1] != 1)
@@ -2573,7 +2573,7 @@ public partial class GameForm : MyFormBase
 														{
 															if (MapIndex[BillPointX[a] - 1][BillPointY[a]] != 1)
 															{
-																ijij = 1;
+																noRoad = 1;
 															}
 														}
 													}
@@ -2594,7 +2594,7 @@ public partial class GameForm : MyFormBase
 																{
 																	if (MapIndex[BillPointX[a] - 1][BillPointY[a] + 1] != 1)
 																	{
-																		ijij = 1;
+																		noRoad = 1;
 																	}
 																}
 															}
@@ -2617,7 +2617,7 @@ public partial class GameForm : MyFormBase
 																{
 																	if (MapIndex[BillPointX[a] - 1][BillPointY[a] - 1] != 1)
 																	{
-																		ijij = 1;
+																		noRoad = 1;
 																	}
 																}
 															}
@@ -2644,7 +2644,7 @@ public partial class GameForm : MyFormBase
 																		{
 																			if (MapIndex[BillPointX[a] - 1][BillPointY[a] + 1] != 1)
 																			{
-																				ijij = 1;
+																				noRoad = 1;
 																			}
 																		}
 																	}
@@ -2655,7 +2655,7 @@ public partial class GameForm : MyFormBase
 												}
 											}
 
-											if (ijij == 1)
+											if (noRoad == 1)
 											{
 												BillTime[a]++;
 												if (BillTime[a] > 310)
@@ -2675,8 +2675,8 @@ public partial class GameForm : MyFormBase
 											BillTime[a] = 0;
 											BillKouzi[a]--;
 
-											int dededx = BillPointX[a];
-											int dededy = BillPointY[a];
+											int billX = BillPointX[a];
+											int billY = BillPointY[a];
 
 											if (BillKouzi[a] == 0)
 											{
@@ -2685,8 +2685,8 @@ public partial class GameForm : MyFormBase
 												//新規オブジェクト生成
 												BillTime[a] = 999;
 												ObjecSyurui[BillObjec[a]] = 1;
-												ObjecX[BillObjec[a]] = (short)(dededx * 30 - dededy * 30 + 30 - KentikuHX[BillKentiku[a]] / 2 + KentikuZX[BillKentiku[a]]);
-												ObjecY[BillObjec[a]] = (short)(dededx * 15 + dededy * 15 - (KentikuHY[BillKentiku[a]] - 29) - MapTakasa[dededx][dededy] / 20 * 15 + KentikuZY[BillKentiku[a]]);
+												ObjecX[BillObjec[a]] = (short)(billX * 30 - billY * 30 + 30 - KentikuHX[BillKentiku[a]] / 2 + KentikuZX[BillKentiku[a]]);
+												ObjecY[BillObjec[a]] = (short)(billX * 15 + billY * 15 - (KentikuHY[BillKentiku[a]] - 29) - MapTakasa[billX][billY] / 20 * 15 + KentikuZY[BillKentiku[a]]);
 												ObjecCX[BillObjec[a]] = 0;
 												ObjecSY[BillObjec[a]] = (short)KentikuSY[BillKentiku[a]];
 												ObjecWX[BillObjec[a]] = (short)KentikuHX[BillKentiku[a]];
@@ -2701,7 +2701,7 @@ public partial class GameForm : MyFormBase
 													ObjecWX[BillObjec[a]] = 60;
 													ObjecWY[BillObjec[a]] = (short)KentikuHY[BillKentiku[a]];
 													ObjecSY[BillObjec[a]] = (short)KentikuSY[BillKentiku[a]];
-													ObjecY[BillObjec[a]] = (short)(dededx * 15 + dededy * 15 - (ObjecWY[BillObjec[a]] - 29) - MapTakasa[dededx][dededy] / 20 * 15);
+													ObjecY[BillObjec[a]] = (short)(billX * 15 + billY * 15 - (ObjecWY[BillObjec[a]] - 29) - MapTakasa[billX][billY] / 20 * 15);
 												}
 
 												BillPlusObjecMax[a] = 0;
@@ -2774,8 +2774,8 @@ public partial class GameForm : MyFormBase
 												ObjecTY[BillObjec[a]] = 88 - 0;
 												ObjecWX[BillObjec[a]] = 60;
 												ObjecWY[BillObjec[a]] = 55;
-												ObjecX[BillObjec[a]] = (short)(dededx * 30 - dededy * 30);
-												ObjecY[BillObjec[a]] = (short)(dededx * 15 + dededy * 15 - 26 - MapTakasa[dededx][dededy] / 20 * 15);
+												ObjecX[BillObjec[a]] = (short)(billX * 30 - billY * 30);
+												ObjecY[BillObjec[a]] = (short)(billX * 15 + billY * 15 - 26 - MapTakasa[billX][billY] / 20 * 15);
 												ObjecCX[BillObjec[a]] = 0;
 												ObjecSY[BillObjec[a]] = 37;
 
@@ -2784,8 +2784,8 @@ public partial class GameForm : MyFormBase
 													ObjecTY[BillPlusObjec[a][0]] = 88 - 0;
 													ObjecWX[BillPlusObjec[a][0]] = 60;
 													ObjecWY[BillPlusObjec[a][0]] = 55;
-													ObjecX[BillPlusObjec[a][0]] = (short)((dededx - 1) * 30 - dededy * 30);
-													ObjecY[BillPlusObjec[a][0]] = (short)((dededx - 1) * 15 + dededy * 15 - 26 - MapTakasa[dededx][dededy] / 20 * 15);
+													ObjecX[BillPlusObjec[a][0]] = (short)((billX - 1) * 30 - billY * 30);
+													ObjecY[BillPlusObjec[a][0]] = (short)((billX - 1) * 15 + billY * 15 - 26 - MapTakasa[billX][billY] / 20 * 15);
 													ObjecCX[BillPlusObjec[a][0]] = 0;
 													ObjecSY[BillPlusObjec[a][0]] = 37;
 												}
@@ -2794,8 +2794,8 @@ public partial class GameForm : MyFormBase
 													ObjecTY[BillPlusObjec[a][0]] = 88 - 0;
 													ObjecWX[BillPlusObjec[a][0]] = 60;
 													ObjecWY[BillPlusObjec[a][0]] = 55;
-													ObjecX[BillPlusObjec[a][0]] = (short)(dededx * 30 - (dededy - 1) * 30);
-													ObjecY[BillPlusObjec[a][0]] = (short)(dededx * 15 + (dededy - 1) * 15 - 26 - MapTakasa[dededx][dededy] / 20 * 15);
+													ObjecX[BillPlusObjec[a][0]] = (short)(billX * 30 - (billY - 1) * 30);
+													ObjecY[BillPlusObjec[a][0]] = (short)(billX * 15 + (billY - 1) * 15 - 26 - MapTakasa[billX][billY] / 20 * 15);
 													ObjecCX[BillPlusObjec[a][0]] = 0;
 													ObjecSY[BillPlusObjec[a][0]] = 37;
 												}
@@ -2804,22 +2804,22 @@ public partial class GameForm : MyFormBase
 													ObjecTY[BillPlusObjec[a][0]] = 88 - 0;
 													ObjecWX[BillPlusObjec[a][0]] = 60;
 													ObjecWY[BillPlusObjec[a][0]] = 55;
-													ObjecX[BillPlusObjec[a][0]] = (short)((dededx - 1) * 30 - dededy * 30);
-													ObjecY[BillPlusObjec[a][0]] = (short)((dededx - 1) * 15 + dededy * 15 - 26 - MapTakasa[dededx][dededy] / 20 * 15);
+													ObjecX[BillPlusObjec[a][0]] = (short)((billX - 1) * 30 - billY * 30);
+													ObjecY[BillPlusObjec[a][0]] = (short)((billX - 1) * 15 + billY * 15 - 26 - MapTakasa[billX][billY] / 20 * 15);
 													ObjecCX[BillPlusObjec[a][0]] = 0;
 													ObjecSY[BillPlusObjec[a][0]] = 37;
 													ObjecTY[BillPlusObjec[a][1]] = 88 - 0;
 													ObjecWX[BillPlusObjec[a][1]] = 60;
 													ObjecWY[BillPlusObjec[a][1]] = 55;
-													ObjecX[BillPlusObjec[a][1]] = (short)(dededx * 30 - (dededy - 1) * 30);
-													ObjecY[BillPlusObjec[a][1]] = (short)(dededx * 15 + (dededy - 1) * 15 - 26 - MapTakasa[dededx][dededy] / 20 * 15);
+													ObjecX[BillPlusObjec[a][1]] = (short)(billX * 30 - (billY - 1) * 30);
+													ObjecY[BillPlusObjec[a][1]] = (short)(billX * 15 + (billY - 1) * 15 - 26 - MapTakasa[billX][billY] / 20 * 15);
 													ObjecCX[BillPlusObjec[a][1]] = 0;
 													ObjecSY[BillPlusObjec[a][1]] = 37;
 													ObjecTY[BillPlusObjec[a][2]] = 88 - 0;
 													ObjecWX[BillPlusObjec[a][2]] = 60;
 													ObjecWY[BillPlusObjec[a][2]] = 55;
-													ObjecX[BillPlusObjec[a][2]] = (short)((dededx - 1) * 30 - (dededy - 1) * 30);
-													ObjecY[BillPlusObjec[a][2]] = (short)((dededx - 1) * 15 + (dededy - 1) * 15 - 26 - MapTakasa[dededx][dededy] / 20 * 15);
+													ObjecX[BillPlusObjec[a][2]] = (short)((billX - 1) * 30 - (billY - 1) * 30);
+													ObjecY[BillPlusObjec[a][2]] = (short)((billX - 1) * 15 + (billY - 1) * 15 - 26 - MapTakasa[billX][billY] / 20 * 15);
 													ObjecCX[BillPlusObjec[a][2]] = 0;
 													ObjecSY[BillPlusObjec[a][2]] = 37;
 												}
@@ -2830,8 +2830,8 @@ public partial class GameForm : MyFormBase
 												ObjecTY[BillObjec[a]] = 88 - 47;
 												ObjecWX[BillObjec[a]] = 60;
 												ObjecWY[BillObjec[a]] = 47;
-												ObjecX[BillObjec[a]] = (short)(dededx * 30 - dededy * 30);
-												ObjecY[BillObjec[a]] = (short)(dededx * 15 + dededy * 15 - 18 - MapTakasa[dededx][dededy] / 20 * 15);
+												ObjecX[BillObjec[a]] = (short)(billX * 30 - billY * 30);
+												ObjecY[BillObjec[a]] = (short)(billX * 15 + billY * 15 - 18 - MapTakasa[billX][billY] / 20 * 15);
 												ObjecCX[BillObjec[a]] = 0;
 												ObjecSY[BillObjec[a]] = 33;
 
@@ -2840,8 +2840,8 @@ public partial class GameForm : MyFormBase
 													ObjecTY[BillPlusObjec[a][0]] = 88 - 47;
 													ObjecWX[BillPlusObjec[a][0]] = 60;
 													ObjecWY[BillPlusObjec[a][0]] = 47;
-													ObjecX[BillPlusObjec[a][0]] = (short)((dededx - 1) * 30 - dededy * 30);
-													ObjecY[BillPlusObjec[a][0]] = (short)((dededx - 1) * 15 + dededy * 15 - 18 - MapTakasa[dededx][dededy] / 20 * 15);
+													ObjecX[BillPlusObjec[a][0]] = (short)((billX - 1) * 30 - billY * 30);
+													ObjecY[BillPlusObjec[a][0]] = (short)((billX - 1) * 15 + billY * 15 - 18 - MapTakasa[billX][billY] / 20 * 15);
 													ObjecCX[BillPlusObjec[a][0]] = 0;
 													ObjecSY[BillPlusObjec[a][0]] = 33;
 												}
@@ -2850,8 +2850,8 @@ public partial class GameForm : MyFormBase
 													ObjecTY[BillPlusObjec[a][0]] = 88 - 47;
 													ObjecWX[BillPlusObjec[a][0]] = 60;
 													ObjecWY[BillPlusObjec[a][0]] = 47;
-													ObjecX[BillPlusObjec[a][0]] = (short)(dededx * 30 - (dededy - 1) * 30);
-													ObjecY[BillPlusObjec[a][0]] = (short)(dededx * 15 + (dededy - 1) * 15 - 18 - MapTakasa[dededx][dededy] / 20 * 15);
+													ObjecX[BillPlusObjec[a][0]] = (short)(billX * 30 - (billY - 1) * 30);
+													ObjecY[BillPlusObjec[a][0]] = (short)(billX * 15 + (billY - 1) * 15 - 18 - MapTakasa[billX][billY] / 20 * 15);
 													ObjecCX[BillPlusObjec[a][0]] = 0;
 													ObjecSY[BillPlusObjec[a][0]] = 33;
 												}
@@ -2860,22 +2860,22 @@ public partial class GameForm : MyFormBase
 													ObjecTY[BillPlusObjec[a][0]] = 88 - 47;
 													ObjecWX[BillPlusObjec[a][0]] = 60;
 													ObjecWY[BillPlusObjec[a][0]] = 47;
-													ObjecX[BillPlusObjec[a][0]] = (short)((dededx - 1) * 30 - dededy * 30);
-													ObjecY[BillPlusObjec[a][0]] = (short)((dededx - 1) * 15 + dededy * 15 - 18 - MapTakasa[dededx][dededy] / 20 * 15);
+													ObjecX[BillPlusObjec[a][0]] = (short)((billX - 1) * 30 - billY * 30);
+													ObjecY[BillPlusObjec[a][0]] = (short)((billX - 1) * 15 + billY * 15 - 18 - MapTakasa[billX][billY] / 20 * 15);
 													ObjecCX[BillPlusObjec[a][0]] = 0;
 													ObjecSY[BillPlusObjec[a][0]] = 33;
 													ObjecTY[BillPlusObjec[a][1]] = 88 - 47;
 													ObjecWX[BillPlusObjec[a][1]] = 60;
 													ObjecWY[BillPlusObjec[a][1]] = 47;
-													ObjecX[BillPlusObjec[a][1]] = (short)(dededx * 30 - (dededy - 1) * 30);
-													ObjecY[BillPlusObjec[a][1]] = (short)(dededx * 15 + (dededy - 1) * 15 - 18 - MapTakasa[dededx][dededy] / 20 * 15);
+													ObjecX[BillPlusObjec[a][1]] = (short)(billX * 30 - (billY - 1) * 30);
+													ObjecY[BillPlusObjec[a][1]] = (short)(billX * 15 + (billY - 1) * 15 - 18 - MapTakasa[billX][billY] / 20 * 15);
 													ObjecCX[BillPlusObjec[a][1]] = 0;
 													ObjecSY[BillPlusObjec[a][1]] = 33;
 													ObjecTY[BillPlusObjec[a][2]] = 88 - 47;
 													ObjecWX[BillPlusObjec[a][2]] = 60;
 													ObjecWY[BillPlusObjec[a][2]] = 47;
-													ObjecX[BillPlusObjec[a][2]] = (short)((dededx - 1) * 30 - (dededy - 1) * 30);
-													ObjecY[BillPlusObjec[a][2]] = (short)((dededx - 1) * 15 + (dededy - 1) * 15 - 18 - MapTakasa[dededx][dededy] / 20 * 15);
+													ObjecX[BillPlusObjec[a][2]] = (short)((billX - 1) * 30 - (billY - 1) * 30);
+													ObjecY[BillPlusObjec[a][2]] = (short)((billX - 1) * 15 + (billY - 1) * 15 - 18 - MapTakasa[billX][billY] / 20 * 15);
 													ObjecCX[BillPlusObjec[a][2]] = 0;
 													ObjecSY[BillPlusObjec[a][2]] = 33;
 												}
