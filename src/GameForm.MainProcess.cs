@@ -1121,7 +1121,6 @@ public partial class GameForm : MyFormBase
                                         (EventCall[8] == 0 && GakuenSeason < 10 && TimeDay >= 15))
 								    {
 										int point = 0;
-										int setPointMemo = 0;
 										int kadaiNowMax = 0;
 										int ninkiMax = 0;
 										int MyUniSenmonMax = 0;

@@ -614,7 +614,6 @@ namespace form
             // reading stopped. It is not updated after 20020, so any later failure also logs
             // 20020.
             errorFunc_ = 20000;
-            int ua, ub;
             try
             {
                 errorFunc_ = 20010;

@@ -15,7 +15,6 @@ namespace form
 		
 		public void OnTouchCamera(int type, int v, TouchEvent e)
 		{
-			TouchComponent component = e.component;
 			int[] delta = null;
 			// Touch position in map units. scale_ is a percentage, so at 200, e.x = 50 adds 25 to
 			// CameraX. Integer division truncates.

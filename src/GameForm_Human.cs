@@ -2270,7 +2270,6 @@ namespace form
 			{
 				DebugCode = 307;
 				int loopEndType = 0;
-				int n4 = 0;
 				n = 0;
 
 				for ( i = 0; i < 3; i++ )
@@ -2284,7 +2283,6 @@ namespace form
 				{
 					n = 8;
 				}
-				n4 = n * 4;
 				loopEndType = 1;
 
 				if ( HumanFireNow[t] > 0 )
